@@ -1,0 +1,283 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using BrariVan.Utility.Common;
+namespace BrariVan.Core.BOM.Administration
+{
+	/// <summary>
+	/// Lookup entry with an id and a text value. Equality depends on whether either id is 0, so an
+	/// entry that has no id yet is matched by its text.
+	/// </summary>
+	[Serializable]
+    public class UserLookup1Info : INotifyPropertyChanged, IEditableObject, IBOMInfoObjectWithId, IComboBoxObject, IClonableBOMObject
+    {
+       #region Private Fields
+       /// <summary>
+       /// Created once per instance in the constructor and given this object. All three
+       /// IEditableObject calls go through it.
+       /// </summary>
+       private EditableObjectHelper _editableObjectHelper;
+       private int _id;
+       private string _value;
+       #endregion
+
+       #region Constructor ***********************************************
+       public UserLookup1Info()
+       {
+          _editableObjectHelper = new EditableObjectHelper(this);
+       }
+       #endregion
+
+       #region Public Properties *****************************************
+
+       /// <summary>
+       /// Read-only from outside. Within this class, only Clone assigns _id.
+       /// </summary>
+       public virtual int Id { get { return _id; } }
+
+       public virtual string Value { 
+          get { return _value; } 
+          set
+          {
+             // Assigning a value equal to the current one raises no PropertyChanged. Bound screens
+             // are told only of real changes.
+             if (!ValueUtility.AreValuesEqual(value, _value))
+             {
+                _value = value;
+                NotifyPropertyChanged("Value");
+             }
+          }
+       }
+       #endregion
+
+       #region Public Functions ******************************************
+
+       #region Object
+
+       public override string ToString()
+       {
+          const string prefix = "UserLookup1Info:";
+          // Shows only the id, for example "UserLookup1Info:7". A clone made with clearId prints
+          // "UserLookup1Info:0".
+          return prefix +  _id;
+       }
+
+       /// <summary>
+       /// Two UserLookup1Info objects are the same if they have the same identification number
+       /// <remarks>
+       /// If the Id of either one is 0, the Values are then compared.
+       /// If values are equal, the two BOM's are to be the same.
+       ///</remarks>
+       /// </summary>
+       /// <param name="obj">UserLookup1Info to compare identity</param>
+       /// <returns>
+       /// true if the Id of the given UserLookup1Info is the same as this one
+       /// </returns>
+       public override bool Equals(object obj)
+       {
+           if (obj == null || !(obj is UserLookup1Info))
+            return false;
+
+          // If either side has id 0, the texts are compared with ordinal string ==. Id 5 "A"
+          // equals Id 0 "A", and two id-0 entries with null text are equal. Otherwise only the ids
+          // count, so Id 5 "A" and Id 7 "A" differ.
+          if (Id == 0 || ((UserLookup1Info)obj).Id == 0)
+             return Value == ((UserLookup1Info)obj).Value;
+
+          return Id == ((UserLookup1Info)obj).Id;
+       }
+
+       /// <summary>
+       /// Get hashcode based on identity value
+       /// </summary>
+       /// <returns>
+       ///  int representing the identity of the object
+       /// </returns>
+       public override int GetHashCode()
+       {
+          // The hash comes from the text whenever it is non-null and ignores the id. Any entry
+          // with text "A" hashes as "A" does. Only a null text falls back to the id, so null text
+          // with Id 7 gives 7.
+          return Value == null ? Id.GetHashCode() : Value.GetHashCode();
+       }
+       #endregion
+
+       #region IClonableObject ************************************************
+
+       /// <summary>
+       /// Creates and returns a copy of this object, including a deep copy of immediate children
+       /// </summary>
+       public object Clone()
+       {
+           return Clone(true);
+       }
+
+       /// <summary>
+       /// Creates and returns a copy of this object. If deepClone is false, only the top level object is copied. If true, a deep clone on immediate children
+       /// </summary>
+       public object Clone(bool deepClone)
+       {
+           return Clone(deepClone, false);
+       }
+
+       /// <summary>
+       /// Creates and returns a copy of this object. If deepClone is false, only the top level object is created. 
+       /// If true, a deep clone on immediate children    is performed. If clearId is true, the id of this object is cleared.
+       /// </summary>
+       public object Clone(bool deepClone, bool clearId)
+       {
+           // The copy gets its own new EditableObjectHelper and no PropertyChanged subscribers.
+           // Only the id and text are carried over.
+           UserLookup1Info info = new UserLookup1Info();
+
+           // With clearId the copy keeps id 0, so Equals matches it to others by text.
+           if(!clearId) info._id = _id;
+           // Writes the field directly, so building the copy raises no PropertyChanged.
+           info._value = _value;
+
+           return info;
+       }
+       #endregion
+
+       #region IEditableObject Members ************************************
+       public void BeginEdit()
+       {
+          _editableObjectHelper.BeginEdit();
+       }
+
+       public void CancelEdit()
+       {
+          _editableObjectHelper.CancelEdit();
+       }
+
+       public void EndEdit()
+       {
+          _editableObjectHelper.EndEdit();
+       }
+       #endregion
+
+       #region INotifyPropertyChanged Member ***************************************
+       /// <summary>
+       /// Subscribers, typically bound screens, are left out of serialization. A deserialized
+       /// instance starts with no handlers.
+       /// </summary>
+       [field: NonSerialized]
+       public event PropertyChangedEventHandler PropertyChanged;
+       private void NotifyPropertyChanged(string eventInformation)
+       {
+          // With no subscribers the event is null, and raising it would throw.
+          if (PropertyChanged != null)
+             PropertyChanged(this, new PropertyChangedEventArgs(eventInformation));
+       }
+       #endregion
+
+       #endregion
+    }
+
+    /// <summary>
+    /// A dynamic bindingcollection to support DataBinding by setting the specific source and targetfieldname
+    /// </summary>
+    [Serializable]
+    public class UserLookup1InfoCollection : BindingCollection<UserLookup1Info>, IClonableCollection
+    {
+        /// <summary>
+        /// Initializes an empty instance of the <see cref="UserLookup1InfoCollection"/> class.
+        /// </summary>
+        public UserLookup1InfoCollection()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UserLookup1InfoCollection"/> class.
+        /// </summary>
+        /// <param name="l">The l.</param>
+        public UserLookup1InfoCollection(IList l) : base(new BaseUserLookup1InfoCollection(l))
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UserLookup1InfoCollection"/> class.
+        /// </summary>
+        /// <param name="l">The l.</param>
+        /// <param name="maxCapacity">The max capacity.</param>
+        public UserLookup1InfoCollection(IList l, int maxCapacity)
+            : base(new BaseUserLookup1InfoCollection(l, maxCapacity))
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UserLookup1InfoCollection"/> class.
+        /// </summary>
+        /// <param name="l">The l.</param>
+        /// <param name="source">The source.</param>
+        /// <param name="targetFieldName">Name of the target field.</param>
+        public UserLookup1InfoCollection(IList l, object source, string targetFieldName) : base(new BaseUserLookup1InfoCollection(l, source, targetFieldName))
+        {
+        }
+
+        /// <summary>
+        /// Creates and returns a non-existing, but empty object (business object) which can be used as a null representation. (For example BOMNull pattern).
+        /// </summary>
+        /// <param name="keyString">The key string.</param>
+        public override object GetNullRepresentation(string keyString)
+        {
+            //Create a new instance of the BOM
+            UserLookup1Info info = new UserLookup1Info();
+
+            // Returns a fresh entry with id 0 and null text. By Equals it matches any other entry
+            // whose id is 0 and whose text is null.
+            return info;
+        }
+
+        #region IClonableObject ************************************************
+
+        /// <summary>
+        /// Creates and returns a copy of this object, including a deep copy of immediate children
+        /// </summary>
+        public object Clone()
+        {
+            return Clone(true);
+        }
+
+        /// <summary>
+        /// Creates and returns a copy of this object. If deepClone is false, only the top level object is copied. If true, a deep clone on immediate children
+        /// </summary>
+        public object Clone(bool deepClone)
+        {
+            UserLookup1InfoCollection collection = new UserLookup1InfoCollection();
+
+            // Capacity, data source and target field name are copied, so the clone is set up for
+            // binding like the original. _source is the same object reference, not a copy.
+            collection._bomCollection._maxCapacity = _bomCollection._maxCapacity;
+            collection._bomCollection._source = _bomCollection._source;
+            collection._bomCollection._targetFieldName = _bomCollection._targetFieldName;
+
+            //copy the items
+            foreach (UserLookup1Info bo in this)
+                collection.Add((UserLookup1Info)bo.Clone(deepClone));
+
+            return collection;
+        }
+        #endregion
+
+     }
+
+    /// <summary>
+    /// A concrete implementation of a BOMCollection for a list of UserLookup1Info
+    /// which can be used as a data source thats bindable to a user interface control
+    /// </summary>
+	[Serializable]
+    internal class BaseUserLookup1InfoCollection : BOMCollection<UserLookup1Info>
+    {
+        /// <summary>
+        /// Pass-through constructors. Capacity, source and target-field handling belong to
+        /// BOMCollection.
+        /// </summary>
+        internal BaseUserLookup1InfoCollection() : base(){}
+        internal BaseUserLookup1InfoCollection(IList l) : base(l) { }
+        internal BaseUserLookup1InfoCollection(IList l, int maxCapacity) : base(l, maxCapacity) { }
+        internal BaseUserLookup1InfoCollection(IList l, object source, string targetFieldName) : base(l, source, targetFieldName) { }
+    }
+}

@@ -1,0 +1,55 @@
+#pragma warning disable 1591
+
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+
+namespace BrariVan.Core.BOM.ChangeManagement
+{
+	/// <summary>
+	/// This is the concrete store behind ChangeReviewer lists, and only this assembly can construct
+	/// it.
+	/// </summary>
+	[Serializable]
+    internal class BaseChangeReviewerCollection : BOMCollection<ChangeReviewer>
+	{
+		#region Constructors (4) 
+
+        /// <summary>
+		/// Initializes a new instance of the generic <see cref="BaseChangeReviewerCollection">BaseChangeReviewerCollection</see> class
+        /// that is empty.
+        /// </summary>
+        internal BaseChangeReviewerCollection() : base()
+        {
+        }
+		
+		/// <summary>
+		/// Initializes a new instance of the generic <see cref="BaseChangeReviewerCollection">BaseChangeReviewerCollection</see> class
+		/// with all the elements copies of the IList.
+		/// </summary>
+		internal BaseChangeReviewerCollection( IList l ) : base( l )
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the generic <see cref="BaseChangeReviewerCollection">BaseChangeReviewerCollection</see> class
+		/// with all the elements copies of the IList w/ the max capacity specified.
+		/// </summary>
+		internal BaseChangeReviewerCollection( IList l, int maxCapacity ) : base( l, maxCapacity )
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the generic <see cref="BaseChangeReviewerCollection">BaseChangeReviewerCollection</see> class
+		/// with all the elements copies of the IList and making the collection aware of its parent object
+		/// </summary>
+		internal BaseChangeReviewerCollection( IList l, object source, string targetFieldName ) : base( l, source, targetFieldName )
+		{
+		}
+
+		#endregion Constructors 
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,141 @@
+#pragma warning disable 1591
+
+using System;
+using BrariVan.Utility.Common;
+using Iesi.Collections.Generic;
+
+
+namespace BrariVan.Core.BOM.ChangeManagement
+{
+	/// <summary>
+	/// This is lookup data whose Id maps onto RequestForChangeStatusType through the Enum property.
+	/// </summary>
+	public class RequestForChangeStatusInfo : IBOMInfoObjectWithId, IBOMInfoObject, IIdentifiable<int>, IComboBoxObject, IClonableBOMObject
+	{
+		#region Properties (4) 
+
+		private int _id;
+        private String _name;
+		private String _localizedName;
+
+        /// <summary>The human readable unique string identifier for this object.</summary>
+		public virtual int Id
+		{
+			get
+			{
+				return _id;
+			}
+		}
+
+        /// <summary>Name</summary>
+        public String Name
+        {
+            get
+            {
+                return _name;
+            }
+            set
+            {
+                // No change event is raised when the name changes, so bound controls do not
+                // refresh.
+                if ( ! ValueUtility.AreValuesEqual( value, _name ) )
+                {
+                    _name = value;
+                }
+            }
+        }
+
+		/// <summary>
+		/// The localized Name field of the object.
+		/// </summary>
+        public string LocalizedName
+		{
+			get { return _localizedName; }
+			set 
+			{
+				if ( ! ValueUtility.AreValuesEqual( value, _localizedName ) )
+				{
+					_localizedName = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The equivalent enum to the object's Id.
+		/// </summary>
+        public RequestForChangeStatusType Enum
+		{
+			get
+			{
+				// A plain cast does not check the value, so an Id with no matching member still
+				// yields an undefined enum value. A clone made with clearId gets 0.
+				return ( RequestForChangeStatusType )Id;
+			}
+		}
+		#endregion Properties 
+
+        #region Constructors (1) 
+
+		public RequestForChangeStatusInfo()
+		{
+		}
+
+		#endregion Constructors 
+
+        #region Methods (5) 
+
+        /// <summary>
+        /// Returns a <see cref="System.String">String</see> that represents the object.
+        /// </summary>
+        /// <returns>A <see cref="System.String">String</see> that contains a debug friendly summary of the
+        /// object.</returns>
+        public override String ToString()
+        {
+            return "RequestForChangeStatusInfo:" + Id;
+        }
+
+		/// <summary>
+		/// Used to create a copy of the BOMObject.
+		/// </summary>
+		/// <returns>Returns a clone of this object.</returns>
+        public object Clone()
+		{
+			return this.Clone( true );
+		}
+
+		/// <summary>
+		/// Used to create a copy of the BOMObject.  Also clones any child bom object collections.
+		/// </summary>
+		/// <param name="deepClone">If true then any child collections are also cloned</param>
+		/// <returns>Returns a clone of this object.</returns>
+        public object Clone( bool deepClone )
+		{
+			return Clone( deepClone, false );
+		}
+
+		/// <summary>
+		/// Used to create a copy of the BOMObject.  Also clones any child bom object collections.
+		/// </summary>
+		/// <param name="deepClone">If true then any child collections are also cloned</param>
+		/// <param name="clearId">If true then the clone's Id field is left unset on the new copy.</param>
+		/// <returns>Returns a clone of this object.</returns>
+        public object Clone( bool deepClone, bool clearId )
+		{
+			// Only Id and Name are copied, so the clone's LocalizedName is null until it is set
+			// again.
+			RequestForChangeStatusInfo clone = new RequestForChangeStatusInfo();
+
+			if ( ! clearId )
+			{
+				clone._id = _id;
+			}
+
+			clone._name = _name;
+
+			return clone;
+		}
+        #endregion Methods 
+    }
+}
+
+#pragma warning restore 1591

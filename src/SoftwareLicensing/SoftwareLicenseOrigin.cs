@@ -1,0 +1,187 @@
+using System;
+using System.ComponentModel;
+
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Common;
+using BrariVan.Core.BOM.Common.Filters;
+using BrariVan.Core.BOM.WorkManagement.Filters;
+using BrariVan.Core.BOM.AssetManagement.Filters;
+using BrariVan.Core.BOM.AssetManagement;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.BOM.SoftwareTitles.Filters;
+
+
+using BrariVan.Core.BOM.Common.Specifications;
+
+
+
+using BrariVan.Core.BOM.SoftwareLicensing.Filters;
+using BrariVan.Core.BOM.WorkManagement;
+using BrariVan.Core.DataAccess;
+using BrariVan.Framework.ErrorHandling;
+using BrariVan.Utility.Filter;
+using BrariVan.Utility.Filter.Types;
+using BrariVan.Utility.Filter.Constants;
+using BrariVan.Utility.Common;
+
+namespace BrariVan.Core.BOM.SoftwareLicensing
+{
+    /// <summary>
+    /// The <c>SoftwareLicenseOrigin</c> represents the origin of a software license. Typical licenses could be OEM or Retail.
+    /// </summary>
+    [Serializable]
+    [GenerateDAO(true)]
+    public class SoftwareLicenseOrigin : IEditableObject, IBOMObject, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Origins are soft-deleted through _isDeleted instead of being removed, so existing
+        /// licenses keep pointing to them.
+        /// </summary>
+        private EditableObjectHelper _editableObjectHelper;
+        private int _id;
+        private string _name;
+        /// <summary>
+        /// Kept apart from Name, so one can change without the other.
+        /// </summary>
+        private string _localizedName;
+        private bool _isDeleted;
+        /// <summary>
+        /// Occurs when a property value changes.
+        /// </summary>
+        [field: NonSerialized()]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SoftwareLicenseOrigin"/> class.
+        /// </summary>
+        public SoftwareLicenseOrigin()
+        {
+            _editableObjectHelper = new EditableObjectHelper(this);
+        }
+        /// <summary>
+        /// Gets the database generated id.
+        /// </summary>
+        /// <value>The id.</value>
+        public virtual int Id
+        {
+            get
+            {
+                return _id;
+            }
+        }
+        /// <summary>
+        /// Gets or sets the name.
+        /// </summary>
+        /// <value>The name.</value>
+        public string Name
+        {
+            get
+            {
+                return _name;
+            }
+            set
+            {
+                if (!ValueUtility.AreValuesEqual(value, _name))
+                {
+                    _name = value;
+                    NotifyPropertyChanged("Name");
+                }
+            }
+        }
+        /// <summary>
+        /// Gets or sets the name of the localized.
+        /// </summary>
+        /// <value>The name of the localized.</value>
+        public virtual string LocalizedName
+        {
+            get
+            {
+                return _localizedName;
+            }
+            set
+            {
+                if (!ValueUtility.AreValuesEqual(value, _localizedName))
+                {
+                    _localizedName = value;
+                    NotifyPropertyChanged("LocalizedName");
+                }
+            }
+        }
+        /// <summary>
+        /// Gets or sets a value indicating whether this instance is active.
+        /// </summary>
+        /// <value><c>true</c> if this instance is active; otherwise, <c>false</c>.</value>
+        public bool IsActive
+        {
+            get
+            {
+                // IsActive is the inverse of the stored deleted flag, so a new origin is active by
+                // default.
+                return !_isDeleted;
+            }
+            set
+            {
+                // The incoming value is negated before comparing, so the event fires only when the
+                // stored flag would flip.
+                if (!ValueUtility.AreValuesEqual(!value, _isDeleted))
+                {
+                    _isDeleted = !value;
+                    NotifyPropertyChanged("IsActive");
+                }
+            }
+        }
+        /// <summary>
+        /// Protected so the persistence layer and subclasses can read the raw deleted flag while
+        /// callers use IsActive.
+        /// </summary>
+        protected virtual bool IsDeleted
+        {
+            get
+            {
+                return _isDeleted;
+            }
+        }
+        /// <summary>
+        /// Returns a <see cref="T:System.String"/> that represents the current <see cref="T:System.Object"/>.
+        /// </summary>
+        /// <returns>
+        /// A <see cref="T:System.String"/> that represents the current <see cref="T:System.Object"/>.
+        /// </returns>
+        public override string ToString()
+        {
+            // Prints only the id, not the name.
+            return "SoftwareLicenseOrigin:" + this.Id;
+        }
+        /// <summary>
+        /// Begins an edit on an object.
+        /// </summary>
+        public void BeginEdit()
+        {
+            _editableObjectHelper.BeginEdit();
+        }
+        /// <summary>
+        /// Discards changes since the last <see cref="M:System.ComponentModel.IEditableObject.BeginEdit"/> call.
+        /// </summary>
+        public void CancelEdit()
+        {
+            _editableObjectHelper.CancelEdit();
+        }
+        /// <summary>
+        /// Pushes changes since the last <see cref="M:System.ComponentModel.IEditableObject.BeginEdit"/> or <see cref="M:System.ComponentModel.IBindingList.AddNew"/> call into the underlying object.
+        /// </summary>
+        public void EndEdit()
+        {
+            _editableObjectHelper.EndEdit();
+        }
+        /// <summary>
+        /// Notifies the property changed.
+        /// </summary>
+        /// <param name="eventInformation">The event information.</param>
+        private void NotifyPropertyChanged(string eventInformation)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(eventInformation));
+            }
+        }
+    }
+}
