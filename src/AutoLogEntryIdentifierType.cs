@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using NHibernate;
 using NHibernate.Engine;
 using NHibernate.Type;
@@ -124,13 +125,13 @@ namespace BrariVan.Core.BOM
         /// names holds the five column names in PropertyNames order. A database null in the id
         /// column makes the cast to int throw.
         /// </summary>
-        public object NullSafeGet(IDataReader rs, string[] names, ISessionImplementor session, object owner)
+        public object NullSafeGet(DbDataReader rs, string[] names, ISessionImplementor session, object owner)
         {
-            Int32 dbChangeLogId = (int)NHibernateUtil.Int32.NullSafeGet(rs, names[0]);
-            String pkTableName = (string)NHibernateUtil.String.NullSafeGet(rs, names[1]);
-            String pkColumnName = (string)NHibernateUtil.String.NullSafeGet(rs, names[2]);
-            String tableName = (string)NHibernateUtil.String.NullSafeGet(rs, names[3]);
-            String columnName = (string)NHibernateUtil.String.NullSafeGet(rs, names[4]);
+            Int32 dbChangeLogId = (int)NHibernateUtil.Int32.NullSafeGet(rs, names[0], session);
+            String pkTableName = (string)NHibernateUtil.String.NullSafeGet(rs, names[1], session);
+            String pkColumnName = (string)NHibernateUtil.String.NullSafeGet(rs, names[2], session);
+            String tableName = (string)NHibernateUtil.String.NullSafeGet(rs, names[3], session);
+            String columnName = (string)NHibernateUtil.String.NullSafeGet(rs, names[4], session);
             return new AutoLogEntryIdentifier
             {
                 DbChangeLogId = dbChangeLogId,
@@ -146,14 +147,14 @@ namespace BrariVan.Core.BOM
         /// column never receives a database null. The five parameters start at index and follow
         /// PropertyNames order.
         /// </summary>
-        public void NullSafeSet(IDbCommand cmd, object value, int index, bool[] settable, ISessionImplementor session)
+        public void NullSafeSet(DbCommand cmd, object value, int index, bool[] settable, ISessionImplementor session)
         {
             var autoLogEntryIdentifier = value as AutoLogEntryIdentifier ?? new AutoLogEntryIdentifier();
-            NHibernateUtil.Int32.NullSafeSet(cmd, autoLogEntryIdentifier.DbChangeLogId, index);
-            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.PkTableName, index + 1);
-            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.PkColumnName, index + 2);
-            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.TableName, index + 3);
-            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.ColumnName, index + 4);
+            NHibernateUtil.Int32.NullSafeSet(cmd, autoLogEntryIdentifier.DbChangeLogId, index, session);
+            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.PkTableName, index + 1, session);
+            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.PkColumnName, index + 2, session);
+            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.TableName, index + 3, session);
+            NHibernateUtil.String.NullSafeSet(cmd, autoLogEntryIdentifier.ColumnName, index + 4, session);
         }
 
         public object Assemble(object cached, ISessionImplementor session, object owner)

@@ -2,7 +2,6 @@ using System;
 using BrariVan.Core.DataAccess;
 using BrariVan.Utility.Filter;
 using BrariVan.Utility.Common;
-using BrariVan.Utility.DataAccess;
 
 namespace BrariVan.Core.BOM
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
 using System.Reflection;
 using BrariVan.Utility.Common.Logging;

@@ -7,7 +7,6 @@ using NHibernate.Mapping;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
 using DevExpress.Xpo;
-using NHibernate.Expression;
 using BrariVan.Core.DataAccess;
 
 namespace BrariVan.Core.BOM.Administration {

@@ -4,7 +4,6 @@ using NHibernate.Mapping;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
 using DevExpress.Xpo;
-using NHibernate.Expression;
 using BrariVan.Core.DataAccess;
 
 namespace BrariVan.Core.BOM.Administration {

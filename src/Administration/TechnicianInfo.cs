@@ -1,7 +1,6 @@
 using System;
 
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Culture;
 using BrariVan.Utility.Filter;
 using BrariVan.Core.DataAccess;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Culture;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Notification;
 
@@ -40,7 +39,7 @@ namespace BrariVan.Core.BOM.Administration
 		private string _imagePath =null;
     
 
-		private LanguagePreference _languagePreference = null;
+		private LanguagePreference _languagePreference = LanguagePreference.None;
 
 		#region UserPreferences
 		private int? _passwordPolicy = null;

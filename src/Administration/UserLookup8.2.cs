@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using BrariVan.Core.DataAccess.Filter;
-using BrariVan.Framework.ErrorHandling.Handling;
-using BrariVan.Framework.ErrorHandling.Services.Reporting;
 using BrariVan.Utility.Common;
 
 namespace BrariVan.Core.BOM.Administration

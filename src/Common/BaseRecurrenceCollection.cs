@@ -1,5 +1,6 @@
 using System.Collections;
 using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Common.ScheduledTasks;
 
 namespace BrariVan.Core.BOM.Common
 {

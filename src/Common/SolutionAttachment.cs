@@ -5,7 +5,6 @@ using System.Threading;
 using BrariVan.Core.DataAccess;
 using BrariVan.Utility.Filter;
 using BrariVan.Utility.Common;
-using BrariVan.Utility.DataAccess;
 using BrariVan.Core.FileStorage;
 
 namespace BrariVan.Core.BOM.Common

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Xpo;
 using BrariVan.Core.DataAccess;
-using BrariVan.Framework.ErrorHandling.Sql;
 using BrariVan.Utility.Common.Logging;
 
 namespace BrariVan.Core.BOM.HelpDesk

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using BrariVan.Core.BOM.Administration.RoleLists;
 using BrariVan.Core.BOM.Rules;
 using BrariVan.Core.BOM.Administration;
 

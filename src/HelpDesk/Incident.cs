@@ -3,7 +3,6 @@ using System.ComponentModel;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Common;
 using BrariVan.Utility.Common;
-using BrariVan.Core.BOM.Common.NHibernateSchemaMapping;
 
 namespace BrariVan.Core.BOM.HelpDesk
 {

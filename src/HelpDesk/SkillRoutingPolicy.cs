@@ -3,9 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Common.Validation;
-using BrariVan.Core.BOM.Users;
-using BrariVan.Core.DataAccess.Validation;
 using BrariVan.Core.BOM.Rules;
 
 namespace BrariVan.Core.BOM.HelpDesk

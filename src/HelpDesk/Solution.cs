@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using BrariVan.Core.BOM.Common;
 using BrariVan.Core.DataAccess;
-using BrariVan.Core.BOM.Common.NHibernateSchemaMapping;
 using BrariVan.Utility.Common;
 
 namespace BrariVan.Core.BOM.HelpDesk

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.HelpDesk.Reports;
 using BrariVan.Core.BOM.Rules;
 using BrariVan.Core.DataAccess;
 using BrariVan.Utility.Common;

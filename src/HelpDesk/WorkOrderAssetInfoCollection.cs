@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
-using BrariVan.Core.DataAccess.DataAccess_Lists;
 
 
 namespace BrariVan.Core.BOM.HelpDesk

@@ -32,7 +32,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 				// a value that converts to the same stored time may still be rewritten.
 				if (!ValueUtility.AreValuesEqual(value, _dateTime))
 				{
-					using (DataAccess da = DataAccessFactory.GetInstance())
+					using (DataAccess.DataAccess da = DataAccessFactory.GetInstance())
 					{
 						_dateTime = da.ToStoredDateTime(value);
 					}
@@ -48,7 +48,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 
 			// Converts to the stored form through a short-lived DataAccess instance, just as the
 			// DateTime setter does.
-			using (DataAccess da = DataAccessFactory.GetInstance())
+			using (DataAccess.DataAccess da = DataAccessFactory.GetInstance())
 			{
 				_dateTime = da.ToStoredDateTime(dateTime);
 			}

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.HelpDesk.DAO;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
 using BrariVan.Utility.Filter;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Text;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
-using BrariVan.Core.DataAccess.DataAccess_Lists;
 
 namespace BrariVan.Core.BOM.HelpDesk
 {

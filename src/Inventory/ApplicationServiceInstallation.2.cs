@@ -4,7 +4,6 @@ namespace BrariVan.Core.BOM.Inventory
 	using System.ComponentModel;
 	using BrariVan.Utility.Common;
 	using BrariVan.Framework.ErrorHandling;
-	using BrariVan.Core.Resources;
 	using BrariVan.Core.DataAccess;
 
 	/// <summary>

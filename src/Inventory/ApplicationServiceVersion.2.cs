@@ -2,7 +2,6 @@ namespace BrariVan.Core.BOM.Inventory
 {
 	using System;
 	using BrariVan.Framework.ErrorHandling;
-	using BrariVan.Core.Resources;
 	using BrariVan.Core.DataAccess;
 	using System.ComponentModel;
 	using BrariVan.Utility.Common;

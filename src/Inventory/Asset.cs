@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 
 using Iesi.Collections;
 using NHibernate;
@@ -13,14 +12,6 @@ using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Common;
 using BrariVan.Core.BOM.Inventory;
-using BrariVan.Core.BOM.Inventory.Audits;
-using BrariVan.Core.BOM.Inventory.Audits.Files;
-using BrariVan.Core.BOM.Inventory.Audits.Queues;
-using BrariVan.Core.BOM.Inventory.Audits.Software;
-using BrariVan.Core.BOM.Inventory.Commands;
-using BrariVan.Core.BOM.Inventory.ManualChanges;
-using BrariVan.Core.BOM.Inventory.Queries;
-using BrariVan.Core.BOM.Lookups;
 using BrariVan.Core.BOM.Security;
 using BrariVan.Core.DataAccess;
 using BrariVan.Framework.ErrorHandling;
@@ -95,8 +86,8 @@ public class Asset : LockableLazyPersistentObject, INotifyPropertyChanged, IEdit
 	protected BaseAttachmentCollection _attachmentsCollection;
 	private AssetScanProcessingType _assetScanProcessingType;
 	private AssetScanProcessingType _barCodeScanProcessingType;
-    private BaseOSType _baseOSType = null;
-    private AssetStateType _state = null;
+    private BaseOSType _baseOSType;
+    private AssetStateType _state;
     private DateTime? _stateDate = null;
     private string _stateSetBy = null;
 

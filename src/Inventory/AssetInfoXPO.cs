@@ -3,11 +3,8 @@ using DevExpress.Xpo;
 using Iesi.Collections.Generic;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.Common.DAO;
 using BrariVan.Core.BOM.HelpDesk;
-using BrariVan.Core.BOM.Inventory.DAO;
 using BrariVan.Core.BOM.Rules;
-using BrariVan.Core.BOM.UserDefinedFields;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
 

@@ -6,9 +6,7 @@ using Iesi.Collections;
 using Iesi.Collections.Generic;
 
 using BrariVan.Core.BOM.Administration;
-using BrariVan.Core.BOM.Users;
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Common.Validation;
 
 namespace BrariVan.Core.BOM.Inventory
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Common.Validation;
 using BrariVan.Utility.Filter;
 
 namespace BrariVan.Core.BOM.Inventory

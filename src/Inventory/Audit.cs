@@ -83,7 +83,7 @@ namespace BrariVan.Core.BOM.Inventory
                 {
                     // The data access object decides the stored form of the date and is disposed
                     // straight after the conversion.
-                    using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+                    using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                     {
                         _auditDate = dataAccess.ToStoredDateTime(value);
                     }

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using DevExpress.Xpo;
 using BrariVan.Rules.Attributes;
-using BrariVan.Exceptions;
 using BrariVan.Core.BOM.Inventory;
 
 namespace BrariVan.Core.BOM.Inventory
@@ -122,7 +121,7 @@ namespace BrariVan.Core.BOM.Inventory
                     {
                         // Non-null values go through the data access conversion, and the data
                         // access object is disposed right after.
-                        using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+                        using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                         {
                             _statusDate = dataAccess.ToStoredDateTime(DateUtility.ConvertNullableDateTime(value));
                         }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.Inventory.DAO;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
 using BrariVan.Utility.Filter;

@@ -2,7 +2,6 @@ namespace BrariVan.Core.BOM.Inventory
 {
 	using System;
 	using System.Collections;
-	using BrariVan.Core.Resources;
     using System.Resources;
 
 	/// <summary>

@@ -214,36 +214,4 @@ namespace BrariVan.Core.BOM.Inventory
 	}
 
 
-	/// <summary>This class hold a collection of <see cref="ProductTypeInfo">ProductTypeInfo</see> objects.</summary>
-	[Serializable()]
-	class BaseProductTypeInfoCollection : BOMCollection<ProductTypeInfo>
-	{
-
-		#region construction / initialization
-		internal BaseProductTypeInfoCollection()
-			: base()
-		{
-
-		}
-
-		internal BaseProductTypeInfoCollection(System.Collections.IList l)
-			: base(l)
-		{
-		}
-
-		internal BaseProductTypeInfoCollection(System.Collections.IList l, int maxCapacity) :
-			base(l, maxCapacity)
-		{
-
-		}
-
-		internal BaseProductTypeInfoCollection(System.Collections.IList l, object source, string targetFieldName) :
-			base(l, source, targetFieldName)
-		{
-		}
-
-		#endregion
-	}
-
-
 }

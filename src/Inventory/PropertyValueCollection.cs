@@ -4,7 +4,6 @@ namespace BrariVan.Core.BOM.Inventory
 	using System.Collections;
 	using System.ComponentModel;
 	using BrariVan.Utility.Common;
-	using BrariVan.Core.Resources;
 	using BrariVan.Framework.ErrorHandling;
 	using System.Resources;
 

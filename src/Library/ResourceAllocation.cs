@@ -160,7 +160,7 @@ namespace BrariVan.Core.BOM.Library
                 if (HasPendingStatus)
                 {
                     // Overdue folds into OutPending, so a pending item never reports Overdue.
-                    status = (status == ResourceAllocationStatus.In ? ResourceAllocationStatus.InPending : ResourceAllocationStatus.OutPending);
+                    status = (status == ResourceAllocationStatus.In ? ResourceAllocationStatus.PendingIn : ResourceAllocationStatus.PendingOut);
                 }
 
                 return status;

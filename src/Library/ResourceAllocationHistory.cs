@@ -4,7 +4,6 @@ namespace BrariVan.Core.BOM.Library
 	using System.ComponentModel;
 	using BrariVan.Utility.Common;
 	using BrariVan.Framework.ErrorHandling;
-	using BrariVan.Core.Resources;
 	using BrariVan.Core.BOM.Administration;
 	using BrariVan.Core.BOM.Inventory;
 	using BrariVan.Core.DataAccess;

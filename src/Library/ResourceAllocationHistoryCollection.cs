@@ -4,7 +4,6 @@ namespace BrariVan.Core.BOM.Library
 	using System.Collections;
 	using System.Resources;
 
-	using BrariVan.Core.Resources;
 	using BrariVan.Framework.ErrorHandling;
 	using BrariVan.Utility.Common;
 

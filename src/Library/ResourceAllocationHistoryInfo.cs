@@ -5,7 +5,6 @@ namespace BrariVan.Core.BOM.Library
 	using System.Resources;
 	using BrariVan.Utility.Common;
 	using BrariVan.Framework.ErrorHandling;
-    using BrariVan.Core.Resources;
 	using BrariVan.Core.DataAccess;
 
 	/// <summary>

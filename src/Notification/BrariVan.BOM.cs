@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using System.Xml.Serialization;
 using DevExpress.Xpo;
-using DevExpress.Xpo.Metadata;
 
 namespace BrariVan.Core.BOM.Notification
 { //BOM Class Header
@@ -735,7 +734,7 @@ namespace BrariVan.Core.BOM
 	///  in the DAO's auto partial file, that returns the name of the Info class.
 	/// </summary>
 	[Serializable()]
-	[AttributeUsage(AttributeTargets.Class)]
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Enum | AttributeTargets.Property)]
 	[XmlTypeAttribute(Namespace = "http://tempuri.org/")]
 	public class GenerateDAOAttribute : Attribute
 	{
@@ -987,7 +986,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// The persisted child set starts empty, so a new category has no children rather than a
 		/// null set.
 		/// </summary>
-		private System.Collections.ICollection _knowledgeBaseTypes = new Iesi.Collections.Generic.HashedSet<KnowledgeBaseType>();
+		private System.Collections.Generic.ISet<KnowledgeBaseType> _knowledgeBaseTypes = new Iesi.Collections.Generic.LinkedHashSet<KnowledgeBaseType>();
 
 		private int _id;
 		private string _name;

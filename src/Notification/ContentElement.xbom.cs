@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Data.SqlClient;
 using System.Text;
 
 using BrariVan.Framework.ErrorHandling;

@@ -70,7 +70,7 @@ namespace BrariVan.Core.BOM.Notification
                 {                
                     // A data-access instance is opened and disposed on every change of the date,
                     // only to convert it to the stored form.
-                    using (DataAccess db = DataAccessFactory.GetInstance())
+                    using (DataAccess.DataAccess db = DataAccessFactory.GetInstance())
                     {
                         // The raw value is compared before conversion, so setting the same instant
                         // in another form still converts and raises the event.

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;

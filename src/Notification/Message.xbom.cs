@@ -83,7 +83,7 @@ namespace BrariVan.Core.BOM.Notification
             {
                 if (!ValueUtility.AreValuesEqual(value, _createDate))
                 {                
-                    using (DataAccess db = DataAccessFactory.GetInstance())
+                    using (DataAccess.DataAccess db = DataAccessFactory.GetInstance())
                     {
                         _createDate = db.ToStoredDateTime(value);
                     }

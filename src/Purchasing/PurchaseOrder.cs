@@ -5,7 +5,6 @@ using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Common;
 using BrariVan.Core.DataAccess;
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Filter.Client;
 
 namespace BrariVan.Core.BOM.Purchasing
 {

@@ -1,4 +1,3 @@
-using BrariVan.Core.BOM.Assets;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Utility.Common;
 using BrariVan.Framework.ErrorHandling;

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.Reporting.DAO;
+using BrariVan.Core.BOM.Common.ScheduledTasks;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
 using BrariVan.Utility.Filter;

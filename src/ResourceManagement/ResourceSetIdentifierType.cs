@@ -4,6 +4,7 @@ using NHibernate.UserTypes;
 using NHibernate.Engine;
 using NHibernate.Type;
 using System.Data;
+using System.Data.Common;
 
 namespace BrariVan.Core.BOM.ResourceManagement
 {
@@ -156,12 +157,12 @@ namespace BrariVan.Core.BOM.ResourceManagement
 		/// <param name="session"></param>
 		/// <param name="owner">the containing entity.</param>
 		/// <returns>the identifier, or null if no culture name was found.</returns>
-		public object NullSafeGet(IDataReader rs, string[] names, NHibernate.Engine.ISessionImplementor session, object owner)
+		public object NullSafeGet(DbDataReader rs, string[] names, NHibernate.Engine.ISessionImplementor session, object owner)
 		{
 			// The column value is cast straight to int, so a null library id column would fail the
 			// cast.
-			int val0 = (int)NHibernateUtil.Int32.NullSafeGet(rs, names[0]);
-			string val1 = (string)NHibernateUtil.String.NullSafeGet(rs, names[1]);
+			int val0 = (int)NHibernateUtil.Int32.NullSafeGet(rs, names[0], session);
+			string val1 = (string)NHibernateUtil.String.NullSafeGet(rs, names[1], session);
 
 			//if the culture name is null, then nothing was found in the db
 			//so this is just an empty value
@@ -186,7 +187,7 @@ namespace BrariVan.Core.BOM.ResourceManagement
 		/// <param name="index">Starting parameter index.</param>
 		/// <param name="settable"> The columns to be updated.</param>
 		/// <param name="session"></param>
-		public void NullSafeSet(IDbCommand cmd, object value, int index, bool[] settable, NHibernate.Engine.ISessionImplementor session)
+		public void NullSafeSet(DbCommand cmd, object value, int index, bool[] settable, NHibernate.Engine.ISessionImplementor session)
 		{
 			ResourceSetIdentifier dilb = value as ResourceSetIdentifier;
 
@@ -197,10 +198,10 @@ namespace BrariVan.Core.BOM.ResourceManagement
 				dilb = new ResourceSetIdentifier();
 			}
 
-			NHibernateUtil.Int32.NullSafeSet(cmd, dilb.ResourceLibraryId, index);
+			NHibernateUtil.Int32.NullSafeSet(cmd, dilb.ResourceLibraryId, index, session);
 			// The culture name goes in the parameter right after the library id, matching the
 			// order of PropertyNames.
-			NHibernateUtil.String.NullSafeSet(cmd, dilb.CultureName, index + 1);
+			NHibernateUtil.String.NullSafeSet(cmd, dilb.CultureName, index + 1, session);
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System;
 
-using BrariVan.Core.ErrorHandling;
 using BrariVan.Utility.Common;
 using BrariVan.Utility.Filter;
 

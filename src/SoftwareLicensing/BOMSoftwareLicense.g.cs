@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data.SqlTypes;
-using System.Data.SqlClient;
 using BrariVan.Utility.Common;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Administration;

@@ -3,22 +3,13 @@ using System.ComponentModel;
 
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.Common.Filters;
-using BrariVan.Core.BOM.WorkManagement.Filters;
-using BrariVan.Core.BOM.AssetManagement.Filters;
-using BrariVan.Core.BOM.AssetManagement;
 using BrariVan.Core.BOM.SoftwareLicensing;
-using BrariVan.Core.BOM.SoftwareTitles.Filters;
 
 
 
-using BrariVan.Core.BOM.SoftwareLicensing.Filters;
-using BrariVan.Core.BOM.WorkManagement;
 using BrariVan.Core.DataAccess;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Filter;
-using BrariVan.Utility.Filter.Types;
-using BrariVan.Utility.Filter.Constants;
 using BrariVan.Utility.Common;
 
 namespace BrariVan.Core.BOM.SoftwareLicensing

@@ -5,7 +5,6 @@ using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.DataAccess;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Filter.NHibernate;
 
 namespace BrariVan.Core.BOM.Training
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using BrariVan.Utility.Common;
 using BrariVan.Utility.Filter;
-using BrariVan.Utility.Common.Collections;
 
 namespace BrariVan.Core.BOM.Training
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using BrariVan.Utility.Common;
-using BrariVan.Utility.Common.Collections;
 
 namespace BrariVan.Core.BOM.Training
 {

@@ -1,0 +1,9 @@
+namespace BrariVan.Core.BOM
+{
+	/// <summary>
+	/// Marks a read-only information (projection) object.
+	/// </summary>
+	public interface IBOMInfoObject
+	{
+	}
+}

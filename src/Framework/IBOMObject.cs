@@ -1,0 +1,9 @@
+namespace BrariVan.Core.BOM
+{
+	/// <summary>
+	/// Marks a business object of the library.
+	/// </summary>
+	public interface IBOMObject
+	{
+	}
+}
