@@ -101,11 +101,12 @@ namespace BrariVan.Core.BOM.Notification
                 {
                     returnString += ";";
                 }
-                returnString += address.Address;
+                string entry = address.Address;
                 if (ValueUtility.IsNotEmptyOrNullString(address.DisplayName))
                 {
-                    returnString = String.Format("{0} <{1}>", returnString, address.DisplayName);
+                    entry = String.Format("{0} <{1}>", address.DisplayName, entry);
                 }
+                returnString += entry;
             }
             return returnString;
         }
