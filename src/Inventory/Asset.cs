@@ -305,7 +305,7 @@ public class Asset : LockableLazyPersistentObject, INotifyPropertyChanged, IEdit
 			if (!ValueUtility.AreValuesEqual(value, _modem))
 			{
 				_modem = value;
-				NotifyPropertyChanged("Modem");
+				NotifyPropertyChanged("ModemNumber");
 			}
 		}
 	}

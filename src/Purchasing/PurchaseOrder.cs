@@ -475,7 +475,7 @@ namespace BrariVan.Core.BOM.Purchasing
         {
             // A null required-by date makes the lifted comparison false, so an order without a due
             // date is never overdue.
-            get { return IsOpen && (DateTime.Now > _requiredByDate); }
+            get { return IsOpen && (DateTime.Now > RequiredByDate); }
         }
 
         #endregion
