@@ -563,8 +563,7 @@ namespace BrariVan.Core.BOM.ChangeManagement
 		/// </param>
 		public void SetLastMonitoredDate( DateTime? value, DateTimeType dateTimeType )
 		{
-			// Unlike the other date setters, this one passes false as the conversion flag.
-			DateTimeHelper.NullableSet( ref _lastMonitoredDate, value, dateTimeType, false,
+			DateTimeHelper.NullableSet( ref _lastMonitoredDate, value, dateTimeType, true,
 				new DateTimeHelper.NotifyValueChanged( NotifyPropertyChanged ),
 				"LastMonitoredDate" );
 		}

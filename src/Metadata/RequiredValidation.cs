@@ -88,7 +88,7 @@ namespace BrariVan.Core.BOM.Metadata
 		/// </summary>
 		public override Validation Clone(Metadata metadata)
 		{
-			RequiredValidation clone = new RequiredValidation();
+			RequiredValidation clone = (RequiredValidation)Activator.CreateInstance(GetType());
 			clone._isScreenRequired = _isScreenRequired;
 			clone._isServerRequired = _isServerRequired;
 			//overriten fields.

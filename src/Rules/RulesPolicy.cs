@@ -169,7 +169,7 @@ namespace BrariVan.Core.BOM.Rules
                     foreach (MatchCriteriaElement matchCriteriaElement in PolicyCriteria.MatchCriteriaElements)
                     {
                         bitVectorMatchingCriteriaElements[offset] = matchCriteriaElement.EnableWildCard;
-                        offset = BitVector32.CreateMask(offset);
+                        offset = offset << 1;
                     }
                     // With 32 elements and the last one set, the top bit is set and the ordinal is
                     // negative.
