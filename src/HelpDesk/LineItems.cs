@@ -295,14 +295,16 @@ namespace BrariVan.Core.BOM.HelpDesk
         /// <param name="container">Reference to the container (invoice) containing the instance of the class.</param>
         public TemplateLineItem( object container ) : base()
         {
-            // The same container field names as WorkOrderLineItem, but rate and the original
-            // values are left unbound.
+            // The same container field names as WorkOrderLineItem, but rate is left unbound.
             _hoursHelper = new MappedFieldHelper(container, "_invoiceHours");
             _chargeHelper = new MappedFieldHelper(container, "_invoiceCharge");
             _departmentNumberHelper = new MappedFieldHelper(container, "_invoiceDepartmentNumber");
             _departmentHelper = new MappedFieldHelper(
                 container, "_invoiceDepartment");
             _locationHelper = new MappedFieldHelper(container, "_invoiceLocation");
+            _originalHoursHelper = new MappedFieldHelper(container, "_originalHours");
+            _originalRateHelper = new MappedFieldHelper(container, "_originalRate");
+            _originalChargeHelper = new MappedFieldHelper(container, "_originalCharge");
         }
         
         /// <summary>

@@ -755,9 +755,7 @@ namespace BrariVan.Core.BOM.HelpDesk
                     {
                         _expectedCompletionPendingDueAlarmDate = value.Value.ToUniversalTime();
                     }
-                    // The event name differs from the property name, so bindings on
-                    // ExpectedCompletionPendingDueAlarmDate are not notified by this event.
-                    NotifyPropertyChanged("ExpectedCompletionDatePendingDueAlarmDate");
+                    NotifyPropertyChanged("ExpectedCompletionPendingDueAlarmDate");
                 }
             }
         }
@@ -2076,9 +2074,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             copyTo._requestorEnteredDate = this._requestorEnteredDate;
             copyTo._requestorName = this._requestorName;
             copyTo._requestorId = this._requestorId;
-            copyTo._requestorPhoneContact = this._requestorPhoneContact;
             copyTo._requestorReplyBack = this._requestorReplyBack;
-            copyTo._requestorReplyBackEmailContact = this._requestorReplyBackEmailContact;
             copyTo._requestorUser = this._requestorUser;
             copyTo._resolution = this._resolution;
             copyTo._status = this._status;
@@ -2108,7 +2104,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             copyTo._workOrderLifecyclePolicyName = this._workOrderLifecyclePolicyName;
 
             // Child and reference objects are shared with the source. This applies to the
-            // contacts, status and policy as well.
+            // status and policy as well.
             copyTo._skillRoutingPolicy = this._skillRoutingPolicy;
             copyTo._skillRoutingTechnician = this._skillRoutingTechnician;
             copyTo.HasSkillRoutingExecuted = this.HasSkillRoutingExecuted;
