@@ -246,17 +246,16 @@ namespace BrariVan.Core.BOM.Administration
 
         public override bool Equals(object obj)
         {
-            // Only a UserInfo can compare equal; another UserWithInvoiceInfo always gives false.
             // If either Id is 0, the full names are compared instead.
-            if ((obj != null) && (obj is UserInfo))
+            if ((obj != null) && (obj is UserWithInvoiceInfo))
             {
-                if (this.Id == 0 || ((UserInfo)obj).Id == 0)
+                if (this.Id == 0 || ((UserWithInvoiceInfo)obj).Id == 0)
                 {
-                    return this.FullName == ((UserInfo)obj).FullName;
+                    return this.FullName == ((UserWithInvoiceInfo)obj).FullName;
                 }
                 else
                 {
-                    return this.Id == ((UserInfo)obj).Id;
+                    return this.Id == ((UserWithInvoiceInfo)obj).Id;
                 }
 
             }
