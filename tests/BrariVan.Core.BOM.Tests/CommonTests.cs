@@ -15,7 +15,6 @@ using BrariVan.Framework.ErrorHandling;
 using Microsoft.Data.Sqlite;
 using NHibernate;
 using NHibernate.Engine;
-using NhEnvironment = NHibernate.Cfg.Environment;
 using Xunit;
 
 namespace BrariVan.Core.BOM.Tests
@@ -61,25 +60,6 @@ namespace BrariVan.Core.BOM.Tests
 			return table;
 		}
 
-		class SqliteCommandDriver : NHibernate.Driver.DriverBase
-		{
-			public override DbConnection CreateConnection() { return new SqliteConnection(); }
-			public override DbCommand CreateCommand() { return new SqliteCommand(); }
-			public override bool UseNamedPrefixInSql { get { return true; } }
-			public override bool UseNamedPrefixInParameter { get { return true; } }
-			public override string NamedPrefix { get { return "@"; } }
-		}
-
-		static ISession OpenSession()
-		{
-			NHibernate.Cfg.Configuration cfg = new NHibernate.Cfg.Configuration();
-			cfg.SetProperty(NhEnvironment.Dialect, typeof(NHibernate.Dialect.SQLiteDialect).AssemblyQualifiedName);
-			cfg.SetProperty(NhEnvironment.ConnectionDriver, typeof(SqliteCommandDriver).AssemblyQualifiedName);
-			cfg.SetProperty(NhEnvironment.ConnectionString, "Data Source=:memory:");
-			cfg.SetProperty(NhEnvironment.Hbm2ddlKeyWords, "none");
-			return cfg.BuildSessionFactory().OpenSession();
-		}
-
 		static readonly string[] LogColumns = { "id", "pkt", "pkc", "tn", "cn" };
 
 		[Fact]
@@ -89,7 +69,7 @@ namespace BrariVan.Core.BOM.Tests
 			table.Rows.Add(7, "Asset", "AssetId", "AssetDetail", "Serial");
 			table.Rows.Add(8, "Asset", "AssetId", "AssetDetail", DBNull.Value);
 			AutoLogEntryIdentifierType type = new AutoLogEntryIdentifierType();
-			using ISession session = OpenSession();
+			using ISession session = TestSession.Open();
 			ISessionImplementor si = session.GetSessionImplementation();
 			List<AutoLogEntry> entries = new List<AutoLogEntry>();
 			using (DataTableReader reader = table.CreateDataReader())
@@ -157,7 +137,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void AutoLogEntryIdentifierType_NullWrittenAsEmptyIdentifier_CopyEqualsHash()
 		{
 			AutoLogEntryIdentifierType type = new AutoLogEntryIdentifierType();
-			using ISession session = OpenSession();
+			using ISession session = TestSession.Open();
 			using (SqliteCommand command = new SqliteCommand())
 			{
 				for (int i = 0; i < 5; i++)

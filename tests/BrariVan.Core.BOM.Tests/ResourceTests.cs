@@ -30,21 +30,6 @@ namespace BrariVan.Core.BOM.Tests
 			throw new ArgumentException(name);
 		}
 
-		class SessionStub : DispatchProxy
-		{
-			public static T Of<T>()
-			{
-				return DispatchProxy.Create<T, SessionStub>();
-			}
-
-			protected override object Invoke(MethodInfo method, object[] args)
-			{
-				if (method.ReturnType.IsInterface)
-					return typeof(SessionStub).GetMethod("Of").MakeGenericMethod(method.ReturnType).Invoke(null, null);
-				return method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
-			}
-		}
-
 		static User Borrower()
 		{
 			User user = new User { FullName = "Ann Lee" };
@@ -173,7 +158,7 @@ namespace BrariVan.Core.BOM.Tests
 			SqliteCommand command = new SqliteCommand();
 			command.Parameters.Add(new SqliteParameter());
 			command.Parameters.Add(new SqliteParameter());
-			type.NullSafeSet(command, new ResourceSetIdentifier(3, "fr-FR"), 0, new[] { true, true }, SessionStub.Of<NHibernate.Engine.ISessionImplementor>());
+			type.NullSafeSet(command, new ResourceSetIdentifier(3, "fr-FR"), 0, new[] { true, true }, TestSession.Open().GetSessionImplementation());
 			Assert.Equal(3, command.Parameters[0].Value);
 			Assert.Equal("fr-FR", command.Parameters[1].Value);
 
