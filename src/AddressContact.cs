@@ -54,9 +54,7 @@ namespace BrariVan.Core.BOM
 				if (ValueUtility.AreValuesEqual(value, _address1.Value) == false)
 				{
 					_address1.Value = value;
-					// The event carries "Address1", not the property name "Line1", so a binding
-					// that listens for "Line1" is never notified.
-					NotifyPropertyChanged("Address1");
+					NotifyPropertyChanged("Line1");
 				}
 			}
 		}
@@ -68,7 +66,7 @@ namespace BrariVan.Core.BOM
 				if (ValueUtility.AreValuesEqual(value, _address2.Value) == false)
 				{
 					_address2.Value = value;
-					NotifyPropertyChanged("Address2");
+					NotifyPropertyChanged("Line2");
 				}
 			}
 		}
@@ -80,7 +78,7 @@ namespace BrariVan.Core.BOM
 				if (ValueUtility.AreValuesEqual(value, _address3.Value) == false)
 				{
 					_address3.Value = value;
-					NotifyPropertyChanged("Address3");
+					NotifyPropertyChanged("Line3");
 				}
 			}
 		}

@@ -261,10 +261,6 @@ namespace BrariVan.Core.BOM.Administration
 			clone._number = this._number;
 			clone._name = this._name;
 			clone._departmentHead = this._departmentHead;
-			// The phone and fax contact objects are shared with the original, not copied, and
-			// still point back to the original department.
-			clone._phoneContact = this._phoneContact;
-			clone._faxContact = this._faxContact;
 			clone._phone = this._phone;
 			clone._fax = this._fax;
 			clone._location = this._location;

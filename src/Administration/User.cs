@@ -456,8 +456,7 @@ namespace BrariVan.Core.BOM.Administration
 		}
 		public object Clone(bool deepClone, bool clearId)
 		{
-			// The new User constructor builds fresh UDF helpers, but they are replaced below by
-			// the source's instances.
+			// The new User constructor builds fresh UDF helpers bound to the clone.
 			User clone = new User();
 			if (!clearId)
 			{
@@ -468,13 +467,6 @@ namespace BrariVan.Core.BOM.Administration
 			clone._location = this._location;
 			clone._fullName = this._fullName;
 			clone._title = this._title;
-			// Contacts, self-service and UDF containers are shared by reference; those built with
-			// the source user stay tied to it.
-			clone._phoneContact = this._phoneContact;
-			clone._emailContact = this._emailContact;
-      
-			clone._faxContact = this._faxContact;
-      
 			clone._phone = this._phone;
 			clone._phoneExtension = this._phoneExtension;
 			clone._emailAddress = this._emailAddress;
@@ -486,10 +478,6 @@ namespace BrariVan.Core.BOM.Administration
 			clone._passwordPolicy = this._passwordPolicy;
 
       
-			clone._selfService = this._selfService;
-			// The UDF dictionary still points at helpers that read fields of the source user.
-			clone._userDefinedFields = this._userDefinedFields;
-			clone._userDefinedStringFields = this._userDefinedStringFields;
 			clone._userDef1 = this._userDef1;
 			clone._userDef2 = this._userDef2;
 

@@ -137,8 +137,6 @@ namespace BrariVan.Core.BOM.Administration
 			clone._fullName = this._fullName;
 			clone._employeeId = this._employeeId;
 			clone._phone = this._phone;
-			// The phone contact is shared with the source and stays bound to it.
-			clone._phoneContact = this._phoneContact;
 			
 			return clone;
 		}

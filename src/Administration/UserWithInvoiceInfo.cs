@@ -217,8 +217,7 @@ namespace BrariVan.Core.BOM.Administration
         }
 
         /// <summary>
-        /// Copies fields shallowly; whatever deepClone is, the clone shares the same PhoneContact,
-        /// which stays tied to the original object. When clearId is true, the clone's Id is 0.
+        /// Copies fields shallowly, whatever deepClone is. When clearId is true, the clone's Id is 0.
         /// </summary>
         public object Clone(bool deepClone, bool clearId)
         {   
@@ -232,7 +231,6 @@ namespace BrariVan.Core.BOM.Administration
             c._employeeId = this._employeeId;
             c._phone = this._phone;
             c._phoneExtension = this._phoneExtension;
-			c._phoneContact = this._phoneContact;
             c._location = this._location;
             c._department = this._department;
             c._departmentNumber = this._departmentNumber;

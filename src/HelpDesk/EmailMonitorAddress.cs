@@ -224,7 +224,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		public object Clone(bool deepClone, bool clearId)
 		{
 			// Deep and shallow clones behave the same here: all fields are copied by value or
-			// reference, including the shared EmailContact. clearId leaves the clone at Id 0.
+			// reference. clearId leaves the clone at Id 0.
 			EmailMonitorAddressInfo clone = new EmailMonitorAddressInfo();
 			
 			if (!clearId)
@@ -233,7 +233,6 @@ namespace BrariVan.Core.BOM.HelpDesk
 			}
 			clone._name = this._name;
 			clone._emailAddress = this._emailAddress;
-			clone._emailContact = this._emailContact;
 
 			return clone;
 		}

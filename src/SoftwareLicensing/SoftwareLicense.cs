@@ -850,9 +850,6 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             copy._title = _title;
             copy._type = _type;
             copy._vendor = _vendor;
-            // This replaces the copy's own PurchaseInformation with the source's instance, so both
-            // licenses share it and it keeps pointing to the original owner.
-            copy._purchaseInformation = _purchaseInformation;
 
             #endregion
             #region Clone lazy loaded properties
