@@ -64,7 +64,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(1, true, false)]
 		[InlineData(2, false, true)]
 		[InlineData(3, true, true)]
-		public void A1_StoredPolicy_ReadsAsTwoFlags(int? stored, bool cannotChange, bool mustChange)
+		public void StoredPolicy_ReadsAsTwoFlags(int? stored, bool cannotChange, bool mustChange)
 		{
 			User user = Stored(new User(), "_passwordPolicy", stored);
 			Assert.Equal(cannotChange, user.SelfService.CannotChangePassword);
@@ -80,7 +80,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(1, false, true, 3)]
 		[InlineData(3, false, false, 1)]
 		[InlineData(2, false, false, 0)]
-		public void A1_SettingOneFlag_KeepsTheOther(int? stored, bool setCannotChange, bool value, int expected)
+		public void SettingOneFlag_KeepsTheOther(int? stored, bool setCannotChange, bool value, int expected)
 		{
 			User user = Stored(new User(), "_passwordPolicy", stored);
 			if (setCannotChange)
@@ -91,7 +91,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A1_PolicyChange_NotifiedOnlyOnRealChange()
+		public void PolicyChange_NotifiedOnlyOnRealChange()
 		{
 			User user = new User();
 			List<string> changes = new List<string>();
@@ -103,7 +103,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A1_ClonedUser_SelfServiceAndContactsActOnTheClone()
+		public void ClonedUser_SelfServiceAndContactsActOnTheClone()
 		{
 			User user = new User { FullName = "Ann Lee" };
 			user.Email.Address = "ann@example.com";
@@ -153,7 +153,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Theory]
 		[InlineData(null)]
 		[InlineData("")]
-		public void A2_NoAddress_FailsWithNullAndDefaultLength(string address)
+		public void NoAddress_FailsWithNullAndDefaultLength(string address)
 		{
 			User user = new User { FullName = "Ann Lee" };
 			user.Email.Address = address;
@@ -176,7 +176,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A2_NoNameOrStoredLength_GivesEmptyDisplayNameAnd160()
+		public void NoNameOrStoredLength_GivesEmptyDisplayNameAnd160()
 		{
 			User user = new User();
 			user.Email.Address = "ann@example.com";
@@ -196,7 +196,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(null, "reply@example.com", "reply@example.com")]
 		[InlineData("", "reply@example.com", "reply@example.com")]
 		[InlineData(null, null, null)]
-		public void A2_RequestorAddress_UserFirstThenReplyBack(string userAddress, string replyBack, string expected)
+		public void RequestorAddress_UserFirstThenReplyBack(string userAddress, string replyBack, string expected)
 		{
 			User user = new User { FullName = "Ann Lee" };
 			user.Email.Address = userAddress;
@@ -244,7 +244,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(42, "Ann", 7, "Ann", false)]
 		[InlineData(0, "Ann", 7, "Ann", true)]
 		[InlineData(0, "Ann", 0, "Bob", false)]
-		public void A3_UserWithInvoiceInfo_EqualByIdElseByName(int id1, string name1, int id2, string name2, bool equal)
+		public void UserWithInvoiceInfo_EqualByIdElseByName(int id1, string name1, int id2, string name2, bool equal)
 		{
 			UserWithInvoiceInfo a = new UserWithInvoiceInfo(name1) { Id = id1 };
 			UserWithInvoiceInfo b = new UserWithInvoiceInfo(name2) { Id = id2 };
@@ -256,7 +256,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData("555-0100", "E7", "Ann Lee (555-0100)", "Ann Lee (E7)")]
 		[InlineData("", "", "Ann Lee", "Ann Lee")]
 		[InlineData(null, null, "Ann Lee", "Ann Lee")]
-		public void A3_Format_AddsOnlyPresentParts(string number, string employeeId, string nameAndPhone, string nameAndId)
+		public void Format_AddsOnlyPresentParts(string number, string employeeId, string nameAndPhone, string nameAndId)
 		{
 			UserInfo info = new UserInfo("Ann Lee") { EmployeeId = employeeId };
 			info.Phone.Number = number;
@@ -268,7 +268,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A3_FindById_IgnoresIdsBelowOne()
+		public void FindById_IgnoresIdsBelowOne()
 		{
 			UserInfoCollection users = new UserInfoCollection();
 			users.Add(new UserInfo("Unsaved"));
@@ -311,7 +311,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A4_Finders_MissOrCaseMismatchGiveNull()
+		public void Finders_MissOrCaseMismatchGiveNull()
 		{
 			DepartmentInfoCollection departments = new DepartmentInfoCollection();
 			departments.Add(Stored(new DepartmentInfo("IT") { Number = "A1" }, "_id", 1));
@@ -325,7 +325,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A4_MissingDayOrLicenseValue_Throws()
+		public void MissingDayOrLicenseValue_Throws()
 		{
 			OperatingDayCollection days = new OperatingSchedule().OperatingDays;
 			days.Add(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Monday });
@@ -336,7 +336,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A4_NullRepresentations_CarryTheKey()
+		public void NullRepresentations_CarryTheKey()
 		{
 			Assert.Equal("IT", ((DepartmentInfo)new DepartmentInfoCollection().GetNullRepresentation("IT")).Name);
 			Assert.Equal("100", ((DepartmentNumberInfo)new DepartmentNumberInfoCollection().GetNullRepresentation("100")).Number);
@@ -381,7 +381,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void A5_StoredDates_ComeBackLocalAndNullClears()
+		public void StoredDates_ComeBackLocalAndNullClears()
 		{
 			DateTime local = new DateTime(2026, 3, 2, 9, 0, 0, DateTimeKind.Local);
 			UserSession session = new UserSession { LogonTime = local, LastAccessDateTime = local };

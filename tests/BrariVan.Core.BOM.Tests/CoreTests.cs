@@ -75,7 +75,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C1_MessageAndCredentialCollections_LinkChildrenToTheirOwner()
+		public void MessageAndCredentialCollections_LinkChildrenToTheirOwner()
 		{
 			Notification.Message message = new Notification.Message();
 			message.ToAddresses.Add("a@x.com; b@x.com");
@@ -91,7 +91,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C1_CapacityLimitedCollections_ThrowAndKeepTheirItems()
+		public void CapacityLimitedCollections_ThrowAndKeepTheirItems()
 		{
 			Asset asset = new Asset();
 			asset.FileAttachments.Add(new FileAttachment("front.png"));
@@ -109,7 +109,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C1_UnknownBackReferenceField_ThrowsAndLeavesTheListUnchanged()
+		public void UnknownBackReferenceField_ThrowsAndLeavesTheListUnchanged()
 		{
 			DBCredentialDepartmentCollection departments = new DBCredentialDepartmentCollection(new ArrayList(), new DBCredential(), "_noSuchField");
 			Assert.Throws<BOMException>(() => departments.Add(new DBCredentialDepartment()));
@@ -117,7 +117,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C1_Dispose_DisposesTheItemsAndEmptiesTheCollection()
+		public void Dispose_DisposesTheItemsAndEmptiesTheCollection()
 		{
 			Product product = new Product();
 			MappedFieldHelper first = new MappedFieldHelper(product, "_warranty"), second = new MappedFieldHelper(product, "_support");
@@ -152,7 +152,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C2_SortedBomCollection_ResortsOnAdd()
+		public void SortedBomCollection_ResortsOnAdd()
 		{
 			TechnicianInfoCollection technicians = Technicians(true, "Bob", "Ann");
 			technicians.ApplySort("Name", ListSortDirection.Descending);
@@ -161,7 +161,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C2_ApplySortOnEmptyCollection_DoesNothing()
+		public void ApplySortOnEmptyCollection_DoesNothing()
 		{
 			TechnicianInfoCollection technicians = new TechnicianInfoCollection();
 			technicians.ApplySort("Name", ListSortDirection.Ascending);
@@ -174,7 +174,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(2, 3, "Eve")]
 		[InlineData(2, 4, "")]
 		[InlineData(5, 1, "Ann,Bob,Carl,Dan,Eve")]
-		public void C2_GetPage_CopiesThePageItems(int size, int number, string expected)
+		public void GetPage_CopiesThePageItems(int size, int number, string expected)
 		{
 			TechnicianInfoCollection technicians = Technicians(true, "Ann", "Bob", "Carl", "Dan", "Eve");
 			TechnicianInfoCollection page = Assert.IsType<TechnicianInfoCollection>(technicians.GetPage(size, number));
@@ -183,7 +183,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C2_Filter_KeepsItemsPassingEveryParameter()
+		public void Filter_KeepsItemsPassingEveryParameter()
 		{
 			TechnicianInfoCollection technicians = new TechnicianInfoCollection(new ArrayList())
 			{
@@ -205,7 +205,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(true, "Id", ListSortDirection.Descending, "Ann,Carl,Bob")]
 		[InlineData(true, "EmployeeId", ListSortDirection.Ascending, "Carl,Ann,Bob")]
 		[InlineData(false, "Phone", ListSortDirection.Ascending, "Ann,Bob,Carl")]
-		public void C2_UserInfoCollection_SortsByKnownProperties(bool bomStorage, string property, ListSortDirection direction, string expected)
+		public void UserInfoCollection_SortsByKnownProperties(bool bomStorage, string property, ListSortDirection direction, string expected)
 		{
 			UserInfoCollection users = bomStorage ? new UserInfoCollection(new ArrayList()) : new UserInfoCollection();
 			users.Add(new UserInfo("Ann") { Id = 3, EmployeeId = "E2" });
@@ -222,7 +222,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(true, "Id", ListSortDirection.Ascending, "Zed,Alf,Max")]
 		[InlineData(false, "Id", ListSortDirection.Descending, "Max,Alf,Zed")]
 		[InlineData(true, "NoSuchProperty", ListSortDirection.Ascending, "Alf,Max,Zed")]
-		public void C2_AssetInfoCollection_SortsByNameOrId(bool bomStorage, string property, ListSortDirection direction, string expected)
+		public void AssetInfoCollection_SortsByNameOrId(bool bomStorage, string property, ListSortDirection direction, string expected)
 		{
 			AssetInfoCollection assets = bomStorage ? new AssetInfoCollection(new ArrayList()) : new AssetInfoCollection();
 			assets.Add(WithField(new AssetInfo("Zed"), "_workstationNum", 1));
@@ -257,7 +257,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C3_EndEdit_KeepsTheNewValues()
+		public void EndEdit_KeepsTheNewValues()
 		{
 			Asset asset = new Asset { Location = new LocationInfo("HQ") };
 			asset.BeginEdit();
@@ -278,7 +278,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C3_ProductOriginalValues_HoldTheValuesAtBeginEdit()
+		public void ProductOriginalValues_HoldTheValuesAtBeginEdit()
 		{
 			Product product = new Product { Price = 10, Warranty = "1 year" };
 			product.BeginEdit();
@@ -295,7 +295,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C3_PropertyChanged_OnlyOnARealChange()
+		public void PropertyChanged_OnlyOnARealChange()
 		{
 			List<string> changes = new List<string>();
 			Asset asset = new Asset();
@@ -342,7 +342,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C4_CloneDeep_GivesTheScheduleAndAssetTheirOwnChildren()
+		public void CloneDeep_GivesTheScheduleAndAssetTheirOwnChildren()
 		{
 			OperatingSchedule schedule = WithField(new OperatingSchedule { Name = "Standard" }, "_id", 3);
 			schedule.OperatingDays.Add(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Monday });
@@ -364,7 +364,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C4_PolicyClone_ShallowSharesTechniciansDeepClearsTheId()
+		public void PolicyClone_ShallowSharesTechniciansDeepClearsTheId()
 		{
 			Policy policy = WithField(new Policy { Name = "Admins" }, "_id", 9);
 			Technician technician = new Technician();
@@ -385,7 +385,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData("Department")]
 		[InlineData("UserInfo")]
 		[InlineData("UserWithInvoiceInfo")]
-		public void C4_ClonePhone_WritesTheCloneNotTheOriginal(string kind)
+		public void ClonePhone_WritesTheCloneNotTheOriginal(string kind)
 		{
 			Func<object, PhoneContact> phone;
 			object original;
@@ -406,7 +406,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C4_CloneHelpers_WriteTheCloneNotTheOriginal()
+		public void CloneHelpers_WriteTheCloneNotTheOriginal()
 		{
 			User user = new User { FullName = "Ann" };
 			user.UserDefinedFields[UserDefinedFieldType.String][0].Value = "x";
@@ -464,7 +464,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C5_AddressContact_StoresLinesAndRaisesTheirNames()
+		public void AddressContact_StoresLinesAndRaisesTheirNames()
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			AddressContact address = order.VendorInformation.Address;
@@ -483,7 +483,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C5_MappedFieldHelper_UnknownFieldThrowsOnUse()
+		public void MappedFieldHelper_UnknownFieldThrowsOnUse()
 		{
 			Product product = new Product();
 			MappedFieldHelper warranty = new MappedFieldHelper(product, "_warranty");
@@ -496,7 +496,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C5_UserDefinedDateFields_AreKeptInUtc()
+		public void UserDefinedDateFields_AreKeptInUtc()
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			DateTime local = new DateTime(2024, 5, 6, 10, 30, 0, DateTimeKind.Local);
@@ -518,7 +518,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C5_UserDefinedFieldsDictionary_DisposesItsHelpers()
+		public void UserDefinedFieldsDictionary_DisposesItsHelpers()
 		{
 			Asset asset = new Asset();
 			UserDefinedFieldsDictionary fields = asset.UserDefinedFields;
@@ -556,7 +556,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void C6_SubstitutionValues_CapacityAndInitialLoad()
+		public void SubstitutionValues_CapacityAndInitialLoad()
 		{
 			SystemLogMessage message = new SystemLogMessage();
 			for (int i = 1; i <= 9; i++)
@@ -599,7 +599,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData("xx-XX")]
 		[InlineData("fr")]
 		[InlineData(null)]
-		public void C7_TryParseCultureName_UnknownNameGivesNone(string cultureName)
+		public void TryParseCultureName_UnknownNameGivesNone(string cultureName)
 		{
 			Assert.False(LanguagePreferenceHelper.TryParseCultureName(cultureName, out LanguagePreference parsed));
 			Assert.Equal(LanguagePreference.None, parsed);
@@ -612,13 +612,13 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(1, false)]
 		[InlineData(5, false)]
 		[InlineData(6, true)]
-		public void C7_IsCustom_OutsideTheBuiltInIds(int id, bool expected)
+		public void IsCustom_OutsideTheBuiltInIds(int id, bool expected)
 		{
 			Assert.Equal(expected, LanguagePreferenceHelper.IsCustom(id));
 		}
 
 		[Fact]
-		public void C7_LocalizedString_FieldIdOrText()
+		public void LocalizedString_FieldIdOrText()
 		{
 			LocalizedString fromField = new LocalizedString(17, "a", "b");
 			Assert.True(fromField.IsMetadataDefined);

@@ -51,7 +51,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I1_IdentifierAndStateSetByAreCutToLength()
+		public void IdentifierAndStateSetByAreCutToLength()
 		{
 			Asset asset = new Asset { Identifier = new string('x', 45), StateSetBy = new string('y', 35) };
 			Assert.Equal(new string('x', 40), asset.Identifier);
@@ -64,7 +64,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I1_IsRetiredFollowsState()
+		public void IsRetiredFollowsState()
 		{
 			Asset asset = new Asset();
 			Assert.False(asset.IsRetired);
@@ -82,7 +82,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(0, 2, true)]
 		[InlineData(2, 0, true)]
 		[InlineData(5, 6, false)]
-		public void I1_IsComputerByTypeIdOrSystemType(int? typeId, int systemTypeId, bool expected)
+		public void IsComputerByTypeIdOrSystemType(int? typeId, int systemTypeId, bool expected)
 		{
 			Asset asset = new Asset();
 			if (typeId.HasValue)
@@ -92,7 +92,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I1_EmptyDescriptionIsKeptAsNull()
+		public void EmptyDescriptionIsKeptAsNull()
 		{
 			Asset asset = new Asset { Description = "old" };
 			asset.Description = "";
@@ -100,7 +100,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I1_ReferencesAreKeptByName()
+		public void ReferencesAreKeptByName()
 		{
 			Asset asset = new Asset();
 			asset.Department = new DepartmentInfo("IT");
@@ -125,7 +125,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I1_ModemNumberRaisesItsOwnName()
+		public void ModemNumberRaisesItsOwnName()
 		{
 			Asset asset = new Asset();
 			List<string> raised = new List<string>();
@@ -157,7 +157,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I2_FileAttachmentsHoldOnePictureThatNamesTheGraphic()
+		public void FileAttachmentsHoldOnePictureThatNamesTheGraphic()
 		{
 			Asset asset = new Asset();
 			FileAttachment picture = new FileAttachment("front.png");
@@ -176,7 +176,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I2_StoredGraphicSeedsFileAttachmentsAndAssignmentReplacesIt()
+		public void StoredGraphicSeedsFileAttachmentsAndAssignmentReplacesIt()
 		{
 			Asset asset = Stored(new Asset(), "_graphic", "stored.jpg");
 			Assert.Equal("stored.jpg", Assert.Single(asset.FileAttachments).Name);
@@ -193,7 +193,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I2_NullAssignedBeforeFirstReadDropsTheStoredGraphic()
+		public void NullAssignedBeforeFirstReadDropsTheStoredGraphic()
 		{
 			Asset asset = Stored(new Asset(), "_graphic", "stored.jpg");
 			asset.FileAttachments = null;
@@ -201,7 +201,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I2_RemoteControlIsOnOnlyForStoredOne()
+		public void RemoteControlIsOnOnlyForStoredOne()
 		{
 			Asset asset = new Asset();
 			SystemProperty property = asset.SystemProperties.GetProperty(SystemPropertyType.RemoteControlEnabled);
@@ -244,7 +244,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I3_PropertySnapShot_ChangeStatusCombinesItsValues()
+		public void PropertySnapShot_ChangeStatusCombinesItsValues()
 		{
 			PropertyValue model1 = Value("CPU", "CPUModel", 1, "i7"), model2 = Value("CPU", "CPUModel", 2, "i5");
 			Audit audit = new Audit { PropertyValues = new PropertyValueCollection { model1, model2 } };
@@ -261,7 +261,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I3_PropertySnapShot_RejectsUndefinedKeysAndValuesWithoutGroup()
+		public void PropertySnapShot_RejectsUndefinedKeysAndValuesWithoutGroup()
 		{
 			PropertyValue loose = Value("CPU", "CPUModel", 1, "i7");
 			Audit audit = new Audit { PropertyValues = new PropertyValueCollection { loose } };
@@ -280,14 +280,14 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(StatusCode.Added, PropertyValueSource.Audit, ChangeStatus.Added)]
 		[InlineData(StatusCode.Removed, PropertyValueSource.Audit, ChangeStatus.Deleted)]
 		[InlineData(StatusCode.Modified, PropertyValueSource.None, ChangeStatus.Modified)]
-		public void I3_ChangeStatusFromStatusCode(StatusCode statusCode, PropertyValueSource source, ChangeStatus expected)
+		public void ChangeStatusFromStatusCode(StatusCode statusCode, PropertyValueSource source, ChangeStatus expected)
 		{
 			PropertyValue value = new PropertyValue { StatusCode = statusCode, Source = source };
 			Assert.Equal(expected, value.ChangeStatus);
 		}
 
 		[Fact]
-		public void I3_StickyValueOverridesUntilUnStuck()
+		public void StickyValueOverridesUntilUnStuck()
 		{
 			Asset asset = new Asset();
 			PropertyValue key = Value("NIC", "MACAddress", 1, "AA:BB");
@@ -318,7 +318,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I3_GetMatchesDefinitionByDescriptionAndComponentAndFindTakesLastId()
+		public void GetMatchesDefinitionByDescriptionAndComponentAndFindTakesLastId()
 		{
 			PropertyValue cpuModel = Value("CPU", "Model", 1, "i7"), driveModel = Value("Drive", "Model", 1, "SSD");
 			PropertyValueCollection values = new PropertyValueCollection { cpuModel, driveModel, Value("CPU", "Model", 2, "i5") };
@@ -347,7 +347,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I4_ProductTypeInfoLookupsByIdAndExactName()
+		public void ProductTypeInfoLookupsByIdAndExactName()
 		{
 			ProductTypeInfoCollection types = new ProductTypeInfoCollection
 			{
@@ -366,7 +366,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(9, 2, true)]
 		[InlineData(9, 5, false)]
 		[InlineData(9, null, false)]
-		public void I4_AssetTypeIsComputerByIdOrSystemType(int id, int? systemTypeId, bool expected)
+		public void AssetTypeIsComputerByIdOrSystemType(int id, int? systemTypeId, bool expected)
 		{
 			AssetType type = MakeType(id, "Type", "Type");
 			if (systemTypeId.HasValue)
@@ -375,7 +375,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void I4_CompareToOrdersByNameAndSortsTheCollection()
+		public void CompareToOrdersByNameAndSortsTheCollection()
 		{
 			AssetType computer = MakeType(2, "Computer", "C"), printer = MakeType(5, "Printer", "P");
 			AssetTypeCollection types = new AssetTypeCollection { printer, MakeType(9, "Laptop", "L"), computer };

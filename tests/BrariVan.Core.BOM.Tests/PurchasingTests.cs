@@ -47,7 +47,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Theory]
 		[InlineData(true, 0.38, 5.69)]
 		[InlineData(false, 0.02, 5.33)]
-		public void P1_CalculateTotal_RoundsSumOfUnroundedLineTotalsAndShipping(bool taxOnShipping, double tax, double total)
+		public void CalculateTotal_RoundsSumOfUnroundedLineTotalsAndShipping(bool taxOnShipping, double tax, double total)
 		{
 			PurchaseOrder order = MakeOrder(3, 0.1, 1, 0.005);
 			order.BillingInformation.TaxRate = 7.25;
@@ -61,7 +61,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void P1_CalculateTotal_NullRateShippingAndAdjustmentCountAsZero()
+		public void CalculateTotal_NullRateShippingAndAdjustmentCountAsZero()
 		{
 			PurchaseOrder order = MakeOrder(4, 12.5);
 			order.BillingInformation.TaxRate = null;
@@ -76,7 +76,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void P1_CalculateTotal_NoLineItemsZeroesAllFiguresIgnoringShipping()
+		public void CalculateTotal_NoLineItemsZeroesAllFiguresIgnoringShipping()
 		{
 			PurchaseOrder order = MakeOrder(1, 20);
 			order.BillingInformation.ShippingCost = 10;
@@ -93,7 +93,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void P1_TaxRateZeroOverUnsetRateStaysUnset()
+		public void TaxRateZeroOverUnsetRateStaysUnset()
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			List<string> raised = new List<string>();
@@ -113,7 +113,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(2.0, false, true, false)]
 		[InlineData(null, false, true, false)]
 		[InlineData(-2.0, true, false, false)]
-		public void P1_IsOpenAndIsOverdue(double? dueInHours, bool received, bool open, bool overdue)
+		public void IsOpenAndIsOverdue(double? dueInHours, bool received, bool open, bool overdue)
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			order.RequiredByDate = dueInHours.HasValue ? DateTime.Now.AddHours(dueInHours.Value) : (DateTime?)null;
@@ -129,14 +129,14 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(3, 3, true)]
 		[InlineData(3, 4, true)]
 		[InlineData(0, 0, true)]
-		public void P1_LineItemIsFullyReceived(int quantity, int received, bool expected)
+		public void LineItemIsFullyReceived(int quantity, int received, bool expected)
 		{
 			LineItem item = new LineItem { Quantity = quantity, ItemsReceivedCount = received };
 			Assert.Equal(expected, item.IsFullyReceived);
 		}
 
 		[Fact]
-		public void P1_NewNumberIsCopiedToEveryLineItem()
+		public void NewNumberIsCopiedToEveryLineItem()
 		{
 			PurchaseOrder order = MakeOrder(1, 1, 2, 2);
 			order.Number = "PO-100";
@@ -179,7 +179,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void P2_EmptyBillToAndShipToAreStoredAsNullButCommentIsKept()
+		public void EmptyBillToAndShipToAreStoredAsNullButCommentIsKept()
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			order.BillingInformation.BillTo = "HQ";
@@ -195,7 +195,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void P2_VendorIsKeptByNameAndClearedByNull()
+		public void VendorIsKeptByNameAndClearedByNull()
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			List<string> raised = new List<string>();
@@ -212,7 +212,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void P2_UserDefinedFieldsWriteTheOrdersSlotsWithDatesInUtc()
+		public void UserDefinedFieldsWriteTheOrdersSlotsWithDatesInUtc()
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			UserDefinedFieldsDictionary fields = order.UserDefinedFields;
@@ -233,7 +233,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void P2_UserDefinedFieldListsAreFull()
+		public void UserDefinedFieldListsAreFull()
 		{
 			PurchaseOrder order = new PurchaseOrder();
 			Assert.Equal(4, order.UserDefinedFields[UserDefinedFieldType.String].Count);
@@ -260,7 +260,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void B1_StoredZeroAssetIdReadsAsNull()
+		public void StoredZeroAssetIdReadsAsNull()
 		{
 			AssetTagLink link = new AssetTagLink();
 			typeof(AssetTagLink).GetField("_assetId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(link, (int?)0);
@@ -268,7 +268,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void B1_ActionAndDatesAreKept()
+		public void ActionAndDatesAreKept()
 		{
 			AssetTagLink link = new AssetTagLink();
 			List<string> raised = new List<string>();

@@ -88,7 +88,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(-1, false, ResourceAllocationStatus.Overdue)]
 		[InlineData(-1, true, ResourceAllocationStatus.PendingOut)]
 		[InlineData(1, false, ResourceAllocationStatus.Out)]
-		public void LB1_Status_OverdueOnlyWhenOutPastDueAndReleased(int dueInDays, bool pending, ResourceAllocationStatus expected)
+		public void Status_OverdueOnlyWhenOutPastDueAndReleased(int dueInDays, bool pending, ResourceAllocationStatus expected)
 		{
 			ResourceAllocation allocation = new ResourceAllocation();
 			allocation.CheckOut();
@@ -99,7 +99,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void LB1_CheckOutDateSetter_ChecksOutAndNullChecksIn()
+		public void CheckOutDateSetter_ChecksOutAndNullChecksIn()
 		{
 			ResourceAllocation allocation = new ResourceAllocation { User = Borrower() };
 			DateTime when = new DateTime(2026, 3, 2, 9, 0, 0, DateTimeKind.Local);
@@ -115,7 +115,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void LB1_ReleaseWhenNotPending_AddsNothing()
+		public void ReleaseWhenNotPending_AddsNothing()
 		{
 			ResourceAllocation allocation = new ResourceAllocation { User = Borrower() };
 			allocation.ReleasePendingStatus();
@@ -175,7 +175,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void RM1_StoredValues_FillTheSetByName()
+		public void StoredValues_FillTheSetByName()
 		{
 			ResourceSet set = new ResourceSet(3, "fr-FR", "Core", 1);
 			Field(set, "_resourceSetValues").SetValue(set, new ArrayList
@@ -189,7 +189,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void RM1_MissingResourceOrCulture_ThrowsKeyNotFound()
+		public void MissingResourceOrCulture_ThrowsKeyNotFound()
 		{
 			ResourceLibrary library = new ResourceLibrary("Core", 1);
 			library.AddResource("Greeting", new CultureInfo("en-US"), "Hello");
@@ -201,7 +201,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void RM1_IdentifierType_NullColumnsAndNullIdentifier()
+		public void IdentifierType_NullColumnsAndNullIdentifier()
 		{
 			ResourceSetIdentifierType type = new ResourceSetIdentifierType();
 			DataTable table = new DataTable();
@@ -252,7 +252,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void T1_Enrollment_KeepsOwnDepartment()
+		public void Enrollment_KeepsOwnDepartment()
 		{
 			CourseEnrollment enrollment = new CourseEnrollment { Department = new DepartmentInfo("Sales") };
 			enrollment.User = Borrower();
@@ -268,7 +268,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(-1, true)]
 		[InlineData(0, false)]
 		[InlineData(1, false)]
-		public void T1_IsCompleted_OnlyOnceStartIsBeforeToday(int? startInDays, bool completed)
+		public void IsCompleted_OnlyOnceStartIsBeforeToday(int? startInDays, bool completed)
 		{
 			CourseEnrollment enrollment = new CourseEnrollment();
 			enrollment.CourseStartDate = startInDays.HasValue ? DateTime.Today.AddDays(startInDays.Value) : (DateTime?)null;
@@ -310,7 +310,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void D1_NothingFlagged_GivesNullsAndAllIntervals()
+		public void NothingFlagged_GivesNullsAndAllIntervals()
 		{
 			DashboardViewDefinition definition = new DashboardViewDefinition();
 			definition.Dimensions.Add(new Dimension { FieldName = "Priority" });
@@ -356,7 +356,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void S1_MissingStatusOrDescription_Throws()
+		public void MissingStatusOrDescription_Throws()
 		{
 			HealthItem mail = new HealthItem("Mail queue", null);
 			Assert.Throws<ArgumentNullException>(() => mail.SetStatus(null));
@@ -398,7 +398,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void V1_NullDate_StaysNullAndClearsStoredValue()
+		public void NullDate_StaysNullAndClearsStoredValue()
 		{
 			TaskBrowseView row = Row(1, DateTime.Now);
 			typeof(TaskBrowseView).GetProperty("DueDate").SetValue(row, null);

@@ -45,7 +45,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(3, 0, 3)]
 		[InlineData(3, 3, 0)]
 		[InlineData(2, 5, 0)]
-		public void L1_AvailableCount_NeverNegative(int seats, int assets, int available)
+		public void AvailableCount_NeverNegative(int seats, int assets, int available)
 		{
 			SoftwareLicense license = new SoftwareLicense { LicenseCount = seats };
 			for (int i = 1; i <= assets; i++)
@@ -56,7 +56,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_RemovedAssetFreesItsSeatAndLosesTheLicense()
+		public void RemovedAssetFreesItsSeatAndLosesTheLicense()
 		{
 			SoftwareLicense license = new SoftwareLicense { LicenseCount = 1 };
 			AssociatedAsset seat = Seat(7);
@@ -70,7 +70,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_FindAssociatedAsset_SkipsAssetsWithoutRelationship()
+		public void FindAssociatedAsset_SkipsAssetsWithoutRelationship()
 		{
 			SoftwareLicense license = new SoftwareLicense();
 			license.AssociatedAssets.Add(new AssociatedAsset());
@@ -82,7 +82,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_FindFromEnum_MatchesIdToEnumValue()
+		public void FindFromEnum_MatchesIdToEnumValue()
 		{
 			SoftwareLicenseStatusCollection statuses = new SoftwareLicenseStatusCollection();
 			statuses.Add(Stored(new SoftwareLicenseStatus(), "_id", 1));
@@ -103,7 +103,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_FindBasedOnIds_FollowsIdOrderAndSkipsUnknownAndUnrelated()
+		public void FindBasedOnIds_FollowsIdOrderAndSkipsUnknownAndUnrelated()
 		{
 			AssociatedFileCollection files = new AssociatedFileCollection();
 			AssociatedFile five = new AssociatedFile { FileRelationship = Stored(new FileRelationship(), "_id", 5) };
@@ -130,7 +130,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_AssetRepresentationAndRelationshipCarryTheSameValues()
+		public void AssetRepresentationAndRelationshipCarryTheSameValues()
 		{
 			DateTime audited = new DateTime(2024, 3, 4, 5, 6, 7, DateTimeKind.Local);
 			AssetRepresentation representation = new AssetRepresentation
@@ -154,7 +154,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_RelationshipWithoutNameUsesIdentifierAndMatchesByNameWhenUnsaved()
+		public void RelationshipWithoutNameUsesIdentifierAndMatchesByNameWhenUnsaved()
 		{
 			AssetRelationship unsaved = new AssetRelationship(new AssetRepresentation { AssetIdentifier = "TAG9", AssetName = null });
 			AssetRelationship saved = new AssetRelationship(new AssetRepresentation { AssetId = 9, AssetName = "TAG9" });
@@ -166,7 +166,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_FindAssetRepresentation_ReturnsFirstWithAssetId()
+		public void FindAssetRepresentation_ReturnsFirstWithAssetId()
 		{
 			AssetRepresentationCollection assets = new AssetRepresentationCollection();
 			AssetRepresentation first = new AssetRepresentation { AssetId = 3 };
@@ -179,7 +179,7 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void L1_ClonePurchaseInformationWritesTheCopyOnly()
+		public void ClonePurchaseInformationWritesTheCopyOnly()
 		{
 			SoftwareLicense license = new SoftwareLicense();
 			license.PurchaseInformation.PurchaseOrderNumber = "PO-1";
