@@ -47,10 +47,5 @@ namespace BrariVan.Framework.ErrorHandling
 				return null;
 			}
 		}
-
-		public override string ToString()
-		{
-			return Code;
-		}
 	}
 }
