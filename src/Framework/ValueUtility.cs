@@ -9,7 +9,7 @@ namespace BrariVan.Utility.Common
 	{
 		/// <summary>
 		/// Compares two values of possibly different types: a value against its nullable form, an
-		/// enum against its number, or numbers of different widths.
+		/// enum against its number, or numbers of different widths (floating ones as doubles).
 		/// </summary>
 		public static bool AreValuesEqual(object value1, object value2)
 		{
@@ -17,8 +17,14 @@ namespace BrariVan.Utility.Common
 				return value1 == null && value2 == null;
 			if (value1.Equals(value2))
 				return true;
+			if (value1 is Enum && value2 is Enum)
+				return false;
 			if (IsNumber(value1) && IsNumber(value2))
+			{
+				if (value1 is double || value1 is float || value2 is double || value2 is float)
+					return Convert.ToDouble(value1) == Convert.ToDouble(value2);
 				return Convert.ToDecimal(value1) == Convert.ToDecimal(value2);
+			}
 			return false;
 		}
 

@@ -17,8 +17,9 @@ namespace BrariVan.Utility.Common
 		}
 
 		/// <summary>
-		/// The modified values by shortened field name (an auto-property's backing field by the
-		/// property's name, another field without its leading underscore); empty if none.
+		/// The modified values by shortened field name, which is the property's name: an
+		/// auto-property's backing field by that name, another field without its leading
+		/// underscore and with a capital first letter; empty if none.
 		/// </summary>
 		public Hashtable GetModifiedValues()
 		{
@@ -36,7 +37,8 @@ namespace BrariVan.Utility.Common
 		{
 			if (fieldName.StartsWith("<"))
 				return fieldName.Substring(1, fieldName.IndexOf('>') - 1);
-			return fieldName.TrimStart('_');
+			string name = fieldName.TrimStart('_');
+			return name.Length == 0 ? fieldName : char.ToUpperInvariant(name[0]) + name.Substring(1);
 		}
 	}
 }

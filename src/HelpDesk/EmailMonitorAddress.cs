@@ -112,8 +112,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		{
 			get
 			{
-				// The EmailContact is created on first access and reused after that. Clone copies
-				// this reference, so a clone shares it with its source.
+				// The EmailContact is created on first access and reused after that.
 				if (_emailContact == null)
 				{
 					_emailContact = new EmailContact(this);

@@ -108,7 +108,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             _editableObjectHelper = new EditableObjectHelper(this);
             _helper = new LazyLoaderHelper(this);
             // PurchaseInformation is given this license as its owner, so it is not shared with
-            // other instances unless Clone copies the reference.
+            // other instances.
             _purchaseInformation = new PurchaseInformation(this);
             // A new license starts with today's date for both created and last modified, stored
             // directly and not passed through ToStoredDateTime.
@@ -821,7 +821,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
         {
             #region Clone
             // The constructor runs first, so the copy has its own edit helper, lazy loader and
-            // PurchaseInformation, and the fields below then overwrite it.
+            // PurchaseInformation.
             SoftwareLicense copy = new SoftwareLicense();
             // With clearId set, the id stays zero, so the copy is saved as a new record.
             if (!clearId)
