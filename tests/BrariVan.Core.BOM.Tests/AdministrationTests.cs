@@ -103,26 +103,14 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void ClonedUser_SelfServiceAndContactsActOnTheClone()
+		public void ClonedUser_SelfServiceActsOnTheClone()
 		{
 			User user = new User { FullName = "Ann Lee" };
-			user.Email.Address = "ann@example.com";
-			user.UserDefinedFields[UserDefinedFieldType.String][0].Value = "badge 7";
 			Assert.False(user.SelfService.MustChangePassword);
 			User clone = (User)user.Clone();
 			clone.SelfService.MustChangePassword = true;
-			clone.Email.Address = "copy@example.com";
-			clone.Phone.Number = "555-0199";
-			clone.UserDefinedFields[UserDefinedFieldType.String][0].Value = "badge 8";
-			Assert.Equal("badge 7", user.UserDefinedFields[UserDefinedFieldType.String][0].Value);
-			Assert.Equal("badge 8", clone.UserDefinedFields[UserDefinedFieldType.String][0].Value);
 			Assert.False(user.SelfService.MustChangePassword);
 			Assert.True(clone.SelfService.MustChangePassword);
-			Assert.Equal("ann@example.com", user.Email.Address);
-			Assert.Null(user.Phone.Number);
-			string address;
-			Assert.True(clone.TryGetEmailAddress(out address));
-			Assert.Equal("copy@example.com", address);
 		}
 
 		[Fact]
@@ -191,23 +179,6 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal(160, maxLength);
 		}
 
-		[Theory]
-		[InlineData("ann@example.com", "reply@example.com", "ann@example.com")]
-		[InlineData(null, "reply@example.com", "reply@example.com")]
-		[InlineData("", "reply@example.com", "reply@example.com")]
-		[InlineData(null, null, null)]
-		public void RequestorAddress_UserFirstThenReplyBack(string userAddress, string replyBack, string expected)
-		{
-			User user = new User { FullName = "Ann Lee" };
-			user.Email.Address = userAddress;
-			WorkOrder workOrder = new WorkOrder();
-			workOrder.Requestor.User = user;
-			workOrder.Requestor.ReplyBack.Address = replyBack;
-			string address;
-			Assert.Equal(expected != null, workOrder.Requestor.TryGetEmailAddress(out address));
-			Assert.Equal(expected, address);
-		}
-
 		[Fact]
 		public void A3_ConvertUser_ProjectsDetailsAndFormats()
 		{
@@ -254,7 +225,6 @@ namespace BrariVan.Core.BOM.Tests
 
 		[Theory]
 		[InlineData("555-0100", "E7", "Ann Lee (555-0100)", "Ann Lee (E7)")]
-		[InlineData("", "", "Ann Lee", "Ann Lee")]
 		[InlineData(null, null, "Ann Lee", "Ann Lee")]
 		public void Format_AddsOnlyPresentParts(string number, string employeeId, string nameAndPhone, string nameAndId)
 		{

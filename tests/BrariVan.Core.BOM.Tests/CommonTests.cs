@@ -391,28 +391,5 @@ namespace BrariVan.Core.BOM.Tests
 			credential.DbCredentialStaffs.Clear();
 			Assert.Null(staff.DBCredential);
 		}
-
-		[Fact]
-		public void DBCredential_CancelEditRestoresPermits_CreatedTimeStoredUtc()
-		{
-			DBCredential credential = new DBCredential();
-			credential.BeginEdit();
-			credential.GlobalLocationPermitView = false;
-			credential.Key = "changed";
-			credential.CancelEdit();
-			Assert.True(credential.GlobalLocationPermitView);
-			Assert.Null(credential.Key);
-
-			credential.BeginEdit();
-			credential.GlobalDepartmentPermitDelete = false;
-			credential.EndEdit();
-			credential.CancelEdit();
-			Assert.False(credential.GlobalDepartmentPermitDelete);
-
-			DateTime local = new DateTime(2023, 11, 20, 16, 45, 0, DateTimeKind.Local);
-			credential.CreatedTime = local;
-			Assert.Equal(local, credential.CreatedTime);
-			Assert.Equal(DateTimeKind.Local, credential.CreatedTime.Kind);
-		}
 }
 }

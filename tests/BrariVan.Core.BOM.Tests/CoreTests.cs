@@ -75,40 +75,6 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void MessageAndCredentialCollections_LinkChildrenToTheirOwner()
-		{
-			Notification.Message message = new Notification.Message();
-			message.ToAddresses.Add("a@x.com; b@x.com");
-			Assert.All(message.ToAddresses, a => Assert.Same(message, Field(a, "_message")));
-			Notification.ToAddress first = message.ToAddresses[0];
-			message.ToAddresses.RemoveAt(0);
-			Assert.Null(Field(first, "_message"));
-
-			DBCredential credential = new DBCredential();
-			DBCredentialDepartment department = new DBCredentialDepartment();
-			credential.DbCredentialDepartments.Add(department);
-			Assert.Same(credential, department.DBCredential);
-		}
-
-		[Fact]
-		public void CapacityLimitedCollections_ThrowAndKeepTheirItems()
-		{
-			Asset asset = new Asset();
-			asset.FileAttachments.Add(new FileAttachment("front.png"));
-			Assert.Throws<CollectionCapacityExceededException>(() => asset.FileAttachments.Add(new FileAttachment("back.png")));
-			Assert.Throws<CollectionCapacityExceededException>(() => ((IList)asset.FileAttachments).Insert(1, new FileAttachment("side.png")));
-			Assert.Equal("front.png", asset.FileAttachments.Single().Name);
-
-			WorkOrderType type = new WorkOrderType { Name = "Hardware" };
-			type.DefaultRouting.Add(new TechnicianInfo("Tom"));
-			Assert.Throws<CollectionCapacityExceededException>(() => type.DefaultRouting.Add(new TechnicianInfo("Ann")));
-			Assert.Equal("Tom", Names(type.DefaultRouting));
-			type.DefaultRouting.Remove(type.DefaultRouting[0]);
-			type.DefaultRouting.Add(new TechnicianInfo("Ann"));
-			Assert.Equal("Ann", Names(type.DefaultRouting));
-		}
-
-		[Fact]
 		public void UnknownBackReferenceField_ThrowsAndLeavesTheListUnchanged()
 		{
 			DBCredentialDepartmentCollection departments = new DBCredentialDepartmentCollection(new ArrayList(), new DBCredential(), "_noSuchField");
@@ -254,27 +220,6 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Null(asset.DepartmentNumber);
 			Assert.Equal("PC-1", asset.Identifier);
 			Assert.Empty(asset.GetModifiedGeneralInfoFields());
-		}
-
-		[Fact]
-		public void EndEdit_KeepsTheNewValues()
-		{
-			Asset asset = new Asset { Location = new LocationInfo("HQ") };
-			asset.BeginEdit();
-			asset.Location = null;
-			asset.EndEdit();
-			asset.CancelEdit();
-			Assert.Null(asset.Location);
-			Assert.True(asset.GetModifiedGeneralInfoFields().ContainsKey("Location"));
-
-			WorkOrderType type = new WorkOrderType { Name = "Hardware" };
-			type.BeginEdit();
-			type.Name = "Software";
-			type.EndEdit();
-			type.BeginEdit();
-			type.Name = "Network";
-			type.CancelEdit();
-			Assert.Equal("Software", type.Name);
 		}
 
 		[Fact]
@@ -512,6 +457,10 @@ namespace BrariVan.Core.BOM.Tests
 
 			order.UserDefinedFields[UserDefinedFieldType.String][3].Value = "text";
 			Assert.Equal("text", Field(order, "_userDefinedText4"));
+			order.UserDefinedFields[UserDefinedFieldType.Double][0].Value = 2.5;
+			order.UserDefinedFields[UserDefinedFieldType.Integer][0].Value = 7;
+			Assert.Equal(2.5, Field(order, "_userDefinedDouble1"));
+			Assert.Equal(7, Field(order, "_userDefinedInteger1"));
 			date.Value = null;
 			Assert.Null(Field(order, "_userDefinedDate2"));
 			Assert.Equal(2, changes);

@@ -890,8 +890,11 @@ namespace BrariVan.Core.BOM.Tests
 			state.WorkOrderEvents.Add(escalation);
 			Assert.Same(state, escalation.Parent);
 			Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), escalation.DateTime);
+			FieldInfo stored = typeof(WorkOrderEvent).GetField("_dateTime", BindingFlags.Instance | BindingFlags.NonPublic);
+			Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5).ToUniversalTime(), stored.GetValue(escalation));
 			escalation.DateTime = new DateTime(2026, 2, 2, 3, 4, 5);
 			Assert.Equal(new DateTime(2026, 2, 2, 3, 4, 5), escalation.DateTime);
+			Assert.Equal(new DateTime(2026, 2, 2, 3, 4, 5).ToUniversalTime(), stored.GetValue(escalation));
 		}
 
 		[Theory]

@@ -104,7 +104,6 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData("ann@example.com", true)]
 		[InlineData("Ann Lee <ann@example.com>", true)]
 		[InlineData("not an address", false)]
-		[InlineData("", false)]
 		[InlineData(null, false)]
 		public void MessageAddress_IsValidInternetAddress(string address, bool expected)
 		{

@@ -212,27 +212,6 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void UserDefinedFieldsWriteTheOrdersSlotsWithDatesInUtc()
-		{
-			PurchaseOrder order = new PurchaseOrder();
-			UserDefinedFieldsDictionary fields = order.UserDefinedFields;
-			DateTime local = new DateTime(2024, 5, 6, 10, 0, 0, DateTimeKind.Local);
-
-			fields[UserDefinedFieldType.String][3].Value = "text 4";
-			fields[UserDefinedFieldType.Date][1].Value = local;
-			fields[UserDefinedFieldType.Double][0].Value = 2.5;
-			fields[UserDefinedFieldType.Integer][0].Value = 7;
-
-			Assert.Equal("text 4", Stored(order, "_userDefinedText4"));
-			Assert.Equal(local, fields[UserDefinedFieldType.Date][1].Value);
-			DateTime stored = ((DateTime?)Stored(order, "_userDefinedDate2")).Value;
-			Assert.Equal(DateTimeKind.Utc, stored.Kind);
-			Assert.Equal(local.ToUniversalTime(), stored);
-			Assert.Equal(2.5, Stored(order, "_userDefinedDouble1"));
-			Assert.Equal(7, Stored(order, "_userDefinedInteger1"));
-		}
-
-		[Fact]
 		public void UserDefinedFieldListsAreFull()
 		{
 			PurchaseOrder order = new PurchaseOrder();

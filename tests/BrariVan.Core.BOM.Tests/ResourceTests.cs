@@ -384,6 +384,7 @@ namespace BrariVan.Core.BOM.Tests
 				property.SetValue(first, opened);
 				Assert.Equal(opened, property.GetValue(first));
 				Assert.Equal(DateTimeKind.Local, ((DateTime?)property.GetValue(first)).Value.Kind);
+				Assert.Equal(opened.ToUniversalTime(), Field(first, "_" + char.ToLower(name[0]) + name.Substring(1)).GetValue(first));
 			}
 			Assert.Equal(opened.AddDays(3), first.DueDate);
 

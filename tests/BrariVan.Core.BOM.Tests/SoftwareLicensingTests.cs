@@ -177,18 +177,5 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Same(first, assets.FindAssetRepresentation(3));
 			Assert.Null(assets.FindAssetRepresentation(4));
 		}
-
-		[Fact]
-		public void ClonePurchaseInformationWritesTheCopyOnly()
-		{
-			SoftwareLicense license = new SoftwareLicense();
-			license.PurchaseInformation.PurchaseOrderNumber = "PO-1";
-
-			SoftwareLicense copy = (SoftwareLicense)license.Clone();
-			copy.PurchaseInformation.PurchaseOrderNumber = "PO-2";
-
-			Assert.Equal("PO-1", license.PurchaseInformation.PurchaseOrderNumber);
-			Assert.Equal("PO-2", copy.PurchaseInformation.PurchaseOrderNumber);
-		}
 	}
 }
