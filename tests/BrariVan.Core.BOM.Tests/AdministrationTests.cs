@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.BOM.Inventory;
@@ -12,36 +11,19 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class AdministrationTests
 	{
-		static FieldInfo Field(object owner, string name)
-		{
-			for (Type t = owner.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (f != null)
-					return f;
-			}
-			throw new ArgumentException(name);
-		}
-
-		static T Stored<T>(T owner, string name, object value)
-		{
-			Field(owner, name).SetValue(owner, value);
-			return owner;
-		}
-
 		[Fact]
 		public void A1_SelfService_KeepsBothPasswordFlagsInOneStoredPolicy()
 		{
 			User user = new User { FullName = "Ann Lee" };
 			user.SelfService.CannotChangePassword = true;
 			user.SelfService.MustChangePassword = true;
-			Assert.Equal((int)PasswordPolicyType.Both, Field(user, "_passwordPolicy").GetValue(user));
+			Assert.Equal((int)PasswordPolicyType.Both, Store.Field(user, "_passwordPolicy").GetValue(user));
 			SelfService view = new SelfService(user);
 			Assert.True(view.CannotChangePassword);
 			Assert.True(view.MustChangePassword);
 
 			user.SelfService.CannotChangePassword = false;
-			Assert.Equal((int)PasswordPolicyType.MustChangeAtNextLogin, Field(user, "_passwordPolicy").GetValue(user));
+			Assert.Equal((int)PasswordPolicyType.MustChangeAtNextLogin, Store.Field(user, "_passwordPolicy").GetValue(user));
 			Assert.False(view.CannotChangePassword);
 			Assert.True(view.MustChangePassword);
 
@@ -66,7 +48,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(3, true, true)]
 		public void StoredPolicy_ReadsAsTwoFlags(int? stored, bool cannotChange, bool mustChange)
 		{
-			User user = Stored(new User(), "_passwordPolicy", stored);
+			User user = Store.Set(new User(), "_passwordPolicy", stored);
 			Assert.Equal(cannotChange, user.SelfService.CannotChangePassword);
 			Assert.Equal(mustChange, user.SelfService.MustChangePassword);
 		}
@@ -82,12 +64,12 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(2, false, false, 0)]
 		public void SettingOneFlag_KeepsTheOther(int? stored, bool setCannotChange, bool value, int expected)
 		{
-			User user = Stored(new User(), "_passwordPolicy", stored);
+			User user = Store.Set(new User(), "_passwordPolicy", stored);
 			if (setCannotChange)
 				user.SelfService.CannotChangePassword = value;
 			else
 				user.SelfService.MustChangePassword = value;
-			Assert.Equal(expected, Field(user, "_passwordPolicy").GetValue(user));
+			Assert.Equal(expected, Store.Field(user, "_passwordPolicy").GetValue(user));
 		}
 
 		[Fact]
@@ -251,21 +233,21 @@ namespace BrariVan.Core.BOM.Tests
 		public void A4_Lookups_FindByIdNameNumberDayAndLicenseValue()
 		{
 			DepartmentInfoCollection departments = new DepartmentInfoCollection();
-			departments.Add(Stored(new DepartmentInfo("IT") { Number = "100" }, "_id", 1));
-			departments.Add(Stored(new DepartmentInfo("Sales") { Number = "200" }, "_id", 2));
+			departments.Add(Store.Set(new DepartmentInfo("IT") { Number = "100" }, "_id", 1));
+			departments.Add(Store.Set(new DepartmentInfo("Sales") { Number = "200" }, "_id", 2));
 			Assert.Equal("Sales", departments.FindDepartmentInfo(2).Name);
 			Assert.Equal(1, departments.FindDepartmentInfoByName("IT").Id);
 			Assert.Equal("Sales", departments.FindDepartmentInfoByNumber("200").Name);
 
 			DepartmentNumberInfoCollection numbers = new DepartmentNumberInfoCollection();
-			numbers.Add(Stored(new DepartmentNumberInfo("100"), "_id", 5));
-			numbers.Add(Stored(new DepartmentNumberInfo("200"), "_id", 6));
+			numbers.Add(Store.Set(new DepartmentNumberInfo("100"), "_id", 5));
+			numbers.Add(Store.Set(new DepartmentNumberInfo("200"), "_id", 6));
 			Assert.Equal("200", numbers.FindDepartmentNumberInfoById(6).Number);
 			Assert.Equal(5, numbers.FindDepartmentNumberInfoByNumber("100").Id);
 
 			LocationInfoCollection locations = new LocationInfoCollection();
-			locations.Add(Stored(new LocationInfo("HQ"), "_id", 3));
-			locations.Add(Stored(new LocationInfo("Plant"), "_id", 4));
+			locations.Add(Store.Set(new LocationInfo("HQ"), "_id", 3));
+			locations.Add(Store.Set(new LocationInfo("Plant"), "_id", 4));
 			Assert.Equal(1, locations.IndexOf((LocationInfo)locations.GetNullRepresentation("Plant")));
 
 			OperatingSchedule schedule = new OperatingSchedule();
@@ -275,8 +257,8 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.False(schedule.OperatingDays[OperatingDayOfWeek.Sunday].IsOperatingDay);
 
 			LicenseTypeInfoCollection licenses = new LicenseTypeInfoCollection();
-			licenses.Add(Stored(new LicenseTypeInfo("Named user"), "_value", LicenseTypeValue.Named));
-			licenses.Add(Stored(new LicenseTypeInfo("Concurrent user"), "_value", LicenseTypeValue.Concurrent));
+			licenses.Add(Store.Set(new LicenseTypeInfo("Named user"), "_value", LicenseTypeValue.Named));
+			licenses.Add(Store.Set(new LicenseTypeInfo("Concurrent user"), "_value", LicenseTypeValue.Concurrent));
 			Assert.Equal("Concurrent user", licenses[LicenseTypeValue.Concurrent].LocalizedName);
 		}
 
@@ -284,9 +266,9 @@ namespace BrariVan.Core.BOM.Tests
 		public void Finders_MissOrCaseMismatchGiveNull()
 		{
 			DepartmentInfoCollection departments = new DepartmentInfoCollection();
-			departments.Add(Stored(new DepartmentInfo("IT") { Number = "A1" }, "_id", 1));
+			departments.Add(Store.Set(new DepartmentInfo("IT") { Number = "A1" }, "_id", 1));
 			DepartmentNumberInfoCollection numbers = new DepartmentNumberInfoCollection();
-			numbers.Add(Stored(new DepartmentNumberInfo("A1"), "_id", 5));
+			numbers.Add(Store.Set(new DepartmentNumberInfo("A1"), "_id", 5));
 			Assert.Null(departments.FindDepartmentInfo(9));
 			Assert.Null(departments.FindDepartmentInfoByName("it"));
 			Assert.Null(departments.FindDepartmentInfoByNumber("a1"));
@@ -300,7 +282,7 @@ namespace BrariVan.Core.BOM.Tests
 			OperatingDayCollection days = new OperatingSchedule().OperatingDays;
 			days.Add(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Monday });
 			LicenseTypeInfoCollection licenses = new LicenseTypeInfoCollection();
-			licenses.Add(Stored(new LicenseTypeInfo("Named user"), "_value", LicenseTypeValue.Named));
+			licenses.Add(Store.Set(new LicenseTypeInfo("Named user"), "_value", LicenseTypeValue.Named));
 			Assert.Throws<ArgumentException>(() => days[OperatingDayOfWeek.Friday]);
 			Assert.Throws<ArgumentException>(() => licenses[LicenseTypeValue.EndUser]);
 		}
@@ -315,7 +297,7 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("Ann Lee", ((UserInfo)new UserInfoCollection().GetNullRepresentation("Ann Lee")).FullName);
 			Assert.Equal("High", ((PriorityInfo)new PriorityInfoCollection().GetNullRepresentation("High")).Name);
 			Assert.Equal("Bob Ray", ((TechnicianInfo)new TechnicianInfoCollection().GetNullRepresentation("Bob Ray")).Name);
-			Assert.Equal(new DepartmentInfoCollection().GetNullRepresentation("IT"), Stored(new DepartmentInfo("IT"), "_id", 8));
+			Assert.Equal(new DepartmentInfoCollection().GetNullRepresentation("IT"), Store.Set(new DepartmentInfo("IT"), "_id", 8));
 		}
 
 		[Fact]
@@ -356,7 +338,7 @@ namespace BrariVan.Core.BOM.Tests
 			DateTime local = new DateTime(2026, 3, 2, 9, 0, 0, DateTimeKind.Local);
 			UserSession session = new UserSession { LogonTime = local, LastAccessDateTime = local };
 			Assert.Equal(local, session.LogonTime);
-			Assert.Equal(DateTimeKind.Utc, ((DateTime?)Field(session, "_logonTime").GetValue(session)).Value.Kind);
+			Assert.Equal(DateTimeKind.Utc, ((DateTime?)Store.Field(session, "_logonTime").GetValue(session)).Value.Kind);
 			List<string> changes = new List<string>();
 			session.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
 			session.LogonTime = null;
@@ -366,7 +348,7 @@ namespace BrariVan.Core.BOM.Tests
 
 			Announcement announcement = new Announcement { CreatedDate = local };
 			Assert.Equal(local, announcement.CreatedDate);
-			Assert.Equal(DateTimeKind.Utc, ((DateTime)Field(announcement, "_createdDate").GetValue(announcement)).Kind);
+			Assert.Equal(DateTimeKind.Utc, ((DateTime)Store.Field(announcement, "_createdDate").GetValue(announcement)).Kind);
 		}
 
 		[Fact]

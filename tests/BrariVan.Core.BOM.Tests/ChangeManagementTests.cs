@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.ChangeManagement;
 using BrariVan.Core.BOM.HelpDesk;
@@ -27,15 +26,6 @@ namespace BrariVan.Core.BOM.Tests
 			return new User { Id = id, FullName = fullName };
 		}
 
-		internal static void SetId(object target, int id)
-		{
-			for (Type type = target.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField("_id", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (field != null) { field.SetValue(target, id); return; }
-			}
-		}
-
 		static RequestForChange Build(ApprovalWorkflowType workflow, int required, int reviewers)
 		{
 			User[] users = new User[reviewers];
@@ -43,7 +33,7 @@ namespace BrariVan.Core.BOM.Tests
 				users[i] = MakeUser(i + 1, "Reviewer" + (i + 1));
 			RequestForChange request = RequestForChange.BuildRequestForChange(MakePolicy(workflow, required, users), new Incident(), T0, DateTimeType.Local, null, DateTimeType.Local);
 			for (int i = 0; i < reviewers; i++)
-				SetId(request.Decisions[i], 101 + i);
+				Store.Set(request.Decisions[i], "_id", 101 + i);
 			return request;
 		}
 
@@ -65,7 +55,7 @@ namespace BrariVan.Core.BOM.Tests
 			policy.Name = "Servers";
 			policy.Instructions = "Check the backup first";
 			Incident workOrder = new Incident();
-			SetId(workOrder, 42);
+			Store.Set(workOrder, "_id", 42);
 			DateTime due = T0.AddDays(2);
 
 			RequestForChange request = RequestForChange.BuildRequestForChange(policy, workOrder, T0, DateTimeType.Local, due, DateTimeType.Local);
@@ -104,7 +94,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void BuildRequestForChange_ClosedWorkOrderCancelsAtOnce_NullWorkOrderRefused()
 		{
 			WorkOrderStatus closed = new WorkOrderStatus();
-			SetId(closed, (int)WorkOrderSystemStatus.Closed);
+			Store.Set(closed, "_id", (int)WorkOrderSystemStatus.Closed);
 			Incident workOrder = new Incident();
 			workOrder.Complete(closed, new Technician { Name = "Tech" });
 			ChangeManagementPolicy policy = MakePolicy(ApprovalWorkflowType.Simultaneous, 1, MakeUser(1, "Alice"));

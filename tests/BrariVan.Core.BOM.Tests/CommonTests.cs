@@ -21,16 +21,6 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class CommonTests
 	{
-		static void SetField(object target, string name, object value)
-		{
-			for (Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-				if (f != null) { f.SetValue(target, value); return; }
-			}
-			throw new MissingFieldException(name);
-		}
-
 		[Fact]
 		public void C8_IdCollection_SubtractUniqueValuesAndToString()
 		{
@@ -77,12 +67,12 @@ namespace BrariVan.Core.BOM.Tests
 				while (reader.Read())
 				{
 					AutoLogEntry entry = new AutoLogEntry();
-					SetField(entry, "_identifier", type.NullSafeGet(reader, LogColumns, si, entry));
+					Store.Set(entry, "_identifier", type.NullSafeGet(reader, LogColumns, si, entry));
 					entries.Add(entry);
 				}
 			}
-			SetField(entries[0], "_insertUpdateDeleteCode", 'U');
-			SetField(entries[0], "_dbChangeLogDataType", "VARCHAR");
+			Store.Set(entries[0], "_insertUpdateDeleteCode", 'U');
+			Store.Set(entries[0], "_dbChangeLogDataType", "VARCHAR");
 
 			AutoLogEntryIdentifier first = entries[0].Identifier;
 			Assert.Equal(7, first.DbChangeLogId);
@@ -115,7 +105,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void AutoLogEntry_ActionCodeDecoded(char code, InsertUpdateDeleteCodeType expected)
 		{
 			AutoLogEntry entry = new AutoLogEntry();
-			SetField(entry, "_insertUpdateDeleteCode", code);
+			Store.Set(entry, "_insertUpdateDeleteCode", code);
 			Assert.Equal(expected, entry.InsertUpdateDeleteCode);
 		}
 
@@ -129,7 +119,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void AutoLogEntry_DataTypeDecoded(string stored, DbChangeLogDataType expected)
 		{
 			AutoLogEntry entry = new AutoLogEntry();
-			SetField(entry, "_dbChangeLogDataType", stored);
+			Store.Set(entry, "_dbChangeLogDataType", stored);
 			Assert.Equal(expected, entry.DbChangeLogDataType);
 		}
 
@@ -189,12 +179,12 @@ namespace BrariVan.Core.BOM.Tests
 		{
 			Decision decision = new Decision();
 			DecisionStatusInfo loaded = new DecisionStatusInfo { LocalizedName = "Pending approval" };
-			SetField(loaded, "_id", (int)DecisionStatusType.PendingApproval);
-			SetField(decision, "_statusInfo", loaded);
-			SetField(decision, "_status", DecisionStatusType.PendingApproval);
+			Store.Set(loaded, "_id", (int)DecisionStatusType.PendingApproval);
+			Store.Set(decision, "_statusInfo", loaded);
+			Store.Set(decision, "_status", DecisionStatusType.PendingApproval);
 			Assert.Equal("Pending approval", decision.LocalizedStatus);
 
-			SetField(decision, "_status", DecisionStatusType.Approved);
+			Store.Set(decision, "_status", DecisionStatusType.Approved);
 			BOMException stale = Assert.Throws<BOMException>(() => decision.LocalizedStatus);
 			Assert.Same(BOMErrorCode.StaleEnumPropertyError, stale.ErrorCode);
 			Assert.StartsWith("A localized property value for an Enum was read without refreshing", stale.Message);
@@ -210,7 +200,7 @@ namespace BrariVan.Core.BOM.Tests
 			try
 			{
 				PurchaseOrder order = new PurchaseOrder();
-				SetField(order, "_id", 42);
+				Store.Set(order, "_id", 42);
 				BaseAttachment attachment = BaseAttachmentFactory.GetBaseAttachment(BaseAttachmentType.PurchaseOrder);
 				attachment.Name = "quote 1.pdf";
 				order.Attachments.Add(attachment);
@@ -314,7 +304,7 @@ namespace BrariVan.Core.BOM.Tests
 			recurrence.WeekDays = WeekDays.Monday | WeekDays.Friday;
 			recurrence.StartTime = new DateTime(2020, 1, 2, 14, 35, 50);
 			Assert.Equal(DateTime.Today.AddHours(14).AddMinutes(35), recurrence.StartTime);
-			Assert.Equal("14:35", typeof(Recurrence).GetField("_startTime", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(recurrence));
+			Assert.Equal("14:35", Store.Get(recurrence, "_startTime"));
 			schedule.Recurrence = recurrence;
 			Assert.Equal(WeekDays.Monday | WeekDays.Friday, schedule.Recurrence.WeekDays);
 
@@ -342,7 +332,7 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal(new[] { "Frequency" }, changed);
 			Assert.Equal(1, recurrence.Periodicity);
 			Assert.Equal(DateTime.Today, recurrence.StartTime);
-			Assert.Equal(endTime, typeof(Recurrence).GetField("_endTime", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(recurrence));
+			Assert.Equal(endTime, Store.Get(recurrence, "_endTime"));
 			Assert.Equal(weekDays, (int?)recurrence.WeekDays);
 		}
 

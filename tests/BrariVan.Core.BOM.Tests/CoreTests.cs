@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.BOM.Inventory;
@@ -18,21 +17,6 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class CoreTests
 	{
-		static FieldInfo FindField(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (f != null)
-					return f;
-			}
-			throw new MissingFieldException(o.GetType().Name, name);
-		}
-
-		static object Field(object o, string name) { return FindField(o, name).GetValue(o); }
-
-		static T WithField<T>(T o, string name, object value) { FindField(o, name).SetValue(o, value); return o; }
-
 		static string Names(IEnumerable<TechnicianInfo> items) { return string.Join(",", items.Select(t => t.Name)); }
 
 		static TechnicianInfoCollection Technicians(bool bomStorage, params string[] names)
@@ -49,9 +33,9 @@ namespace BrariVan.Core.BOM.Tests
 		public void C1_OperatingDays_SetAndClearTheScheduleBackReference()
 		{
 			OperatingSchedule schedule = new OperatingSchedule { Name = "Standard" };
-			OperatingDay monday = WithField(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Monday }, "_id", 1);
-			OperatingDay tuesday = WithField(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Tuesday }, "_id", 2);
-			OperatingDay friday = WithField(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Friday }, "_id", 5);
+			OperatingDay monday = Store.Set(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Monday }, "_id", 1);
+			OperatingDay tuesday = Store.Set(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Tuesday }, "_id", 2);
+			OperatingDay friday = Store.Set(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Friday }, "_id", 5);
 			IList<OperatingDay> days = schedule.OperatingDays;
 
 			days.Add(monday);
@@ -191,9 +175,9 @@ namespace BrariVan.Core.BOM.Tests
 		public void AssetInfoCollection_SortsByNameOrId(bool bomStorage, string property, ListSortDirection direction, string expected)
 		{
 			AssetInfoCollection assets = bomStorage ? new AssetInfoCollection(new ArrayList()) : new AssetInfoCollection();
-			assets.Add(WithField(new AssetInfo("Zed"), "_workstationNum", 1));
-			assets.Add(WithField(new AssetInfo("Alf"), "_workstationNum", 2));
-			assets.Add(WithField(new AssetInfo("Max"), "_workstationNum", 3));
+			assets.Add(Store.Set(new AssetInfo("Zed"), "_workstationNum", 1));
+			assets.Add(Store.Set(new AssetInfo("Alf"), "_workstationNum", 2));
+			assets.Add(Store.Set(new AssetInfo("Max"), "_workstationNum", 3));
 
 			assets.ApplySort(property, direction);
 			Assert.Equal(expected, string.Join(",", assets.Select(a => a.Name)));
@@ -262,9 +246,9 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void C4_CloneDeep_CopiesThePurchaseOrderAndItsLineItems()
 		{
-			PurchaseOrder order = WithField(new PurchaseOrder(), "_id", 7);
+			PurchaseOrder order = Store.Set(new PurchaseOrder(), "_id", 7);
 			order.Number = "PO-1";
-			order.LineItems.Add(WithField(new LineItem { Quantity = 2, Price = 3 }, "_id", 70));
+			order.LineItems.Add(Store.Set(new LineItem { Quantity = 2, Price = 3 }, "_id", 70));
 			order.LineItems.Add(new LineItem { Quantity = 1, Price = 5 });
 
 			PurchaseOrder copy = (PurchaseOrder)order.Clone();
@@ -289,7 +273,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void CloneDeep_GivesTheScheduleAndAssetTheirOwnChildren()
 		{
-			OperatingSchedule schedule = WithField(new OperatingSchedule { Name = "Standard" }, "_id", 3);
+			OperatingSchedule schedule = Store.Set(new OperatingSchedule { Name = "Standard" }, "_id", 3);
 			schedule.OperatingDays.Add(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Monday });
 			schedule.ScheduledHolidays.Add(new ScheduledHoliday());
 			OperatingSchedule scheduleCopy = (OperatingSchedule)schedule.Clone(true, true);
@@ -298,7 +282,7 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Same(scheduleCopy, scheduleCopy.OperatingDays[OperatingDayOfWeek.Monday].Schedule);
 			Assert.Same(scheduleCopy, scheduleCopy.ScheduledHolidays.Single().Schedule);
 
-			Asset asset = WithField(new Asset { Identifier = "PC-5", Department = new DepartmentInfo("IT") }, "_workstationNum", 5);
+			Asset asset = Store.Set(new Asset { Identifier = "PC-5", Department = new DepartmentInfo("IT") }, "_workstationNum", 5);
 			asset.Items.Add(new Item());
 			Asset assetCopy = (Asset)asset.Clone();
 			Assert.Equal(5, assetCopy.Id);
@@ -311,7 +295,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void PolicyClone_ShallowSharesTechniciansDeepClearsTheId()
 		{
-			Policy policy = WithField(new Policy { Name = "Admins" }, "_id", 9);
+			Policy policy = Store.Set(new Policy { Name = "Admins" }, "_id", 9);
 			Technician technician = new Technician();
 			policy.Technicians.Add(technician);
 
@@ -396,15 +380,15 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal(TextMessageContact.DefaultMaxMessageLength, technician.TextMessage.MaxMessageLength);
 			technician.TextMessage.MaxMessageLength = 100;
 
-			Assert.Equal("555-1000", Field(technician, "_phone"));
-			Assert.Equal("12", Field(technician, "_phoneExtension"));
-			Assert.Equal("555-2000", Field(technician, "_fax"));
-			Assert.Equal("tom@x.com", Field(technician, "_emailAddress"));
-			Assert.Equal("A1", Field(technician, "_pagerAccessId"));
-			Assert.Equal("P1", Field(technician, "_pagerNum"));
-			Assert.Equal("555-3000", Field(technician, "_beeperReturnNum"));
-			Assert.Equal("tom@sms.x.com", Field(technician, "_textMessageEmailAddress"));
-			Assert.Equal(100, Field(technician, "_maxTextMessageLength"));
+			Assert.Equal("555-1000", Store.Get(technician, "_phone"));
+			Assert.Equal("12", Store.Get(technician, "_phoneExtension"));
+			Assert.Equal("555-2000", Store.Get(technician, "_fax"));
+			Assert.Equal("tom@x.com", Store.Get(technician, "_emailAddress"));
+			Assert.Equal("A1", Store.Get(technician, "_pagerAccessId"));
+			Assert.Equal("P1", Store.Get(technician, "_pagerNum"));
+			Assert.Equal("555-3000", Store.Get(technician, "_beeperReturnNum"));
+			Assert.Equal("tom@sms.x.com", Store.Get(technician, "_textMessageEmailAddress"));
+			Assert.Equal(100, Store.Get(technician, "_maxTextMessageLength"));
 			Assert.Equal("555-1000", technician.Phone.Number);
 		}
 
@@ -422,8 +406,8 @@ namespace BrariVan.Core.BOM.Tests
 			address.Line3 = "Springfield";
 
 			Assert.Equal(new[] { "Line1", "Line2", "Line3" }, changes);
-			Assert.Equal("1 Main St", Field(order, "_vendorInformationAddress1"));
-			Assert.Equal("Suite 2", Field(order, "_vendorInformationAddress2"));
+			Assert.Equal("1 Main St", Store.Get(order, "_vendorInformationAddress1"));
+			Assert.Equal("Suite 2", Store.Get(order, "_vendorInformationAddress2"));
 			Assert.Equal("Springfield", order.VendorInformation.Address.Line3);
 		}
 
@@ -450,19 +434,19 @@ namespace BrariVan.Core.BOM.Tests
 			((UdfMappedFieldHelper)date).PropertyChanged += (s, e) => changes++;
 
 			date.Value = local;
-			DateTime stored = ((DateTime?)Field(order, "_userDefinedDate2")).Value;
+			DateTime stored = ((DateTime?)Store.Get(order, "_userDefinedDate2")).Value;
 			Assert.Equal(DateTimeKind.Utc, stored.Kind);
 			Assert.Equal(local.ToUniversalTime(), stored);
 			Assert.Equal(local, date.Value);
 
 			order.UserDefinedFields[UserDefinedFieldType.String][3].Value = "text";
-			Assert.Equal("text", Field(order, "_userDefinedText4"));
+			Assert.Equal("text", Store.Get(order, "_userDefinedText4"));
 			order.UserDefinedFields[UserDefinedFieldType.Double][0].Value = 2.5;
 			order.UserDefinedFields[UserDefinedFieldType.Integer][0].Value = 7;
-			Assert.Equal(2.5, Field(order, "_userDefinedDouble1"));
-			Assert.Equal(7, Field(order, "_userDefinedInteger1"));
+			Assert.Equal(2.5, Store.Get(order, "_userDefinedDouble1"));
+			Assert.Equal(7, Store.Get(order, "_userDefinedInteger1"));
 			date.Value = null;
-			Assert.Null(Field(order, "_userDefinedDate2"));
+			Assert.Null(Store.Get(order, "_userDefinedDate2"));
 			Assert.Equal(2, changes);
 		}
 
@@ -493,15 +477,15 @@ namespace BrariVan.Core.BOM.Tests
 			values.RemoveAt(0);
 			values.Insert(1, "x");
 			values[0] = "y";
-			Assert.Equal(new object[] { "y", "x", "c", null }, new[] { 1, 2, 3, 4 }.Select(i => Field(message, "_stringParameter" + i)));
+			Assert.Equal(new object[] { "y", "x", "c", null }, new[] { 1, 2, 3, 4 }.Select(i => Store.Get(message, "_stringParameter" + i)));
 
 			message.DetailsSubstitutionValues.Add(new string('z', 2500));
-			Assert.Equal(2000, ((string)Field(message, "_detailsStringParameter1")).Length);
-			Assert.Null(Field(message, "_detailsStringParameter2"));
+			Assert.Equal(2000, ((string)Store.Get(message, "_detailsStringParameter1")).Length);
+			Assert.Null(Store.Get(message, "_detailsStringParameter2"));
 
 			values.Clear();
-			Assert.All(new[] { 1, 2, 3 }, i => Assert.Null(Field(message, "_stringParameter" + i)));
-			Assert.NotNull(Field(message, "_detailsStringParameter1"));
+			Assert.All(new[] { 1, 2, 3 }, i => Assert.Null(Store.Get(message, "_stringParameter" + i)));
+			Assert.NotNull(Store.Get(message, "_detailsStringParameter1"));
 		}
 
 		[Fact]
@@ -512,16 +496,16 @@ namespace BrariVan.Core.BOM.Tests
 				message.SubstitutionValues.Add("v" + i);
 			Assert.Throws<CollectionCapacityExceededException>(() => message.SubstitutionValues.Add("v10"));
 			Assert.Equal(9, message.SubstitutionValues.Count);
-			Assert.Equal("v9", Field(message, "_stringParameter9"));
+			Assert.Equal("v9", Store.Get(message, "_stringParameter9"));
 
 			SystemLogMessage stored = new SystemLogMessage();
-			WithField(stored, "_stringParameter1", "p");
-			WithField(stored, "_stringParameter2", "q");
-			WithField(stored, "_stringParameter4", "after a gap");
+			Store.Set(stored, "_stringParameter1", "p");
+			Store.Set(stored, "_stringParameter2", "q");
+			Store.Set(stored, "_stringParameter4", "after a gap");
 			Assert.Equal(new[] { "p", "q" }, stored.SubstitutionValues);
 			stored.SubstitutionValues.Remove("p");
-			Assert.Equal("q", Field(stored, "_stringParameter1"));
-			Assert.Null(Field(stored, "_stringParameter2"));
+			Assert.Equal("q", Store.Get(stored, "_stringParameter1"));
+			Assert.Null(Store.Get(stored, "_stringParameter2"));
 
 			SubstitutionValueCollection shortValues = new SubstitutionValueCollection(new SystemLogMessage(), "_stringParameter", 2, 3);
 			shortValues.Add("abcdef");

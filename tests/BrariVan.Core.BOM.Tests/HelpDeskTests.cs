@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.BOM.Rules;
@@ -11,26 +10,11 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class HelpDeskTests
 	{
-		// Sets a field that only the data store fills (an _id, a lock holder, a loaded date).
-		internal static T Stored<T>(T target, string field, object value)
-		{
-			for (Type type = target.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (info != null)
-				{
-					info.SetValue(target, value);
-					return target;
-				}
-			}
-			throw new ArgumentException(field);
-		}
-
 		static WorkOrderStatus MakeStatus(int id, string name, WorkOrderStatus parent = null)
 		{
 			WorkOrderStatus status = parent == null ? new WorkOrderStatus() : new WorkOrderStatus(parent);
 			status.Name = name;
-			return Stored(status, "_id", id);
+			return Store.Set(status, "_id", id);
 		}
 
 		static User MakeUser(int id, string fullName, string email = null)
@@ -56,7 +40,7 @@ namespace BrariVan.Core.BOM.Tests
 			WorkOrderStatus resolved = MakeStatus(17, "Resolved", closed);
 			WorkOrder order = new WorkOrder { Status = open };
 			order.CreatedDate = DateTime.UtcNow.AddDays(-1).AddHours(-3).AddMinutes(-5).ToLocalTime();
-			Stored(order, "_lockedBy", "jsmith");
+			Store.Set(order, "_lockedBy", "jsmith");
 
 			order.Status = resolved;
 			Assert.True(order.IsClosed);
@@ -188,7 +172,7 @@ namespace BrariVan.Core.BOM.Tests
 			IssueDescriptionWorkOrderNote note = new IssueDescriptionWorkOrderNote("ann", DateTime.Now.AddHours(-1)) { Text = "Printer jams", IsPrivate = true };
 			Assert.True(note.IsNew);
 			Assert.False(note.IsEdited);
-			Stored(note, "_id", 5);
+			Store.Set(note, "_id", 5);
 			Assert.False(note.IsEdited);
 			note.LastModifiedDate = DateTime.Now;
 			Assert.True(note.IsEdited);
@@ -212,7 +196,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void CloneForTemplateApplication_RestampsCreatorAndDates()
 		{
 			TechnicianWorkOrderNote note = new TechnicianWorkOrderNote("ann", DateTime.Now.AddDays(-3)) { Text = "Check cables" };
-			Stored(note, "_id", 9);
+			Store.Set(note, "_id", 9);
 			note.LastModifiedBy = "bob";
 
 			DateTime before = DateTime.Now;
@@ -591,7 +575,7 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("false", copy.Properties[EmailRequestPolicy.UseToAddressForNotificationsPropertyName].Value);
 
 			Assert.False(policy.IsDuplicateMatchingCriteria(copy));
-			Stored(copy, "_id", 4);
+			Store.Set(copy, "_id", 4);
 			Assert.True(policy.IsDuplicateMatchingCriteria(copy));
 			copy.IsSubjectDefined = false;
 			Assert.False(policy.IsDuplicateMatchingCriteria(copy));
@@ -604,7 +588,7 @@ namespace BrariVan.Core.BOM.Tests
 		[InlineData(3, "Printer", false)]
 		public void IsDefaultPolicy_OnlyWhenSavedWithoutCriteria(int id, string subject, bool expected)
 		{
-			EmailRequestPolicy policy = Stored(new EmailRequestPolicy { Subject = subject, SendAutoResponse = true, TemplateId = 2 }, "_id", id);
+			EmailRequestPolicy policy = Store.Set(new EmailRequestPolicy { Subject = subject, SendAutoResponse = true, TemplateId = 2 }, "_id", id);
 
 			Assert.Equal(expected, policy.IsDefaultPolicy());
 		}
@@ -723,7 +707,7 @@ namespace BrariVan.Core.BOM.Tests
 		{
 			WorkOrderTemplate template = new WorkOrderTemplate();
 			WorkOrderLineItem line = template.Invoice.LineItems[0];
-			Stored(template, "_originalHours", (double?)1.5);
+			Store.Set(template, "_originalHours", (double?)1.5);
 
 			line.Hours = 2;
 			line.Charge = 80;
@@ -825,7 +809,7 @@ namespace BrariVan.Core.BOM.Tests
 			hardware.Refinements.Remove(printer);
 			Assert.Null(printer.Parent);
 
-			WorkOrderType software = Stored(new WorkOrderType { Name = "Software" }, "_specialist", "eve");
+			WorkOrderType software = Store.Set(new WorkOrderType { Name = "Software" }, "_specialist", "eve");
 			Assert.Equal("eve", software.DefaultRouting[0].Name);
 			hardware.DefaultRouting = software.DefaultRouting;
 			Assert.Equal("eve", hardware.DefaultRouting[0].Name);
@@ -836,7 +820,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void DefaultRoutingCleared_BeforeFirstRead_StaysEmpty()
 		{
-			WorkOrderType loaded = Stored(new WorkOrderType(), "_specialist", "eve");
+			WorkOrderType loaded = Store.Set(new WorkOrderType(), "_specialist", "eve");
 
 			loaded.DefaultRouting = null;
 
@@ -865,12 +849,12 @@ namespace BrariVan.Core.BOM.Tests
 		{
 			DateTime utcNow = DateTime.UtcNow;
 			WorkOrderLifecycleState state = new WorkOrderLifecycleState();
-			Stored(state, "_createdDate", (DateTime?)utcNow.AddHours(-5));
-			Stored(state, "_assignedDate", (DateTime?)utcNow.AddHours(-3));
-			Stored(state, "_lastModifiedDate", (DateTime?)utcNow.AddHours(-1));
-			Stored(state, "_expectedCompletionOverdueAlarmDate", (DateTime?)utcNow.AddMinutes(-30));
-			Stored(state, "_policyOverdueAlarmDate", (DateTime?)utcNow.AddHours(2));
-			Stored(state, "_status", MakeStatus(1, "Open"));
+			Store.Set(state, "_createdDate", (DateTime?)utcNow.AddHours(-5));
+			Store.Set(state, "_assignedDate", (DateTime?)utcNow.AddHours(-3));
+			Store.Set(state, "_lastModifiedDate", (DateTime?)utcNow.AddHours(-1));
+			Store.Set(state, "_expectedCompletionOverdueAlarmDate", (DateTime?)utcNow.AddMinutes(-30));
+			Store.Set(state, "_policyOverdueAlarmDate", (DateTime?)utcNow.AddHours(2));
+			Store.Set(state, "_status", MakeStatus(1, "Open"));
 
 			Assert.True(state.IsCreatedSinceLastMonitor);
 			Assert.True(state.IsAssignedSinceLastMonitor);
@@ -890,11 +874,10 @@ namespace BrariVan.Core.BOM.Tests
 			state.WorkOrderEvents.Add(escalation);
 			Assert.Same(state, escalation.Parent);
 			Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), escalation.DateTime);
-			FieldInfo stored = typeof(WorkOrderEvent).GetField("_dateTime", BindingFlags.Instance | BindingFlags.NonPublic);
-			Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5).ToUniversalTime(), stored.GetValue(escalation));
+			Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5).ToUniversalTime(), Store.Get(escalation, "_dateTime"));
 			escalation.DateTime = new DateTime(2026, 2, 2, 3, 4, 5);
 			Assert.Equal(new DateTime(2026, 2, 2, 3, 4, 5), escalation.DateTime);
-			Assert.Equal(new DateTime(2026, 2, 2, 3, 4, 5).ToUniversalTime(), stored.GetValue(escalation));
+			Assert.Equal(new DateTime(2026, 2, 2, 3, 4, 5).ToUniversalTime(), Store.Get(escalation, "_dateTime"));
 		}
 
 		[Theory]
@@ -919,7 +902,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void H10_Clone_GivesAnIndependentCopyOfItsOwnType()
 		{
-			Incident incident = Stored(new Incident { Summary = "Printer" }, "_id", 42);
+			Incident incident = Store.Set(new Incident { Summary = "Printer" }, "_id", 42);
 			incident.Invoice.LineItems[0].Hours = 2;
 			incident.Invoice.LineItems[0].Location = new LocationInfo("HQ");
 			incident.Requestor.Name = "Ann";
@@ -956,9 +939,9 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void ShallowCloneWithClearedId_SharesInvoiceAndNotes()
 		{
-			Incident incident = Stored(new Incident(), "_id", 42);
+			Incident incident = Store.Set(new Incident(), "_id", 42);
 			incident.AddNote(new IssueDescriptionWorkOrderNote("ann") { Text = "jam" });
-			Stored(incident.IssueDescriptionNotes[0], "_id", 100);
+			Store.Set(incident.IssueDescriptionNotes[0], "_id", 100);
 			incident.Invoice.LineItems[0].Hours = 2;
 
 			Incident copy = (Incident)incident.Clone(false, true);
@@ -979,7 +962,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void AssignmentClone_IsAnAssignment()
 		{
-			Assignment assignment = Stored(new Assignment { Summary = "Replace toner", ParentIncidentId = 42 }, "_id", 7);
+			Assignment assignment = Store.Set(new Assignment { Summary = "Replace toner", ParentIncidentId = 42 }, "_id", 7);
 
 			object copy = assignment.Clone(true, true);
 
@@ -991,7 +974,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void TemplateClone_CopiesTemplateFieldsIntoItsOwnType()
 		{
-			IncidentTemplate template = Stored(new IncidentTemplate { TemplateName = "Printer jam", Summary = "Jam" }, "_id", 3);
+			IncidentTemplate template = Store.Set(new IncidentTemplate { TemplateName = "Printer jam", Summary = "Jam" }, "_id", 3);
 			template.Type = new WorkOrderTypeInfo("Hardware");
 			template.Priority = new PriorityInfo("High");
 			template.AssignedTechnician = new TechnicianInfo("bob");

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Reflection;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Inventory;
 using BrariVan.Framework.ErrorHandling;
@@ -11,15 +10,9 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class InventoryTests
 	{
-		static T Stored<T>(T o, string field, object value)
-		{
-			typeof(T).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
-			return o;
-		}
-
 		static string Graphic(Asset asset)
 		{
-			return (string)typeof(Asset).GetField("_graphic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(asset);
+			return (string)Store.Get(asset, "_graphic");
 		}
 
 		static PropertyValue Value(string component, string description, int group, string value)
@@ -34,7 +27,7 @@ namespace BrariVan.Core.BOM.Tests
 
 		static AssetType MakeType(int id, string name, string localizedName)
 		{
-			return Stored(new AssetType { Name = name, LocalizedName = localizedName }, "_id", id);
+			return Store.Set(new AssetType { Name = name, LocalizedName = localizedName }, "_id", id);
 		}
 
 		[Fact]
@@ -86,7 +79,7 @@ namespace BrariVan.Core.BOM.Tests
 		{
 			Asset asset = new Asset();
 			if (typeId.HasValue)
-				asset.Type = Stored(new AssetTypeInfo("Type", systemTypeId), "_id", typeId.Value);
+				asset.Type = Store.Set(new AssetTypeInfo("Type", systemTypeId), "_id", typeId.Value);
 
 			Assert.Equal(expected, asset.IsComputer);
 		}
@@ -178,7 +171,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void StoredGraphicSeedsFileAttachmentsAndAssignmentReplacesIt()
 		{
-			Asset asset = Stored(new Asset(), "_graphic", "stored.jpg");
+			Asset asset = Store.Set(new Asset(), "_graphic", "stored.jpg");
 			Assert.Equal("stored.jpg", Assert.Single(asset.FileAttachments).Name);
 
 			Asset donor = new Asset();
@@ -195,7 +188,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void NullAssignedBeforeFirstReadDropsTheStoredGraphic()
 		{
-			Asset asset = Stored(new Asset(), "_graphic", "stored.jpg");
+			Asset asset = Store.Set(new Asset(), "_graphic", "stored.jpg");
 			asset.FileAttachments = null;
 			Assert.Empty(asset.FileAttachments);
 		}
@@ -351,7 +344,7 @@ namespace BrariVan.Core.BOM.Tests
 		{
 			ProductTypeInfoCollection types = new ProductTypeInfoCollection
 			{
-				Stored(new ProductTypeInfo("Monitor"), "_id", 3), Stored(new ProductTypeInfo("Mouse"), "_id", 4)
+				Store.Set(new ProductTypeInfo("Monitor"), "_id", 3), Store.Set(new ProductTypeInfo("Mouse"), "_id", 4)
 			};
 
 			Assert.Equal("Mouse", types.FindProductTypeInfoById(4).Name);

@@ -129,8 +129,8 @@ namespace BrariVan.Core.BOM.Tests
 			ContentElementInfoCollection infos = new ContentElementInfoCollection();
 			ContentElementInfo first = new ContentElementInfo { Name = "Priority", Group = group };
 			ContentElementInfo second = new ContentElementInfo { Name = "Requestor", Group = group };
-			SetId(first, 5);
-			SetId(second, 9);
+			Store.Set(first, "_id", 5);
+			Store.Set(second, "_id", 9);
 			infos.Add(first);
 			infos.Add(second);
 			Assert.Same(second, infos.FindContentElementInfo(9));
@@ -165,9 +165,5 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.False(new ContentElementGroup { Id = 2 }.Equals(new ContentElement { Id = 2 }));
 		}
 
-		static void SetId(object target, int id)
-		{
-			target.GetType().GetField("_id", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, id);
-		}
 	}
 }

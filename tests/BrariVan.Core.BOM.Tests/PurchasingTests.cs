@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Barcode;
 using BrariVan.Core.BOM.Purchasing;
@@ -11,11 +10,6 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class PurchasingTests
 	{
-		static object Stored(object o, string field)
-		{
-			return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-		}
-
 		static PurchaseOrder MakeOrder(params double[] quantityPrice)
 		{
 			PurchaseOrder order = new PurchaseOrder();
@@ -165,9 +159,9 @@ namespace BrariVan.Core.BOM.Tests
 			order.VendorInformation.Phone.Number = "555-1000";
 			order.VendorInformation.Fax.Number = "555-1001";
 
-			Assert.Equal("Head office", Stored(order, "_billingInformationBillTo"));
-			Assert.Equal("Dock 4", Stored(order, "_shippingInformationShipTo"));
-			Assert.Equal("Shire", Stored(order, "_vendorInformationAddress3"));
+			Assert.Equal("Head office", Store.Get(order, "_billingInformationBillTo"));
+			Assert.Equal("Dock 4", Store.Get(order, "_shippingInformationShipTo"));
+			Assert.Equal("Shire", Store.Get(order, "_vendorInformationAddress3"));
 			PurchaseOrder copy = (PurchaseOrder)order.Clone(false, true);
 			Assert.Equal("Net 30", copy.BillingInformation.PaymentTerms);
 			Assert.Equal("Fragile", copy.ShippingInformation.Comment);
@@ -242,7 +236,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void StoredZeroAssetIdReadsAsNull()
 		{
 			AssetTagLink link = new AssetTagLink();
-			typeof(AssetTagLink).GetField("_assetId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(link, (int?)0);
+			Store.Set(link, "_assetId", (int?)0);
 			Assert.Null(link.AssetId);
 		}
 
@@ -262,7 +256,7 @@ namespace BrariVan.Core.BOM.Tests
 
 			Assert.Equal(AssetTagLinkActionType.MatchToInventory, link.AssetTagLinkAction);
 			Assert.Equal(modified, link.LastModifiedDate);
-			Assert.Equal(modified.ToUniversalTime(), (DateTime)Stored(link, "_lastModifiedDate"));
+			Assert.Equal(modified.ToUniversalTime(), (DateTime)Store.Get(link, "_lastModifiedDate"));
 			Assert.Equal(created, link.CreatedDate);
 			Assert.Equal(new[] { "AssetTagLinkAction", "LastModifiedDate", "CreatedDate" }, raised);
 		}

@@ -19,17 +19,6 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class ResourceTests
 	{
-		static FieldInfo Field(object owner, string name)
-		{
-			for (Type t = owner.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (f != null)
-					return f;
-			}
-			throw new ArgumentException(name);
-		}
-
 		static User Borrower()
 		{
 			User user = new User { FullName = "Ann Lee" };
@@ -178,7 +167,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void StoredValues_FillTheSetByName()
 		{
 			ResourceSet set = new ResourceSet(3, "fr-FR", "Core", 1);
-			Field(set, "_resourceSetValues").SetValue(set, new ArrayList
+			Store.Field(set, "_resourceSetValues").SetValue(set, new ArrayList
 			{
 				new ResourceSetValue(set, 1, 10, "Greeting", "Bonjour", "Bonjour", null),
 				new ResourceSetValue(set, 2, 20, "Farewell", "Salut", "Au revoir", "Salut")
@@ -289,7 +278,7 @@ namespace BrariVan.Core.BOM.Tests
 		public void D1_Definition_DefaultsTimeSliceIntervalsAndLookups()
 		{
 			DashboardViewDefinition definition = Definition();
-			IList stored = (IList)Field(definition, "_timeIntervalsWithTimeSlice").GetValue(definition);
+			IList stored = (IList)Store.Field(definition, "_timeIntervalsWithTimeSlice").GetValue(definition);
 			stored.Add(new TimeInterval { FieldName = "OpenedDate", IsTimeSliceDimension = true });
 			stored.Add(new TimeInterval { FieldName = "ClosedDate" });
 			stored.Add(new TimeInterval { FieldName = "DueDate" });
@@ -315,7 +304,7 @@ namespace BrariVan.Core.BOM.Tests
 			DashboardViewDefinition definition = new DashboardViewDefinition();
 			definition.Dimensions.Add(new Dimension { FieldName = "Priority" });
 			definition.Measures.Add(new Measure { FieldName = "Count" });
-			IList stored = (IList)Field(definition, "_timeIntervalsWithTimeSlice").GetValue(definition);
+			IList stored = (IList)Store.Field(definition, "_timeIntervalsWithTimeSlice").GetValue(definition);
 			stored.Add(new TimeInterval { FieldName = "OpenedDate" });
 			Assert.Null(definition.DefaultDimension);
 			Assert.Null(definition.DefaultMeasure);
@@ -384,7 +373,7 @@ namespace BrariVan.Core.BOM.Tests
 				property.SetValue(first, opened);
 				Assert.Equal(opened, property.GetValue(first));
 				Assert.Equal(DateTimeKind.Local, ((DateTime?)property.GetValue(first)).Value.Kind);
-				Assert.Equal(opened.ToUniversalTime(), Field(first, "_" + char.ToLower(name[0]) + name.Substring(1)).GetValue(first));
+				Assert.Equal(opened.ToUniversalTime(), Store.Field(first, "_" + char.ToLower(name[0]) + name.Substring(1)).GetValue(first));
 			}
 			Assert.Equal(opened.AddDays(3), first.DueDate);
 

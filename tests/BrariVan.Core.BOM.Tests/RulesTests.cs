@@ -30,7 +30,7 @@ namespace BrariVan.Core.BOM.Tests
 		static EmailRequestPolicy EmailRule(int id, string subject, string toAddress, string department)
 		{
 			EmailRequestPolicy policy = new EmailRequestPolicy { Subject = subject, Name = "E" + id };
-			ChangeManagementTests.SetId(policy, id);
+			Store.Set(policy, "_id", id);
 			if (toAddress != null) policy.ToAddress = new EmailMonitorAddressInfo(toAddress);
 			if (department != null) policy.RequestorDepartment = new DepartmentInfo(department);
 			return policy;

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using Xunit;
 
@@ -7,12 +6,6 @@ namespace BrariVan.Core.BOM.Tests
 {
 	public class SoftwareLicensingTests
 	{
-		static T Stored<T>(T o, string field, object value)
-		{
-			typeof(T).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
-			return o;
-		}
-
 		static AssociatedAsset Seat(int assetId)
 		{
 			return new AssociatedAsset { AssetRelationship = new AssetRelationship(new AssetRepresentation { AssetId = assetId, AssetName = "PC-" + assetId }) };
@@ -85,14 +78,14 @@ namespace BrariVan.Core.BOM.Tests
 		public void FindFromEnum_MatchesIdToEnumValue()
 		{
 			SoftwareLicenseStatusCollection statuses = new SoftwareLicenseStatusCollection();
-			statuses.Add(Stored(new SoftwareLicenseStatus(), "_id", 1));
-			statuses.Add(Stored(new SoftwareLicenseStatus(), "_id", 3));
+			statuses.Add(Store.Set(new SoftwareLicenseStatus(), "_id", 1));
+			statuses.Add(Store.Set(new SoftwareLicenseStatus(), "_id", 3));
 			SoftwareLicenseStatusInfoCollection statusInfos = new SoftwareLicenseStatusInfoCollection();
-			statusInfos.Add(Stored(new SoftwareLicenseStatusInfo(), "_id", 2));
+			statusInfos.Add(Store.Set(new SoftwareLicenseStatusInfo(), "_id", 2));
 			SoftwareLicenseOriginCollection origins = new SoftwareLicenseOriginCollection();
-			origins.Add(Stored(new SoftwareLicenseOrigin(), "_id", 4));
+			origins.Add(Store.Set(new SoftwareLicenseOrigin(), "_id", 4));
 			SoftwareLicenseOriginInfoCollection originInfos = new SoftwareLicenseOriginInfoCollection();
-			originInfos.Add(Stored(new SoftwareLicenseOriginInfo(), "_id", 1));
+			originInfos.Add(Store.Set(new SoftwareLicenseOriginInfo(), "_id", 1));
 
 			Assert.Equal(3, statuses.FindSoftwareLicenseStatusFromEnum(SoftwareLicenseStatusEnum.Expired).Id);
 			Assert.Null(statuses.FindSoftwareLicenseStatusFromEnum(SoftwareLicenseStatusEnum.Retired));
@@ -106,17 +99,17 @@ namespace BrariVan.Core.BOM.Tests
 		public void FindBasedOnIds_FollowsIdOrderAndSkipsUnknownAndUnrelated()
 		{
 			AssociatedFileCollection files = new AssociatedFileCollection();
-			AssociatedFile five = new AssociatedFile { FileRelationship = Stored(new FileRelationship(), "_id", 5) };
-			AssociatedFile six = new AssociatedFile { FileRelationship = Stored(new FileRelationship(), "_id", 6) };
+			AssociatedFile five = new AssociatedFile { FileRelationship = Store.Set(new FileRelationship(), "_id", 5) };
+			AssociatedFile six = new AssociatedFile { FileRelationship = Store.Set(new FileRelationship(), "_id", 6) };
 			files.Add(five);
 			files.Add(new AssociatedFile());
 			files.Add(six);
 			AssociatedProgramCollection programs = new AssociatedProgramCollection();
-			AssociatedProgram eight = new AssociatedProgram { ProgramRelationship = Stored(new ProgramRelationship(), "_id", 8) };
+			AssociatedProgram eight = new AssociatedProgram { ProgramRelationship = Store.Set(new ProgramRelationship(), "_id", 8) };
 			programs.Add(new AssociatedProgram());
 			programs.Add(eight);
 			ProductReceiveRuleCollection rules = new ProductReceiveRuleCollection();
-			ProductReceiveRule product = new ProductReceiveRule { ProductRelationship = Stored(new ProductRelationship(), "_id", 21) };
+			ProductReceiveRule product = new ProductReceiveRule { ProductRelationship = Store.Set(new ProductRelationship(), "_id", 21) };
 			rules.Add(new ProductReceiveRule());
 			rules.Add(product);
 
