@@ -115,9 +115,7 @@ namespace BrariVan.Core.BOM
 		
 		private void InsertCommon(int index, object item)
 		{
-			// When a capacity is set, it limits the insert index rather than the count. With
-			// capacity 5, index 4 is accepted and index 5 throws.
-			if (_maxCapacity > 0 && index > _maxCapacity - 1)
+			if (_maxCapacity > 0 && this._list.Count == _maxCapacity)
 				throw new CollectionCapacityExceededException((ErrorCode)BOMErrorCode.CollectionCapacityExceededError);
 
 			// The owner link is set before the item goes in, so a failed field lookup throws and
@@ -193,10 +191,6 @@ namespace BrariVan.Core.BOM
 
 		public void CopyTo(T[] array, int arrayIndex)
 		{
-			// With capacity 5 and a 3-element array at index 3, 3 + 3 = 6 exceeds 5 and the copy
-			// throws; the current item count is not part of this check.
-			if (_maxCapacity > 0 && arrayIndex + array.Length > this._maxCapacity)
-				throw new CollectionCapacityExceededException((ErrorCode)BOMErrorCode.CollectionCapacityExceededError);
 			this._list.CopyTo(array, arrayIndex);
 		}
 
@@ -205,17 +199,17 @@ namespace BrariVan.Core.BOM
 			return this.RemoveCommon(item);
 		}
 		/// <summary>
-		/// Returns true even when the item was not in the list, and the item's owner field is
-		/// cleared in either case.
+		/// Returns false, and leaves the item's owner field, when the item was not in the list.
 		/// </summary>
 		private bool RemoveCommon(object item)
 		{
-			if (this._list != null)
+			if (this._list != null && this._list.Contains(item))
 			{
 				this._list.Remove(item);
 				RemoveSourceObjectReference(item);
+				return true;
 			}
-			return true;
+			return false;
 		}
 
 		public int Count
@@ -373,8 +367,6 @@ namespace BrariVan.Core.BOM
 		{
             if (this._list != null)
             {
-                if (_maxCapacity > 0 && index + array.Length > this._maxCapacity)
-                    throw new CollectionCapacityExceededException((ErrorCode)BOMErrorCode.CollectionCapacityExceededError);
                 this._list.CopyTo(array, index);
             }
             else

@@ -97,9 +97,7 @@ namespace BrariVan.Core.BOM
         public bool IsSorted
         {
             get { return this.IsSortedCore; }
-            // Any assignment marks the list as sorted, whatever value is given, and the list is
-            // not reordered.
-            set { _isSorted = true; }
+            set { _isSorted = value; }
         }
 
 		public void RemoveSort()

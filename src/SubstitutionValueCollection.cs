@@ -53,9 +53,7 @@ namespace BrariVan.Core.BOM
 
 		protected override void InsertItem(int index, string newItem)
 		{
-			// A position at capacity or beyond has no backing field, so it throws instead of
-			// dropping the value.
-			if (index >= _capacity)
+			if (Count >= _capacity)
 				throw new CollectionCapacityExceededException();
 
 			// Values longer than the limit are cut down to the first maxValueLength characters

@@ -131,7 +131,7 @@ namespace BrariVan.Core.BOM.Administration
 		public object Clone()
 		{
 			// Deep copy with the id kept.
-			return Clone(true);
+			return Clone(true, false);
 		}
         
 		/// <summary>
@@ -172,14 +172,12 @@ namespace BrariVan.Core.BOM.Administration
 				obj._technicians = _technicians;
 			else
 			{
-				// A deep copy gets its own list filled with cloned technicians.
+				// A deep copy gets its own list filled with cloned technicians, which point at the copy.
 				obj._technicians = new ArrayList();
 				foreach (Technician item in _technicians)
-					obj._technicians.Add(item.Clone(deepClone));
+					obj.Technicians.Add(item.Clone(deepClone));
 			}
 
-			// The technicians wrapper is not copied; the clone builds its own on first access to
-			// Technicians.
 			return obj;
 		}
 		#endregion Clonable

@@ -230,8 +230,8 @@ namespace BrariVan.Core.BOM.Administration
 		}
 		/// <summary>
 		/// Copies the fields one by one into a new instance; the clone gets its own editable object
-		/// helper and starts with no PropertyChanged subscribers. _user and _principalName are not
-		/// copied, and _technician is the same shared reference whatever deepClone is.
+		/// helper and starts with no PropertyChanged subscribers. _technician and _user are the same
+		/// shared references whatever deepClone is.
 		/// </summary>
 		public UserSession Clone(bool deepClone)
 		{
@@ -239,6 +239,8 @@ namespace BrariVan.Core.BOM.Administration
 
 			clone._id = this._id;
 			clone._technician = this._technician;
+			clone._user = this._user;
+			clone._principalName = this._principalName;
 			clone._computerName = this._computerName;
 			// Copying the raw fields keeps the stored form and skips the conversion the setters
 			// would run.

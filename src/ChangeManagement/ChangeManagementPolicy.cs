@@ -627,7 +627,8 @@ namespace BrariVan.Core.BOM.ChangeManagement
                 NotifyReviewersOfFinalDecision = sourceChangeManagementPolicy.NotifyReviewersOfFinalDecision;
                 NotifyTechnicianOfRequestForInformation = sourceChangeManagementPolicy.NotifyTechnicianOfRequestForInformation;
                 NotifyTechnicianOfFinalDecision = sourceChangeManagementPolicy.NotifyTechnicianOfFinalDecision;
-                // RequiredNumberOfApprovals and Reviewers are not among the settings copied here.
+                RequiredNumberOfApprovals = sourceChangeManagementPolicy.RequiredNumberOfApprovals;
+                // Reviewers are not among the settings copied here.
                 ShouldObeyOperatingHours = sourceChangeManagementPolicy.ShouldObeyOperatingHours;
             }
         }
@@ -635,13 +636,13 @@ namespace BrariVan.Core.BOM.ChangeManagement
         #endregion
 
         /// <summary>
-        /// Initializers run in order, so the later TimeToApprovalDays and TimeToApprovalHours
-        /// overwrite TimeToApproval and drop its minutes: 1.02:30:00 clones as 1.02:00:00.
+        /// Initializers run in order, so TimeToApproval is set after TimeToApprovalDays and
+        /// TimeToApprovalHours and keeps its minutes.
         /// </summary>
         public ChangeManagementPolicy Clone()
         {
-            // ShouldOverrideOperatingHours repeats the same stored flag. Reviewers and
-            // RequiredNumberOfApprovals are not carried into the new object.
+            // ShouldOverrideOperatingHours repeats the same stored flag. Reviewers are not
+            // carried into the new object.
             return new ChangeManagementPolicy
             {
                 ApprovalWorkflow = this.ApprovalWorkflow,
@@ -670,12 +671,13 @@ namespace BrariVan.Core.BOM.ChangeManagement
                 NotifyTechnicianOfFinalDecision = this.NotifyTechnicianOfFinalDecision,
                 NotifyTechnicianOfRequestForInformation = this.NotifyTechnicianOfRequestForInformation,
                 Priority = this.Priority,
+                RequiredNumberOfApprovals = this.RequiredNumberOfApprovals,
                 ShouldObeyOperatingHours = this.ShouldObeyOperatingHours,
                 ShouldOverrideOperatingHours = this.ShouldOverrideOperatingHours,
                 SubType = this.SubType,
-                TimeToApproval = this.TimeToApproval,
                 TimeToApprovalDays = this.TimeToApprovalDays,
                 TimeToApprovalHours = this.TimeToApprovalHours,
+                TimeToApproval = this.TimeToApproval,
                 Type = this.Type,
                 User = this.User
             };

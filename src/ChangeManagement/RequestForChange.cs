@@ -726,6 +726,8 @@ namespace BrariVan.Core.BOM.ChangeManagement
 			{
 				cloned._id = _id;
 			}
+			cloned._createdDate = _createdDate;
+			cloned._lastModifiedDate = _lastModifiedDate;
 			cloned._dueDate = _dueDate;
 			cloned._finalDecisionDate = _finalDecisionDate;
 			cloned._policyName = _policyName;

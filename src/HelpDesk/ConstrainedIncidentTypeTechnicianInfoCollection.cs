@@ -59,12 +59,12 @@ namespace BrariVan.Core.BOM.HelpDesk
 		}
 
 		/// <summary>
-		/// Always clears the specialist and always returns true, whether or not the item was
-		/// present.
+		/// Clears the specialist and returns true when the item was present.
 		/// </summary>
 		public new bool Remove(TechnicianInfo item)
 		{
-			_bomCollection.Remove(item);
+			if (!_bomCollection.Remove(item))
+				return false;
 			_incidentType._specialist = null;
 			return true;
 		}

@@ -2063,8 +2063,11 @@ namespace BrariVan.Core.BOM.HelpDesk
             copyTo._invoiceLocation = this._invoiceLocation;
             copyTo._lastModifiedBy = this._lastModifiedBy;
             copyTo._lastModifiedDate = this._lastModifiedDate;
-            // _policyId, _policyDueDate, the SLA object, _sLAName and _notificationFromAddress are
-            // not copied.
+            copyTo._policyId = this._policyId;
+            copyTo._policyDueDate = this._policyDueDate;
+            copyTo._serviceLevelAgreement = this._serviceLevelAgreement;
+            copyTo._sLAName = this._sLAName;
+            copyTo._notificationFromAddress = this._notificationFromAddress;
             copyTo._policy = this._policy;
             copyTo._policyOverdueAlarmDate = this._policyOverdueAlarmDate;
             copyTo._policyPendingDueAlarmDate = this._policyPendingDueAlarmDate;
@@ -2127,21 +2130,9 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             else
             {
-                if (this._invoice != null)
-                {
-                    foreach (WorkOrderLineItem item in this._invoice.LineItems)
-                    {
-                        // Line items are rebuilt for the copy, but Location is not copied across.
-                        WorkOrderLineItem lineItem = new WorkOrderLineItem(copyTo);
-                        lineItem.Charge = item.Charge;
-                        lineItem.Department = item.Department;
-                        lineItem.DepartmentNumber = item.DepartmentNumber;
-                        lineItem.Hours = item.Hours;
-                        lineItem.Rate = item.Rate;
-
-                        copyTo.Invoice.LineItems.Add(lineItem);
-                    }
-                }
+                // The invoice line maps onto the invoice fields copied above, so the copy builds its
+                // own invoice over them.
+                copyTo._invoice = null;
 
                 if (this.WorkOrderNotes != null)
                 {

@@ -505,10 +505,11 @@ namespace BrariVan.Core.BOM.HelpDesk
                 IsPriorityDefined = sourceWorkOrderPolicy.IsPriorityDefined;
                 IsTypeDefined = sourceWorkOrderPolicy.IsTypeDefined;
                 IsUserDefined = sourceWorkOrderPolicy.IsUserDefined;
+                Location = sourceWorkOrderPolicy.Location;
+                IsLocationDefined = sourceWorkOrderPolicy.IsLocationDefined;
                 Priority = sourceWorkOrderPolicy.Priority;
                 SubType = sourceWorkOrderPolicy.SubType;
                 Type = sourceWorkOrderPolicy.Type;
-                // Location and IsLocationDefined are not among the fields copied here.
                 User = sourceWorkOrderPolicy.User;                 
             }
         }

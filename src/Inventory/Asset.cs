@@ -905,9 +905,15 @@ public class Asset : LockableLazyPersistentObject, INotifyPropertyChanged, IEdit
         asset._assetScanProcessingType = _assetScanProcessingType;
         asset._barCodeScanProcessingType = _barCodeScanProcessingType;
 
-        // State, StateDate, StateSetBy, BaseOSType, the scan date, the company id and scheduled
-        // audit eligibility are not copied. Audit queues and file attachments are not copied
-        // either.
+        asset._state = _state;
+        asset._stateDate = _stateDate;
+        asset._stateSetBy = _stateSetBy;
+        asset._baseOSType = _baseOSType;
+        asset._companyAssetUniqueIdScanDate = _companyAssetUniqueIdScanDate;
+        asset._companyAssetUniqueId = _companyAssetUniqueId;
+        asset._isScheduledAuditEligible = _isScheduledAuditEligible;
+
+        // Audit queues and file attachments are not copied.
         if (!deepClone)
         {
             asset._scannedDevices = _scannedDevices;

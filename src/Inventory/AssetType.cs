@@ -260,7 +260,7 @@ namespace BrariVan.Core.BOM.Inventory
       /// <returns>the cloned object</returns>
       public AssetType Clone(Boolean deepClone, Boolean clearId)
       {
-         // Parent, SystemAssetType and the sub-type list are not copied, and deepClone is ignored,
+         // Parent and the sub-type list are not copied, and deepClone is ignored,
          // so the clone starts with no hierarchy links.
          AssetType objToCloneInto = new AssetType();
          
@@ -277,6 +277,7 @@ namespace BrariVan.Core.BOM.Inventory
          // The Image reference is shared with the original rather than copied.
          objToCloneInto._image = _image;
          objToCloneInto._isDeleted = _isDeleted;
+         objToCloneInto._systemAssetType = _systemAssetType;
 
          return objToCloneInto;
       }

@@ -64,9 +64,8 @@ namespace BrariVan.Core.BOM.Inventory
         /// <returns>Indicates if the item was removed from the list</returns>
         public bool Remove(FileAttachment item)
         {
-            // Always returns true and clears the graphic, even when the item was not in the
-            // collection.
-            this._bomCollection.Remove(item);
+            if (!this._bomCollection.Remove(item))
+                return false;
             _asset._graphic = null;
             return true;
         }

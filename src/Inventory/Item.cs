@@ -413,8 +413,8 @@ namespace BrariVan.Core.BOM.Inventory
 			_userDefinedStringFields.Add(new UdfMappedFieldHelper(this, "_miscText2"));
 
 			_userDefinedDateFields = new MappedFieldHelperCollection(new ArrayList(2), 2);
-			_userDefinedDateFields.Add(new UdfMappedFieldHelper(this, "_miscDate1"));
-			_userDefinedDateFields.Add(new UdfMappedFieldHelper(this, "_miscDate2"));
+			_userDefinedDateFields.Add(new UdfMappedFieldHelper(this, "_miscDate1", true));
+			_userDefinedDateFields.Add(new UdfMappedFieldHelper(this, "_miscDate2", true));
 
 			_userDefinedDoubleFields = new MappedFieldHelperCollection(new ArrayList(1), 1);
 			_userDefinedDoubleFields.Add(new UdfMappedFieldHelper(this, "_miscNum1"));

@@ -153,8 +153,7 @@ namespace BrariVan.Core.BOM.Inventory
 				clone._id = this._id;
 			}
 			clone._name = this._name;
-			// ProductTypeId is not copied, so every clone reads it back as null whatever deepClone
-			// or clearId say.
+			clone._productTypeId = this._productTypeId;
 			clone._isSystemOwned = this._isSystemOwned;
 			return clone;
 		}

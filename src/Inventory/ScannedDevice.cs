@@ -168,8 +168,7 @@ namespace BrariVan.Core.BOM.Inventory
         [GenerateLinqMapping]
         public virtual DateTime? ModifiedDate
         {
-            // When _modifiedDate is null, this returns the raw _createDate, which is not converted
-            // to local time as the other branch is.
+            // When _modifiedDate is null, this returns the create date.
             get
             {
                 if (_modifiedDate.HasValue)
@@ -179,7 +178,7 @@ namespace BrariVan.Core.BOM.Inventory
                         return _modifiedDate.Value.ToLocalTime();
                     }
                 }
-                return _createDate;              
+                return CreateDate;              
             }
             set
             {

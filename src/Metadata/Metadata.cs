@@ -435,17 +435,18 @@ namespace BrariVan.Core.BOM.Metadata {
 		/// <returns>A cloned object.</returns>
 		public Metadata Clone(bool deepClone) {
 			// The copy carries the id, so the clone is Equals and hashes the same as the source.
-			// _maxFieldCapacity, _maintainInCache and _defaultValueDefault are not copied and keep
-			// their constructor defaults.
 			Metadata meta = new Metadata();
 
 			meta._accessibleDefaultActionDescriptionKey = _accessibleDefaultActionDescriptionKey;
 			meta._accessibleNameKey = _accessibleNameKey;
 			meta._defaultValue = _defaultValue;
+			meta._defaultValueDefault = _defaultValueDefault;
 			meta._helpKey = _helpKey;
 			meta._id = _id;
 			meta._labelKey = _labelKey;
+			meta._maintainInCache = _maintainInCache;
 			meta._maskKey = _maskKey;
+			meta._maxFieldCapacity = _maxFieldCapacity;
 			meta._maxFieldLength = _maxFieldLength;
 			meta._tooltipKey = _tooltipKey;
 			meta._validationDataType = _validationDataType;

@@ -41,6 +41,7 @@ namespace BrariVan.Core.BOM.ResourceManagement
 			// The culture is kept only by name; a null cultureInfo throws here.
 			_cultureName = cultureInfo.Name;
 			_defaultString = defaultString;
+			_customString = defaultString;
 		}
 
 		/// <summary>

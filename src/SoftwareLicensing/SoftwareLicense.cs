@@ -850,6 +850,8 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             copy._title = _title;
             copy._type = _type;
             copy._vendor = _vendor;
+            copy._workOrderForExpired = _workOrderForExpired;
+            copy._workOrderForPendingExpiration = _workOrderForPendingExpiration;
 
             #endregion
             #region Clone lazy loaded properties

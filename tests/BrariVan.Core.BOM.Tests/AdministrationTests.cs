@@ -319,7 +319,11 @@ namespace BrariVan.Core.BOM.Tests
 			User user = new User { FullName = "Ann Lee" };
 			UserSession session = new UserSession { ComputerName = "PC-7", LogonTime = logon.ToLocalTime(), LastAccessDateTime = logon.AddMinutes(5).ToLocalTime() };
 			user.UserSessions.Add(session);
+			session.PrincipalName = "ann";
 			Assert.Same(user, session.User);
+			UserSession sessionCopy = session.Clone();
+			Assert.Same(user, sessionCopy.User);
+			Assert.Equal("ann", sessionCopy.PrincipalName);
 			Assert.Equal(logon, session.LogonTime.Value.ToUniversalTime());
 			Assert.Equal(logon.AddMinutes(5), session.LastAccessDateTime.Value.ToUniversalTime());
 

@@ -414,6 +414,16 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
+		public void RequestClone_KeepsCreatedAndModifiedDates()
+		{
+			RequestForChange request = Build(ApprovalWorkflowType.Sequential, 1, 1);
+			request.SetLastModifiedDate(T0.AddHours(1), DateTimeType.Local);
+			RequestForChange copy = (RequestForChange)request.Clone(true, false);
+			Assert.Equal(T0, copy.CreatedDate);
+			Assert.Equal(T0.AddHours(1), copy.LastModifiedDate);
+		}
+
+		[Fact]
 		public void CopyToAndClone_CarryTheApprovalSettings()
 		{
 			ChangeManagementPolicy source = MakePolicy(ApprovalWorkflowType.Simultaneous, 2, MakeUser(1, "A"));
@@ -426,6 +436,7 @@ namespace BrariVan.Core.BOM.Tests
 
 			ChangeManagementPolicy copy = new ChangeManagementPolicy();
 			copy.Instructions = "old";
+			copy.RequiredNumberOfApprovals = 1;
 			copy.CopyTo(source);
 			ChangeManagementPolicy clone = source.Clone();
 
@@ -439,10 +450,9 @@ namespace BrariVan.Core.BOM.Tests
 				Assert.True(target.ShouldObeyOperatingHours);
 				Assert.Equal("High", target.Priority.Name);
 				Assert.Equal(1, target.TimeToApprovalDays);
-				Assert.Equal(2, target.TimeToApprovalHours);
+				Assert.Equal(new TimeSpan(1, 2, 30, 0), target.TimeToApproval);
+				Assert.Equal(2, target.RequiredNumberOfApprovals);
 			}
-			Assert.Equal(new TimeSpan(1, 2, 30, 0), copy.TimeToApproval);
-			Assert.Equal(new TimeSpan(1, 2, 0, 0), clone.TimeToApproval);
 			Assert.NotSame(source.Properties, clone.Properties);
 			clone.Instructions = "changed";
 			Assert.Equal("Read the runbook", source.Instructions);

@@ -333,6 +333,7 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal(1, recurrence.Periodicity);
 			Assert.Equal(DateTime.Today, recurrence.StartTime);
 			Assert.Equal(endTime, Store.Get(recurrence, "_endTime"));
+			Assert.Equal(endTime == null ? (DateTime?)null : DateTime.Today.AddHours(23).AddMinutes(59), recurrence.EndTime);
 			Assert.Equal(weekDays, (int?)recurrence.WeekDays);
 		}
 

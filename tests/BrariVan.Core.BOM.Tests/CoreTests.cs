@@ -80,6 +80,27 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Throws<NotImplementedException>(() => second.Value);
 		}
 
+		[Fact]
+		public void Capacity_LimitsTheCount_NotTheInsertIndexOrTheTargetArray_RemoveReportsAMiss()
+		{
+			Product product = new Product();
+			MappedFieldHelper first = new MappedFieldHelper(product, "_warranty"), second = new MappedFieldHelper(product, "_support");
+			MappedFieldHelperCollection helpers = new MappedFieldHelperCollection(new ArrayList(), 2) { first, second };
+			Assert.Throws<CollectionCapacityExceededException>(() => helpers.Insert(0, new MappedFieldHelper(product, "_contact")));
+			Assert.Equal(2, helpers.Count);
+
+			MappedFieldHelper[] array = new MappedFieldHelper[5];
+			helpers.CopyTo(array, 0);
+			Assert.Same(second, array[1]);
+			((ICollection)helpers).CopyTo(array, 3);
+			Assert.Same(second, array[4]);
+
+			Assert.True(helpers.Remove(first));
+			Assert.False(helpers.Remove(first));
+			helpers.Insert(0, first);
+			Assert.Same(first, helpers[0]);
+		}
+
 		// C2 sort, page and filter
 
 		[Theory]
@@ -96,6 +117,9 @@ namespace BrariVan.Core.BOM.Tests
 
 			technicians.ApplySort("Name", ListSortDirection.Descending);
 			Assert.Equal("Carl,Bob,Ann", Names(technicians));
+			technicians.IsSorted = false;
+			Assert.False(technicians.IsSorted);
+			technicians.IsSorted = true;
 
 			technicians.RemoveSort();
 			Assert.False(technicians.IsSorted);
@@ -284,7 +308,21 @@ namespace BrariVan.Core.BOM.Tests
 
 			Asset asset = Store.Set(new Asset { Identifier = "PC-5", Department = new DepartmentInfo("IT") }, "_workstationNum", 5);
 			asset.Items.Add(new Item());
+			asset.State = AssetStateType.Retired;
+			asset.StateDate = new DateTime(2024, 2, 1, 9, 0, 0, DateTimeKind.Local);
+			asset.StateSetBy = "ann";
+			asset.BaseOSType = BaseOSType.Mac;
+			asset.CompanyAssetUniqueId = "C-7";
+			asset.CompanyAssetUniqueIdScanDate = asset.StateDate;
+			asset.IsScheduledAuditEligible = false;
 			Asset assetCopy = (Asset)asset.Clone();
+			Assert.True(assetCopy.IsRetired);
+			Assert.Equal(asset.StateDate, assetCopy.StateDate);
+			Assert.Equal("ann", assetCopy.StateSetBy);
+			Assert.Equal(BaseOSType.Mac, assetCopy.BaseOSType);
+			Assert.Equal("C-7", assetCopy.CompanyAssetUniqueId);
+			Assert.Equal(asset.StateDate, assetCopy.CompanyAssetUniqueIdScanDate);
+			Assert.False(assetCopy.IsScheduledAuditEligible);
 			Assert.Equal(5, assetCopy.Id);
 			Assert.Equal("PC-5", assetCopy.Name);
 			Assert.Equal("IT", assetCopy.Department.Name);
@@ -298,6 +336,11 @@ namespace BrariVan.Core.BOM.Tests
 			Policy policy = Store.Set(new Policy { Name = "Admins" }, "_id", 9);
 			Technician technician = new Technician();
 			policy.Technicians.Add(technician);
+
+			Policy kept = (Policy)policy.Clone();
+			Assert.Equal(9, kept.Id);
+			Assert.Same(kept, kept.Technicians.Single().Policy);
+			Assert.Same(policy, technician.Policy);
 
 			Policy shallow = (Policy)policy.Clone(false, false);
 			Assert.Equal(9, shallow.Id);
@@ -349,7 +392,11 @@ namespace BrariVan.Core.BOM.Tests
 
 			SoftwareLicense license = new SoftwareLicense();
 			license.PurchaseInformation.PurchaseOrderNumber = "PO-A";
+			license.WorkOrderForExpired = true;
+			license.WorkOrderForPendingExpiration = true;
 			SoftwareLicense licenseCopy = (SoftwareLicense)license.Clone(true);
+			Assert.True(licenseCopy.WorkOrderForExpired);
+			Assert.True(licenseCopy.WorkOrderForPendingExpiration);
 			Assert.Equal("PO-A", licenseCopy.PurchaseInformation.PurchaseOrderNumber);
 			licenseCopy.PurchaseInformation.PurchaseOrderNumber = "PO-B";
 			Assert.Equal("PO-A", license.PurchaseInformation.PurchaseOrderNumber);
@@ -448,6 +495,11 @@ namespace BrariVan.Core.BOM.Tests
 			date.Value = null;
 			Assert.Null(Store.Get(order, "_userDefinedDate2"));
 			Assert.Equal(2, changes);
+
+			Item item = new Item();
+			item.UserDefinedFields[UserDefinedFieldType.Date][0].Value = local;
+			Assert.Equal(DateTimeKind.Utc, ((DateTime?)Store.Get(item, "_miscDate1")).Value.Kind);
+			Assert.Equal(local, item.UserDefinedFields[UserDefinedFieldType.Date][0].Value);
 		}
 
 		[Fact]
@@ -495,7 +547,9 @@ namespace BrariVan.Core.BOM.Tests
 			for (int i = 1; i <= 9; i++)
 				message.SubstitutionValues.Add("v" + i);
 			Assert.Throws<CollectionCapacityExceededException>(() => message.SubstitutionValues.Add("v10"));
+			Assert.Throws<CollectionCapacityExceededException>(() => message.SubstitutionValues.Insert(0, "v0"));
 			Assert.Equal(9, message.SubstitutionValues.Count);
+			Assert.Equal("v1", message.SubstitutionValues[0]);
 			Assert.Equal("v9", Store.Get(message, "_stringParameter9"));
 
 			SystemLogMessage stored = new SystemLogMessage();

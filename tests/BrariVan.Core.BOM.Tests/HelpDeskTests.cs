@@ -603,6 +603,7 @@ namespace BrariVan.Core.BOM.Tests
 			source.Type = new WorkOrderTypeInfo("Hardware");
 			source.SubType = new WorkOrderTypeInfo("Printer");
 			source.Category = new WorkOrderTypeInfo("Jam");
+			source.Location = new LocationInfo("HQ");
 			WorkOrderPolicy copy = new WorkOrderPolicy { Priority = new PriorityInfo("Low") };
 			copy.Context = "Other";
 
@@ -617,9 +618,11 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("Hardware", copy.Type.Name);
 			Assert.Equal("Printer", copy.SubType.Name);
 			Assert.Equal("Jam", copy.Category.Name);
+			Assert.Equal("HQ", copy.Location.Name);
 
 			copy.CopyTo(new WorkOrderPolicy { Name = "All" });
 			Assert.False(copy.IsPriorityDefined);
+			Assert.False(copy.IsLocationDefined);
 			Assert.Null(copy.Category);
 		}
 
@@ -813,7 +816,9 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("eve", software.DefaultRouting[0].Name);
 			hardware.DefaultRouting = software.DefaultRouting;
 			Assert.Equal("eve", hardware.DefaultRouting[0].Name);
-			hardware.DefaultRouting.Remove(hardware.DefaultRouting[0]);
+			Assert.False(hardware.DefaultRouting.Remove(new TechnicianInfo("zed")));
+			Assert.Equal("eve", Store.Get(hardware, "_specialist"));
+			Assert.True(hardware.DefaultRouting.Remove(hardware.DefaultRouting[0]));
 			Assert.Empty(hardware.DefaultRouting);
 		}
 
@@ -911,12 +916,24 @@ namespace BrariVan.Core.BOM.Tests
 			incident.AddNote(new IssueDescriptionWorkOrderNote("ann") { Text = "jam" });
 			incident.AddNote(new ResolutionWorkOrderNote("bob") { Text = "fixed" });
 			incident.SetSkillRoutingPolicy(new SkillRoutingPolicy { Name = "Route" }, new TechnicianInfo("bob"));
+			ServiceLevelAgreement sla = new ServiceLevelAgreement();
+			incident.ServiceLevelAgreement = sla;
+			incident.SLAName = "Gold";
+			incident.PolicyId = 5;
+			DateTime due = new DateTime(2024, 5, 6, 10, 0, 0, DateTimeKind.Local);
+			incident.PolicyDueDate = due;
+			incident.NotificationFromAddress = "desk@example.com";
 
 			Incident copy = (Incident)incident.Clone();
+			Assert.Same(sla, copy.ServiceLevelAgreement);
+			Assert.Equal("Gold", copy.SLAName);
+			Assert.Equal(5, copy.PolicyId);
+			Assert.Equal(due, copy.PolicyDueDate);
+			Assert.Equal("desk@example.com", copy.NotificationFromAddress);
 
 			Assert.Equal(42, copy.Id);
 			Assert.Equal("Printer", copy.Summary);
-			Assert.Equal(2, copy.Invoice.LineItems[0].Hours);
+			Assert.Equal(2, Assert.Single(copy.Invoice.LineItems).Hours);
 			Assert.Equal("HQ", copy.Invoice.LineItems[0].Location.Name);
 			Assert.Equal("555", copy.Requestor.Phone.Number);
 			Assert.Equal("ann@example.com", copy.Requestor.ReplyBack.Address);

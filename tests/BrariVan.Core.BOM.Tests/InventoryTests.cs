@@ -163,7 +163,9 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("front.png", Graphic(asset));
 			Assert.Single(asset.FileAttachments);
 
-			asset.FileAttachments.Remove(picture);
+			Assert.False(asset.FileAttachments.Remove(new FileAttachment("other.png")));
+			Assert.Equal("front.png", Graphic(asset));
+			Assert.True(asset.FileAttachments.Remove(picture));
 			Assert.Null(Graphic(asset));
 			Assert.Empty(asset.FileAttachments);
 		}
@@ -191,6 +193,15 @@ namespace BrariVan.Core.BOM.Tests
 			Asset asset = Store.Set(new Asset(), "_graphic", "stored.jpg");
 			asset.FileAttachments = null;
 			Assert.Empty(asset.FileAttachments);
+		}
+
+		[Fact]
+		public void ScannedDevice_ModifiedDateFallsBackToTheLocalCreateDate()
+		{
+			DateTime created = new DateTime(2024, 3, 1, 9, 0, 0, DateTimeKind.Local);
+			ScannedDevice device = new ScannedDevice { CreateDate = created };
+			Assert.Equal(DateTimeKind.Local, device.ModifiedDate.Value.Kind);
+			Assert.Equal(created, device.ModifiedDate);
 		}
 
 		[Fact]
@@ -352,6 +363,8 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal(3, types["Monitor"].Id);
 			Assert.Null(types["monitor"]);
 			Assert.Equal("(none)", ((ProductTypeInfo)types.GetNullRepresentation("(none)")).Name);
+			types[0].ProductTypeId = 30;
+			Assert.Equal(30, ((ProductTypeInfo)types[0].Clone(true, false)).ProductTypeId);
 		}
 
 		[Theory]
@@ -365,6 +378,7 @@ namespace BrariVan.Core.BOM.Tests
 			if (systemTypeId.HasValue)
 				type.SystemAssetType = MakeType(systemTypeId.Value, "System", "System");
 			Assert.Equal(expected, type.IsComputer);
+			Assert.Equal(expected, type.Clone(true, false).IsComputer);
 		}
 
 		[Fact]

@@ -74,7 +74,7 @@ namespace BrariVan.Core.BOM.Tests
 		[Fact]
 		public void MetadataClone_DeepCopiesChildrenToTheClone_ShallowSharesThem()
 		{
-			Metadata.Metadata metadata = MakeMetadata();
+			Metadata.Metadata metadata = Store.Set(MakeMetadata(), "_defaultValueDefault", "none");
 			metadata.Modules.Add(new Module());
 			metadata.Validations.Add(Validation.Load(metadata, "Range|8|err|1|99".Split('|')));
 			metadata.Validations.Add(Validation.Load(metadata, "RequiredWhenListNotEmpty|11|err|1|1".Split('|')));
@@ -85,6 +85,9 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal(metadata, deep);
 			Assert.Equal("lbl", deep[MetadataKey.Label]);
 			Assert.Equal(40, deep.MaxFieldLength);
+			Assert.Equal(80, deep.MaxFieldCapacity);
+			Assert.True(deep.MaintainInCache);
+			Assert.Equal("none", deep.DefaultValueDefault);
 			Assert.Equal(ValidationDataType.Integer, deep.ValidationDataType);
 			Assert.Same(metadata, metadata.Modules[0].Metadata);
 			Assert.Same(deep, deep.Modules[0].Metadata);

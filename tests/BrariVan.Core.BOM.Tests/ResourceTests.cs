@@ -132,6 +132,7 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("Bonjour", greeting[french].DefaultString);
 			Assert.Same(greeting, greeting[french].Resource);
 			Assert.Equal("Hello", greeting[english].DefaultString);
+			Assert.Equal("Hello", greeting[english].CustomString);
 			Assert.Equal("Bye", library["Farewell"][english].CustomString);
 
 			ResourceSet set = new ResourceSet(3, "fr-FR", "Core", 1);

@@ -88,9 +88,7 @@ namespace BrariVan.Core.BOM.Common.ScheduledTasks
 
 		public virtual DateTime? EndTime
 		{
-			// A null stored end time (the default for Daily and Weekly) is passed to
-			// FromShortTimeString.
-			get { return DateUtility.FromShortTimeString(_endTime); }
+			get { return string.IsNullOrEmpty(_endTime) ? (DateTime?)null : DateUtility.FromShortTimeString(_endTime); }
 			set
 			{
 				var newValue = DateUtility.ToShortTimeString(value);
