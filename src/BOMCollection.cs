@@ -203,9 +203,10 @@ namespace BrariVan.Core.BOM
 		/// </summary>
 		private bool RemoveCommon(object item)
 		{
-			if (this._list != null && this._list.Contains(item))
+			int index = this._list != null ? this._list.IndexOf(item) : -1;
+			if (index >= 0)
 			{
-				this._list.Remove(item);
+				this._list.RemoveAt(index);
 				RemoveSourceObjectReference(item);
 				return true;
 			}
