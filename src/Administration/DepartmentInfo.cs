@@ -137,11 +137,9 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current Object.</returns>
 		public override int GetHashCode()
 		{
-			if (Name == null)
-			{
-				return Id.GetHashCode();
-			}
-			return Name.GetHashCode();
+			// Equals matches by Id or by Name depending on the Id values, so no field gives a hash
+			// that agrees with it; a shared value keeps equal instances in the same bucket.
+			return typeof(DepartmentInfo).GetHashCode();
 		}
 
 		#endregion
