@@ -172,13 +172,9 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current Object.</returns>
 		public override int GetHashCode()
 		{
-			// Name drives the hash so that equality by Name stays consistent for unsaved
-			// locations.
-			if (Name == null)
-			{
-				return Id.GetHashCode();
-			}
-			return Name.GetHashCode();
+			// Equality may match by Name or by Id, so all locations share one hash to stay
+			// consistent with Equals.
+			return 0;
 		}
 
 		#endregion
