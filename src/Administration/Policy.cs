@@ -141,8 +141,8 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A deep copy of the Policy object.</returns>   
 		public object Clone(bool deepClone)
 		{
-			// Whatever the argument, this overload returns a deep copy with the id cleared.
-			return Clone(true, true);
+			// Honours the deep flag and keeps the id.
+			return Clone(deepClone, false);
 		}
         
 		/// <summary>
@@ -233,8 +233,8 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current <see cref="BrariVan.Core.BOM.Administration.Policy"/> object.</returns>
 		public override int GetHashCode()
 		{
-			// Hash uses Name when set, otherwise Id.
-			return (Name == null) ? Id.GetHashCode() : Name.GetHashCode();
+			// Equals may match by Id or by Name, so every policy shares one hash.
+			return 0;
 		}
 
 		#endregion

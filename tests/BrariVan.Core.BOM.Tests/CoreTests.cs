@@ -346,7 +346,8 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal(9, shallow.Id);
 			Assert.Same(technician, shallow.Technicians.Single());
 
-			Policy deep = (Policy)policy.Clone(false);
+			Assert.Same(technician, ((Policy)policy.Clone(false)).Technicians.Single());
+			Policy deep = (Policy)policy.Clone(true, true);
 			Assert.Equal(0, deep.Id);
 			Assert.Equal("Admins", deep.Name);
 			Assert.NotSame(technician, deep.Technicians.Single());
