@@ -66,11 +66,7 @@ namespace BrariVan.Core.BOM.Administration {
 
 		#region Clone
 		public object Clone() { return Clone(true); }
-		/// <summary>
-		/// Both overloads end in Clone(true, true), so the copy always has Id 0 and then compares
-		/// by Name.
-		/// </summary>
-		public object Clone(bool deepClone) { return Clone(true, true); }
+		public object Clone(bool deepClone) { return Clone(deepClone, false); }
 		public object Clone(bool deepClone, bool clearId) {
 			PolicyInfo newPolicyInfo = new PolicyInfo();
 
@@ -78,6 +74,7 @@ namespace BrariVan.Core.BOM.Administration {
 				newPolicyInfo._id = this._id;
 			}
 			newPolicyInfo._name = this._name;
+			newPolicyInfo._isPublic = this._isPublic;
 			return newPolicyInfo;
 		}
 		#endregion

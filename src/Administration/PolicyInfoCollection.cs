@@ -59,8 +59,7 @@ namespace BrariVan.Core.BOM.Administration {
 			napn._bomCollection._source = this._bomCollection._source;
 			napn._bomCollection._targetFieldName = this._bomCollection._targetFieldName;
 
-			// Items are cloned one at a time. Because of how PolicyInfo.Clone works, every copy
-			// comes back with Id 0.
+			// Items are cloned one at a time.
 			foreach (PolicyInfo pn in this) {
 				napn.Add((PolicyInfo)pn.Clone(deepClone));
 			}
