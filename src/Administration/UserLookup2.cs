@@ -114,15 +114,8 @@ namespace BrariVan.Core.BOM.Administration
     
 		public override int GetHashCode()
 		{
-			// If the object hasn't gotten an Id yet we need to generate the
-			// hashcode on a unique property, since the Id would be 0 for 
-			// multiple objects
-			if (Value == null)
-			{
-				return Id.GetHashCode();
-			}
-	
-			return Value.GetHashCode();
+			// Equals may match by Id or by Value, so every entry shares one hash.
+			return 0;
 		}
 		#endregion // String representations of the object
 		#region Notification (events)
