@@ -114,15 +114,12 @@ namespace BrariVan.Core.BOM.Administration
 		}
 
 		/// <summary>
-		/// Hashes on Value whenever it is set, so two objects that Equals treats as equal by Value
-		/// hash alike; changing Value while the object sits in a hashed set moves its bucket.
+		/// Returns one constant, because Equals may match objects by Id or by Value, so any two
+		/// objects that Equals treats as equal hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if (Value == null)
-					return Id.GetHashCode();
-				
-			return Value.GetHashCode();				
+			return 0;
 		}
 
 		#endregion // Overriden Methods
