@@ -89,17 +89,17 @@ namespace BrariVan.Core.BOM.Administration
        }
 
        /// <summary>
-       /// Get hashcode based on identity value
+       /// Get hashcode consistent with Equals
        /// </summary>
        /// <returns>
-       ///  int representing the identity of the object
+       ///  int that is the same for every instance
        /// </returns>
        public override int GetHashCode()
        {
-          // The hash comes from the text whenever it is non-null and ignores the id. Any entry
-          // with text "A" hashes as "A" does. Only a null text falls back to the id, so null text
-          // with Id 7 gives 7.
-          return Value == null ? Id.GetHashCode() : Value.GetHashCode();
+          // Equals matches by text when either id is 0 and by id otherwise, so entries with
+          // different ids or different texts can still be equal. Only a constant hash agrees
+          // with Equals in every case.
+          return 0;
        }
        #endregion
 
