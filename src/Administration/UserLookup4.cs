@@ -89,16 +89,16 @@ namespace BrariVan.Core.BOM.Administration
        }
 
        /// <summary>
-       /// Get hashcode based on identity value
+       /// Get hashcode consistent with Equals
        /// </summary>
        /// <returns>
-       ///  int representing the identity of the object
+       ///  the same int for every instance
        /// </returns>
        public override int GetHashCode()
        {
-          // The hash comes from the text whenever it is non-null and ignores the id. Only a null
-          // text falls back to the id, so null text with Id 7 gives 7.
-          return Value == null ? Id.GetHashCode() : Value.GetHashCode();
+          // Equals matches by id or, when either id is 0, by text, so entries with different ids
+          // or different texts can still be equal. Only a single shared hash agrees with that.
+          return 0;
        }
        #endregion
 
