@@ -89,17 +89,16 @@ namespace BrariVan.Core.BOM.Administration
        }
 
        /// <summary>
-       /// Get hashcode based on identity value
+       /// Get hashcode consistent with Equals
        /// </summary>
        /// <returns>
-       ///  int representing the identity of the object
+       ///  the same int for every instance
        /// </returns>
        public override int GetHashCode()
        {
-          // The hash comes from the text whenever it is non-null and ignores the id. Any entry
-          // with text "A" hashes as "A" does. Only a null text falls back to the id, so null text
-          // with Id 7 gives 7.
-          return Value == null ? Id.GetHashCode() : Value.GetHashCode();
+          // Equals links entries by id or by text depending on whether an id is 0, so entries of
+          // any id and any text can be equal. Only a constant hash agrees with every such pair.
+          return 0;
        }
        #endregion
 
