@@ -131,15 +131,11 @@ namespace BrariVan.Core.BOM.Administration
         }
 
         /// <summary>
-        /// The text is hashed when it is set, so entries that are equal by value hash alike. Do not
-        /// change Value while the entry is a key in a hashed collection.
+        /// All entries share one hash code, since equality may rest on the id or on the text.
         /// </summary>
         public override int GetHashCode()
         {
-            if(this.Value == null)
-                return Id.GetHashCode();
-            else
-                return this.Value.GetHashCode();
+            return 0;
         }
 
         private void NotifyPropertyChanged(string eventInformation)
