@@ -138,16 +138,12 @@ namespace BrariVan.Core.BOM.Administration
         }
 
         /// <summary>
-        /// The hash comes from the text when it is present, which keeps value-equal entries
-        /// together even if their ids differ. Do not change Value while the entry is held in a
-        /// hashed collection.
+        /// The hash is the same for every entry, because equality may follow either the id or
+        /// the text, so no single field can keep equal entries together.
         /// </summary>
         public override int GetHashCode()
         {
-            if(this.Value == null)
-                return Id.GetHashCode();
-            else
-                return this.Value.GetHashCode();
+            return 0;
         }
 
         private void NotifyPropertyChanged(string eventInformation)
@@ -351,15 +347,12 @@ namespace BrariVan.Core.BOM.Administration
         }
 
         /// <summary>
-        /// Value-equal entries hash alike because the text is hashed whenever it is set. Mutating
-        /// Value breaks lookups in hashed containers that already hold the entry.
+        /// All entries hash alike, because equality may follow either the id or the text, so no
+        /// single field can keep equal entries together.
         /// </summary>
         public override int GetHashCode()
         {
-            if(this.Value == null)
-                return Id.GetHashCode();
-            else
-                return this.Value.GetHashCode();
+            return 0;
         }
 
         private void NotifyPropertyChanged(string eventInformation)
