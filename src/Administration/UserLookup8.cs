@@ -110,12 +110,9 @@ namespace BrariVan.Core.BOM.Administration {
 		/// </summary>
 		/// <returns>The hash code for this object.</returns>
 		public override int GetHashCode() {
-            // Hashes on Value when it is set, so objects that can be equal by Value share a
-            // bucket. Editing Value changes the hash code.
-            if(Value == null) {
-                return Id.GetHashCode();
-            }
-            return Value.GetHashCode();
+            // Equals may match on Id or on Value, so every instance shares one hash code
+            // to stay consistent with it. Editing Value does not change the hash code.
+            return 0;
 		}
 		#endregion
 
