@@ -209,16 +209,12 @@ namespace BrariVan.Core.BOM.Administration
 		}
 
 		/// <summary>
-		/// Hashes Name whenever it is set, so two vendors equal by Id but with different names get
-		/// different hash codes. Changing Name changes the hash of a vendor already held in a hash
-		/// set or used as a dictionary key.
+		/// Returns the same value for every vendor: Equals matches by Name or by Id, so no field
+		/// can be hashed consistently with it. Changing Name or Id never changes the hash.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if(Name != null)
-				return Name.GetHashCode();
-			else
-				return Id.GetHashCode();
+			return 0;
 		}
 		#endregion
 #pragma warning restore 1591
