@@ -122,7 +122,7 @@ namespace BrariVan.Core.BOM.ChangeManagement
 		/// <returns>Returns a clone of this object.</returns>
         public object Clone( bool deepClone, bool clearId )
 		{
-			// Only Id and Name are copied, so the clone's LocalizedName is null.
+			// Id, Name and LocalizedName are copied.
 			ApprovalWorkflowInfo clone = new ApprovalWorkflowInfo();
 
 			if ( ! clearId )
@@ -131,6 +131,7 @@ namespace BrariVan.Core.BOM.ChangeManagement
 			}
 
 			clone._name = _name;
+			clone._localizedName = _localizedName;
 
 			return clone;
 		}
