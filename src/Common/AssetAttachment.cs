@@ -17,8 +17,8 @@ namespace BrariVan.Core.BOM.Common
 		private Asset _parent;
 
 		/// <summary>
-		/// This event hides the base event; handlers added here are not raised by the base property
-		/// setters, which raise only the base event.
+		/// This event hides the base event; handlers added here are also added to the base event,
+		/// which the base property setters raise.
 		/// </summary>
 		[NonSerialized] private PropertyChangedEventHandler _propertyChanged;
 
@@ -35,6 +35,7 @@ namespace BrariVan.Core.BOM.Common
 					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, value2, changedEventHandler);
 				}
 				while (propertyChangedEventHandler != changedEventHandler);
+				base.PropertyChanged += value;
 			}
 			remove
 			{
@@ -47,6 +48,7 @@ namespace BrariVan.Core.BOM.Common
 					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, value2, changedEventHandler);
 				}
 				while (propertyChangedEventHandler != changedEventHandler);
+				base.PropertyChanged -= value;
 			}
 		}
 
