@@ -217,6 +217,7 @@ namespace BrariVan.Core.BOM.Common
         private string _name;
         private string _localizedName;
 
+        [field:NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
