@@ -4,6 +4,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 
 	using System;
 	using System.ComponentModel;
+	using System.Runtime.Serialization;
 	
 	#endregion using directives
 
@@ -30,6 +31,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// </summary>
         public AssignmentTemplateInfo()
 		{
+			base.PropertyChanged += OnBasePropertyChanged;
 		}
 
 		/// <summary>
@@ -39,6 +41,7 @@ namespace BrariVan.Core.BOM.HelpDesk
         public AssignmentTemplateInfo(string summary)
             : base(summary)
 		{
+			base.PropertyChanged += OnBasePropertyChanged;
         }
 
         /// <summary>
@@ -65,6 +68,18 @@ namespace BrariVan.Core.BOM.HelpDesk
 			{
 				PropertyChanged(this, new PropertyChangedEventArgs(eventInformation));
 			}
+		}
+
+		private void OnBasePropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			NotifyPropertyChanged(e.PropertyName);
+		}
+
+		[OnDeserialized]
+		private void OnDeserializedResubscribe(StreamingContext context)
+		{
+			base.PropertyChanged -= OnBasePropertyChanged;
+			base.PropertyChanged += OnBasePropertyChanged;
 		}
 	}
 }
