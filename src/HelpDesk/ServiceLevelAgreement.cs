@@ -27,6 +27,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		private WorkOrderLifecyclePolicyCollection _workOrderLifecyclePoliciesCollection;
         private BaseAttachmentCollection _attachmentsCollection;
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         private IList _workOrderLifecyclePolicies = new ArrayList();
@@ -221,14 +222,8 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// <returns>Recommended hash code value.</returns>
 		public override int GetHashCode()
 		{
-			if( null == IdentifierName )
-			{
-				return Id.GetHashCode();
-			}
-			else
-			{
-				return IdentifierName.GetHashCode();
-			}
+			// Equals may match by Id or by IdentifierName, so every agreement shares one hash.
+			return 0;
 		}
         #endregion
 
