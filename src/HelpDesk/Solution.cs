@@ -28,6 +28,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		private SolutionStateType _state;
 		private BaseAttachmentCollection _attachmentsCollection;
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         private IList _attachments = new ArrayList();
