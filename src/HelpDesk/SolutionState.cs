@@ -21,8 +21,8 @@ namespace BrariVan.Core.BOM.HelpDesk
         private string _name;
         private string _localizedName;
         /// <summary>
-        /// Starts at -1, not 0, so a new instance does not take the Name-based comparison in Equals
-        /// unless its id is 0.
+        /// Starts at -1 to mark an unsaved state; Equals compares such states, like those with Id
+        /// 0, by name.
         /// </summary>
         private int _id = -1;
 
@@ -82,9 +82,9 @@ namespace BrariVan.Core.BOM.HelpDesk
         {
             if (obj != null && obj is SolutionState)
             {
-                // An id of 0 on either side means compare by name. Two states with id 0 and the
-                // same name are equal.
-                if (Id == 0 || ((SolutionState)obj).Id == 0)
+                // An id of 0 or less on either side means compare by name. Two unsaved states
+                // with the same name are equal.
+                if (Id <= 0 || ((SolutionState)obj).Id <= 0)
                 {
                     return (Name == ((SolutionState)obj).Name);
                 }
@@ -101,13 +101,8 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public override int GetHashCode()
         {
-            // Hashes by Name whenever it is set, so states that compare equal by name share a hash
-            // code. This stays consistent with Equals only while Name stays unchanged.
-            if (Name == null)
-            {
-                return Id.GetHashCode();
-            }
-            return Name.GetHashCode();
+            // Equals may match by Id or by Name, so every state shares one hash.
+            return 0;
         }
 
         #endregion
