@@ -182,6 +182,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 			workOrderInfoClone._identifier = _identifier;
 			workOrderInfoClone._status = _status;
 			workOrderInfoClone._summary = _summary;
+			workOrderInfoClone._lockedBy = _lockedBy;
 
 			return workOrderInfoClone;
 		}
