@@ -164,14 +164,9 @@ namespace BrariVan.Core.BOM.HelpDesk
         /// <returns>the hashcode</returns>
         public override int GetHashCode()
         {
-            if (this.Description == null)
-            {
-                return this.Id.GetHashCode();
-            }
-            else
-            {
-                return this.Description.Trim().GetHashCode();
-            }
+            // Equals matches either by Id or by trimmed localized description, so two equal
+            // objects may share neither value; only a constant hash keeps equal objects together.
+            return 0;
         }
 
         #endregion public methods
