@@ -142,8 +142,8 @@ namespace BrariVan.Core.BOM.HelpDesk
                     // the old frequency never carry over. Assigning the same frequency leaves them
                     // untouched.
                     Interval = 1;
-                    // Throws InvalidOperationException if StartDate is null.
-                    StartDate = StartDate.Value.Date;
+                    // Left null if StartDate is null.
+                    StartDate = StartDate.HasValue ? StartDate.Value.Date : StartDate;
                     StartTime = InitialStartTimeString;
 
                     switch (value)

@@ -779,12 +779,13 @@ namespace BrariVan.Core.BOM.Tests
 		}
 
 		[Fact]
-		public void Schedule_BadInputIsRefused()
+		public void Schedule_KeepsAnEmptyStartDate_RefusesABadTime()
 		{
 			WorkOrderSchedule schedule = new WorkOrderSchedule { StartDate = null };
 
-			Assert.Throws<InvalidOperationException>(() => schedule.FrequencyType = WorkOrderScheduleFrequencyType.Daily);
-			Assert.Equal(WorkOrderScheduleFrequencyType.Hourly, schedule.FrequencyType);
+			schedule.FrequencyType = WorkOrderScheduleFrequencyType.Daily;
+			Assert.Equal(WorkOrderScheduleFrequencyType.Daily, schedule.FrequencyType);
+			Assert.Null(schedule.StartDate);
 			Assert.Throws<FormatException>(() => WorkOrderSchedule.MergeDateAndTime(DateTime.Today, "quarter past"));
 		}
 
