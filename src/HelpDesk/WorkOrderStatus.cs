@@ -20,8 +20,8 @@ namespace BrariVan.Core.BOM.HelpDesk
         protected EditableObjectHelper _editableObjectHelper;
         private LazyLoaderHelper _helper;
         /// <summary>
-        /// Starts at -1 so an unsaved status is not mistaken for Id 0, which Equals treats as
-        /// "compare by name".
+        /// Starts at -1 to mark an unsaved status; Equals compares such statuses, like those with
+        /// Id 0, by name.
         /// </summary>
         private int _id = -1;
         private string _name;
@@ -203,14 +203,14 @@ namespace BrariVan.Core.BOM.HelpDesk
         }
 
         /// <summary>
-        /// Saved objects are matched by Id. When either side has Id 0 they are matched by Name, so
-        /// two such statuses with the same name count as equal.
+        /// Saved objects are matched by Id. When either side has Id 0 or less they are matched by
+        /// Name, so two such statuses with the same name count as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj != null && obj is WorkOrderStatus)
             {
-                if (this.Id == 0 || ((WorkOrderStatus)obj).Id == 0)
+                if (this.Id <= 0 || ((WorkOrderStatus)obj).Id <= 0)
                     return this.Name == ((WorkOrderStatus)obj).Name;
                 return this.Id == ((WorkOrderStatus)obj).Id;
             }
