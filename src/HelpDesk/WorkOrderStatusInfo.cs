@@ -134,7 +134,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 	
 	/// <summary>
 	/// Lightweight status record used in lists; equality goes by Id, or by Name when either Id is
-	/// zero.
+	/// zero or -1.
 	/// </summary>
 	[Serializable]
 	public class WorkOrderStatusInfo : IEditableObject, IBOMInfoObjectWithId, 
@@ -145,8 +145,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 
 		#region member variables
 		/// <summary>
-		/// Starts at -1, which counts as set in Equals, so two new objects compare by Id and are
-		/// equal to each other.
+		/// Starts at -1, which counts as not set in Equals, so two new objects compare by Name.
 		/// </summary>
 		private int _id = -1;
 
@@ -262,7 +261,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 
 		#region methods
 		/// <summary>
-		/// When either Id is 0 the names are compared, so two unnamed objects with Id 0 are equal,
+		/// When either Id is 0 or -1 the names are compared, so two unnamed objects with Id 0 are equal,
 		/// and two objects with different nonzero Ids differ even if their names match.
 		/// </summary>
 		public override bool Equals(object obj)
@@ -271,7 +270,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 			if (obj != null && obj is WorkOrderStatusInfo)
 			{
 				// if both Ids are set default behaviour
-				if (this.Id != 0 && ((WorkOrderStatusInfo)obj).Id != 0)
+				if (this.Id > 0 && ((WorkOrderStatusInfo)obj).Id > 0)
 				{
 					return this.Id == ((WorkOrderStatusInfo)obj).Id;
 				}
@@ -285,13 +284,11 @@ namespace BrariVan.Core.BOM.HelpDesk
 		}
 
 		/// <summary>
-		/// Hashes by Name whenever one is set, although Equals may compare by Id; two objects with
-		/// the same nonzero Id but different names are equal yet hash differently.
+		/// Returns the same value for every status, since Equals may match by Id or by Name.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if (Name == null) return Id.GetHashCode();
-			return Name.GetHashCode();
+			return 0;
 		}
 
 		public override string ToString()
