@@ -101,6 +101,8 @@ namespace BrariVan.Core.BOM.HelpDesk
                 {
                     if (_defaultRoutingCollection == null)
                         _defaultRoutingCollection = CreateConstrainedIncidentTypeTechnicianInfoCollection();
+                    else if (ReferenceEquals(value, _defaultRoutingCollection))
+                        return;
                     else
                         _defaultRoutingCollection.Clear();
 
