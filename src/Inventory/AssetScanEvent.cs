@@ -62,9 +62,9 @@ namespace BrariVan.Core.BOM.Inventory
          }
          set
          {
-            // The comparison is against the stored UTC value, so setting the same local time again
-            // still counts as a change and raises the event.
-            if ( !ValueUtility.AreValuesEqual(value, _eventDate) )
+            // The comparison is against the local value, so setting the same local time again
+            // does not count as a change and raises no event.
+            if ( !ValueUtility.AreValuesEqual(value, EventDate) )
             {
                if (value.HasValue && value != null)
                {
