@@ -181,18 +181,12 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// The hash is based on the trimmed Name, so names that differ only in outer spaces hash
-        /// alike. Only a null Name falls back to the Id.
+        /// The hash is the same for every instance. Equals may match by Id or by trimmed Name,
+        /// so neither value alone can be used for a consistent hash.
         /// </summary>
         public override int GetHashCode()
         {
-            // For New Objects
-            if (this.Name == null)
-            {
-                return this.Id.GetHashCode();
-            }
-
-            return this.Name.Trim().GetHashCode();
+            return 0;
         }
 
         #endregion
