@@ -47,7 +47,7 @@ namespace BrariVan.Core.BOM.Inventory
 
         /// <summary>
         /// The not-null rule applies but there is no setter, so the asset can only come from
-        /// loading.
+        /// loading or cloning.
         /// </summary>
         private Inventory.Asset _asset;
         [RuleNotNull(ErrorKeyFormat = ErrorHelper.RULE_KEY_NOT_NULL_NOTEMPTY_FORMAT)]
@@ -206,7 +206,6 @@ namespace BrariVan.Core.BOM.Inventory
         /// <returns>the cloned object</returns>
         public AuditedFile Clone(Boolean deepClone, Boolean clearId)
         {
-            // Asset is not copied, so a clone has none even though the not-null rule requires one;
             // deepClone is ignored.
             AuditedFile objToCloneInto = new AuditedFile();
 
@@ -217,7 +216,8 @@ namespace BrariVan.Core.BOM.Inventory
                 objToCloneInto._id = _id;
             }
 
-            // File and SoftwareStatusCategorization are shared by reference with the original.
+            // Asset, File and SoftwareStatusCategorization are shared by reference with the original.
+            objToCloneInto._asset = this._asset;
             objToCloneInto._file = this._file;
             objToCloneInto._softwareStatusCategorization = this._softwareStatusCategorization;
             objToCloneInto._statusDate = this._statusDate;
