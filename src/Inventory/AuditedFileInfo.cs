@@ -67,17 +67,11 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// The hash comes from FilePath. Only when FilePath is null does it use the Id.
+        /// The hash is a constant, because Equals may match either by Id or by FilePath.
         /// </summary>
         public override int GetHashCode()
         {
-            // For New Objects
-            if (this.FilePath == null)
-            {
-                return this.Id.GetHashCode();
-            }
-
-            return this.FilePath.GetHashCode();
+            return 0;
         }
 
         /// <summary>
