@@ -187,15 +187,12 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// Hashes by title when it is set, which keeps the hash in step with title equality.
-        /// Renaming a record that sits in a hashed set will lose it.
+        /// Returns one constant, because equality by Id or by title can link any two records,
+        /// so no hash of either field stays in step with Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            if (SoftwareTitle == null)
-                return Id.GetHashCode();
-
-            return SoftwareTitle.GetHashCode();
+            return 0;
         }
 
         public override String ToString()
