@@ -170,10 +170,9 @@ namespace BrariVan.Core.BOM.Inventory
 			}
 			set
 			{
-                // The incoming local value is compared with the stored UTC value, so the two
-                // differ whenever the local offset is not zero, and the setter then writes and
-                // notifies even when the instant is the same.
-                if (!ValueUtility.AreValuesEqual(value, _installedDate))
+                // The incoming local value is compared with the stored value read back in local
+                // time, so the setter writes and notifies only when the instant changes.
+                if (!ValueUtility.AreValuesEqual(value, InstalledDate))
 				{
 					if (!value.HasValue || value == null)
 					{
@@ -233,7 +232,7 @@ namespace BrariVan.Core.BOM.Inventory
 			}
 			set
 			{
-                if (!ValueUtility.AreValuesEqual(value, _warrantyExpirationDate))
+                if (!ValueUtility.AreValuesEqual(value, WarrantyExpirationDate))
 				{
 					if (!value.HasValue || value == null)
 					{
