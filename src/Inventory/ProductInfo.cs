@@ -84,15 +84,12 @@ namespace BrariVan.Core.BOM.Inventory
 			return false;
 		}
 		/// <summary>
-		/// Hashes by name when there is one, so equal unsaved objects that compare by name get
-		/// equal hashes.
+		/// Returns the same hash for every instance, since Equals may match objects by id or by
+		/// name, and only a shared hash gives equal objects equal hashes in both cases.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if (Name == null)
-				return Id.GetHashCode();
-
-			return Name.GetHashCode();
+			return 0;
 		}
 		public override string ToString()
 		{
