@@ -188,10 +188,10 @@ namespace BrariVan.Core.BOM.Metadata {
 
 			Module module = obj as Module;
 
-			// This throws if _name or _metadata is null. GetHashCode, by contrast, tolerates
-			// nulls.
-			if (_name.Equals(module.Name) &&
-				_metadata.Equals(module.Metadata)) {
+			// Like GetHashCode, this tolerates a null _name, _metadata or _fieldName.
+			if (object.Equals(_name, module.Name) &&
+				object.Equals(_metadata, module.Metadata) &&
+				object.Equals(_fieldName, module.FieldName)) {
 				return true;
 			}
 			return false;
@@ -205,8 +205,7 @@ namespace BrariVan.Core.BOM.Metadata {
 		/// </returns>
 		/// <seealso cref="System.Object.GetHashCode()" />
 		public override int GetHashCode() {
-			// The hash adds _fieldName, but Equals ignores it. Two modules that are equal but have
-			// different field names get different hashes.
+			// The hash adds _fieldName, which Equals also compares, so equal modules get equal hashes.
 			int hashcode = 0;
 
 			if (_name != null) {
