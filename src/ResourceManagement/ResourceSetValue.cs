@@ -42,7 +42,7 @@ namespace BrariVan.Core.BOM.ResourceManagement
 		/// <param name="defaultStringValue">Default string value.</param>
 		/// <param name="customStringValue">Custom string value.</param>
 		public ResourceSetValue(ResourceSet resourceSet, int resourceId, int resourceValueId, string resourceName,
-			string stringValue, string defaultStringValue, string customStringValue)
+			string stringValue, string defaultStringValue, string customStringValue) : this()
 		{
 			// The three string values are stored as given; nothing here derives StringValue from
 			// the default or custom strings.
