@@ -195,16 +195,12 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 		}
 		
 		/// <summary>
-		/// Uses Name when set, so two objects that are equal by Name get the same hash code.
+		/// Returns the same value for every instance, since Equals may match by Id or by Name and
+		/// objects that are equal must get the same hash code.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if (Name == null)
-			{
-				return Id.GetHashCode();
-			}
-			
-			return Name.GetHashCode();
+			return typeof(AssetRelationship).GetHashCode();
 		}
 
 		#region IClonableBOMObject Members
