@@ -82,16 +82,8 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// The hash uses SoftwareTitle whenever it is set, which fits the title comparison used
-			// for unsaved objects.
-			if (this.SoftwareTitle == null)
-			{
-				return this.Id.GetHashCode();
-			}
-			else
-			{
-				return this.SoftwareTitle.GetHashCode();
-			}
+			// Equals may match by Id or by SoftwareTitle, so every relationship shares one hash.
+			return 0;
 		}
 
 		/// <summary>
