@@ -148,16 +148,12 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 		}
 
 		/// <summary>
-		/// Hashes by name whenever a name exists, so equal objects under either rule of Equals get
-		/// the same hash. Renaming an object that sits in a hash set or dictionary strands it
-		/// there.
+		/// Equals links names and ids together through mixed saved and unsaved comparisons, so
+		/// only a constant hash gives every pair of equal objects the same hash.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if (Name == null)
-				return Id.GetHashCode();
-			else
-				return this.Name.GetHashCode();
+			return 0;
 		}
 
 		#region _editableObjectHelper Support
