@@ -407,16 +407,11 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 		}
 
 		/// <summary>
-		/// The hash uses Name whenever it is set, so equal Ids with different Names hash
-		/// differently. Renaming a title while it sits in a hash-based collection leaves it in the
-		/// wrong bucket.
+		/// Returns the same value for every title, since Equals may match by Id or by Name.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if ( Name == null )
-				return this.Id.GetHashCode();
-			else
-			return Name.GetHashCode();
+			return 0;
 		}
 
 		#region IEditableObject methods
