@@ -384,13 +384,8 @@ namespace BrariVan.Core.BOM.SystemLog
 
 		public override int GetHashCode()
 		{
-            unchecked
-            {
-                int hash = Id;
-                // Mixes more than Id into the hash; unchecked lets the sum wrap around instead of
-                // throwing on overflow.
-                return hash.GetHashCode() + Context.GetHashCode() + EventType.GetHashCode() + MetadataId.GetHashCode();
-            }
+            // Uses Id alone so the hash agrees with Equals.
+            return Id.GetHashCode();
 		}
 
 		private void NotifyPropertyChanged(string eventInformation)
