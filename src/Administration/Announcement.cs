@@ -296,10 +296,14 @@ namespace BrariVan.Core.BOM.Administration
         #region Overrridden methods
 
         /// <summary>
-        /// Identity is the Id alone, so any two unsaved announcements (Id 0) count as equal.
+        /// Identity is the Id; an unsaved announcement (Id 0) equals only itself.
         /// </summary>
         public override bool Equals(object obj)
         {
+            if (obj is Announcement && (this.Id == 0 || ((Announcement)obj).Id == 0))
+            {
+                return ReferenceEquals(this, obj);
+            }
             return obj != null && obj is Announcement && this.Id == ((Announcement)obj).Id;
         }
 

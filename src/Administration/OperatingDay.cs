@@ -149,12 +149,14 @@ namespace BrariVan.Core.BOM.Administration {
 		/// Return whether the input object is the same object as this one.
 		/// </summary>
 		/// <param name="obj">The input object</param>
-		/// <returns>If the object is null or a type that cannot equal the business rule, it will return false. Otherwise, it will return if the ids are equal.</returns>
+		/// <returns>If the object is null or a type that cannot equal the business rule, it will return false. Unsaved objects (Id 0) equal only themselves. Otherwise, it will return if the ids are equal.</returns>
 		public override bool Equals(object obj) {
 			if (obj != null) {
 				if(obj is OperatingDay) {
-					// Compares by Id only. Unsaved days (Id 0) are all equal to each other, even
-					// if they are for different weekdays.
+					// Compares by Id. Unsaved days (Id 0) are equal only to themselves.
+					if(Id == 0 || ((OperatingDay)obj).Id == 0) {
+						return ReferenceEquals(this, obj);
+					}
 					return Id == ((OperatingDay)obj).Id;
 				}
 			}
