@@ -62,6 +62,7 @@ namespace BrariVan.Core.BOM.Common
                     oldEventHandlers = Interlocked.CompareExchange(
                       ref _propertyChanged, newEventHandlers, assumedEventHandlers);
                 } while (oldEventHandlers != assumedEventHandlers);
+                base.PropertyChanged += value;
             }
             remove 
             {
@@ -75,6 +76,7 @@ namespace BrariVan.Core.BOM.Common
                     oldEventHandlers = Interlocked.CompareExchange(
                       ref _propertyChanged, newEventHandlers, assumedEventHandlers);
                 } while (oldEventHandlers != assumedEventHandlers);
+                base.PropertyChanged -= value;
             }
         }
 

@@ -61,6 +61,7 @@ namespace BrariVan.Core.BOM.Common
                     oldEventHandlers = Interlocked.CompareExchange(
                       ref _propertyChanged, newEventHandlers, assumedEventHandlers);
                 } while (oldEventHandlers != assumedEventHandlers);
+                base.PropertyChanged += value;
             }
             remove 
             {
@@ -74,6 +75,7 @@ namespace BrariVan.Core.BOM.Common
                     oldEventHandlers = Interlocked.CompareExchange(
                       ref _propertyChanged, newEventHandlers, assumedEventHandlers);
                 } while (oldEventHandlers != assumedEventHandlers);
+                base.PropertyChanged -= value;
             }
         }
 

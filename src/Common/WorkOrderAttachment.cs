@@ -63,6 +63,7 @@ namespace BrariVan.Core.BOM.Common
                     oldEventHandlers = Interlocked.CompareExchange(
                       ref _propertyChanged, newEventHandlers, assumedEventHandlers);
                 } while (oldEventHandlers != assumedEventHandlers);
+                base.PropertyChanged += value;
             }
             remove 
             {
@@ -76,6 +77,7 @@ namespace BrariVan.Core.BOM.Common
                     oldEventHandlers = Interlocked.CompareExchange(
                       ref _propertyChanged, newEventHandlers, assumedEventHandlers);
                 } while (oldEventHandlers != assumedEventHandlers);
+                base.PropertyChanged -= value;
             }
         }
 
