@@ -3,6 +3,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 	using System;
 	using System.Collections;
 	using System.ComponentModel;
+	using System.Runtime.Serialization;
     	using BrariVan.Core.DataAccess;
 
 	#region IncidentTemplateInfoCollection (generated)
@@ -183,11 +184,13 @@ namespace BrariVan.Core.BOM.HelpDesk
 
 		public IncidentTemplateInfo()
         {
+			base.PropertyChanged += OnBasePropertyChanged;
         }
              
 		public IncidentTemplateInfo(string summary)
 			: base(summary)
         {
+			base.PropertyChanged += OnBasePropertyChanged;
         }
 
 		#endregion
@@ -219,6 +222,18 @@ namespace BrariVan.Core.BOM.HelpDesk
 		{
 			if (PropertyChanged != null)
 				PropertyChanged(this, new PropertyChangedEventArgs(eventInformation));
+		}
+
+		private void OnBasePropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			NotifyPropertyChanged(e.PropertyName);
+		}
+
+		[OnDeserialized]
+		private void OnDeserializedResubscribe(StreamingContext context)
+		{
+			base.PropertyChanged -= OnBasePropertyChanged;
+			base.PropertyChanged += OnBasePropertyChanged;
 		}
 
 		#region ICloneable Members

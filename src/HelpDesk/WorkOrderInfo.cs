@@ -133,7 +133,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 
 		/// <summary>
 		/// Only handlers attached to this class's own PropertyChanged event are notified.
-		/// Subclasses that declare a new event of the same name do not receive these calls.
+		/// Subclasses that declare a new event of the same name pass these calls on to it.
 		/// </summary>
 		private void NotifyPropertyChanged(string eventInformation)
 		{

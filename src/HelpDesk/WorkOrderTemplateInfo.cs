@@ -4,6 +4,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 
 	using System;
 	using System.ComponentModel;
+	using System.Runtime.Serialization;
 
     using BrariVan.Utility.Common;
 
@@ -16,8 +17,8 @@ namespace BrariVan.Core.BOM.HelpDesk
 	public class WorkOrderTemplateInfo : WorkOrderInfo, IBOMInfoObjectWithId, IBOMInfoObject, IIdentifiable<int>, IComboBoxObject, IClonableBOMObject
 	{
         /// <summary>
-        /// This new event hides the base event, so notifications raised by the base setters
-        /// (Status, LockedBy) reach only subscribers of the base event.
+        /// The new event below hides the base event, and passes on the notifications that the base
+        /// setters (Status, LockedBy) raise.
         /// </summary>
         private string _templateName;
 
@@ -32,6 +33,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// </summary>
 		public WorkOrderTemplateInfo()
 		{
+			base.PropertyChanged += OnBasePropertyChanged;
 		}
 
 		/// <summary>
@@ -40,6 +42,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// <param name="summary">Summary</param>
 		public WorkOrderTemplateInfo(string summary) : base(summary)
 		{
+			base.PropertyChanged += OnBasePropertyChanged;
 		}
 
 		/// <summary>
@@ -99,6 +102,18 @@ namespace BrariVan.Core.BOM.HelpDesk
 			{
 				PropertyChanged(this, new PropertyChangedEventArgs(eventInformation));
 			}
+		}
+
+		private void OnBasePropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			NotifyPropertyChanged(e.PropertyName);
+		}
+
+		[OnDeserialized]
+		private void OnDeserializedResubscribe(StreamingContext context)
+		{
+			base.PropertyChanged -= OnBasePropertyChanged;
+			base.PropertyChanged += OnBasePropertyChanged;
 		}
 
         /// <summary>
