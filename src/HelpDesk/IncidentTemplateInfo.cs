@@ -250,6 +250,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 			obj._identifier = this._identifier;
 			obj._status = this._status;
 			obj._summary = this._summary;
+			obj._lockedBy = this._lockedBy;
 			obj.TemplateName = this.TemplateName;
 
 			return obj;

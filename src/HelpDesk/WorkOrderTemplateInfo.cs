@@ -132,6 +132,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             workOrderTemplateInfoClone._identifier = _identifier;
             workOrderTemplateInfoClone._status = _status;
             workOrderTemplateInfoClone._summary = _summary;
+            workOrderTemplateInfoClone._lockedBy = _lockedBy;
             workOrderTemplateInfoClone._templateName = _templateName;
 
             return workOrderTemplateInfoClone;
