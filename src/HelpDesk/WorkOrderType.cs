@@ -26,6 +26,7 @@ namespace BrariVan.Core.BOM.HelpDesk
         /// </summary>
         internal string _specialist;
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         private ConstrainedIncidentTypeTechnicianInfoCollection _defaultRoutingCollection;

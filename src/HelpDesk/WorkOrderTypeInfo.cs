@@ -22,6 +22,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		private int _id;
 		private string _name;
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
 		/// <summary>

@@ -196,6 +196,7 @@ namespace BrariVan.Core.BOM.SystemHealth
 
         #region INotifyPropertyChanged Members
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
