@@ -451,6 +451,10 @@ public class Asset : LockableLazyPersistentObject, INotifyPropertyChanged, IEdit
 				{
 					_fileAttachmentsCollection = CreateAssetAttachmentCollection();
 				}
+				else if (ReferenceEquals(value, _fileAttachmentsCollection))
+				{
+					return;
+				}
 				else
 				{ 
 					_fileAttachmentsCollection.Clear();
