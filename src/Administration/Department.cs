@@ -307,12 +307,7 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current Object.</returns>
 		public override int GetHashCode()
 		{
-			// Hashing by Name agrees with the name-based equality used for unsaved departments.
-			if (Name == null)
-			{
-				return Id.GetHashCode();
-			}
-			return Name.GetHashCode();
+			return 0;
 		}
 
 		#endregion

@@ -115,15 +115,7 @@ namespace BrariVan.Core.BOM.Administration
     
 		public override int GetHashCode()
 		{
-			// If the object hasn't gotten an Id yet we need to generate the
-			// hashcode on a unique property, since the Id would be 0 for 
-			// multiple objects
-			if (Number == null)
-			{
-				return Id.GetHashCode();
-			}
-	
-			return Number.GetHashCode();
+			return 0;
 		}
 	}
 	#region Collection

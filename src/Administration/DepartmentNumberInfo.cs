@@ -143,15 +143,11 @@ namespace BrariVan.Core.BOM.Administration
 		}
 
 		/// <summary>
-		/// Hashes on Number when present so the hash agrees with the Number-based equality for
-		/// unsaved entries.
+		/// Returns the same value for every instance, since Equals may match by Id or by Number.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if (Number == null)
-					return Id.GetHashCode();
-
-			return Number.GetHashCode();
+			return 0;
 		}
 
 		#endregion // Overriden Methods

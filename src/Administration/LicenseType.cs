@@ -55,7 +55,7 @@ namespace BrariVan.Core.BOM.Administration
 		public LicenseType(string localizedName)
 			: this()
 		{
-			// Only the localized name is set here; Name stays null, so the hash falls back to Id.
+			// Only the localized name is set here; Name stays null.
 			_localizedName = localizedName;
 		}
 		#endregion
@@ -191,13 +191,7 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current Object.</returns>
 		public override int GetHashCode()
 		{
-			if (Name == null)
-			{
-				return Id.GetHashCode();
-			}
-			// The hash trims Name, but equality uses LocalizedName, so two equal unsaved types can
-			// hash differently.
-			return Name.Trim().GetHashCode();
+			return 0;
 		}
 
 		#endregion

@@ -128,8 +128,7 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current <see cref="BrariVan.Core.BOM.Administration.LocationInfo"/> object.</returns>
 		public override int GetHashCode()
 		{
-			// The hash comes from Name when it is set and falls back to Id only when Name is null.
-			return (Name == null) ? Id.GetHashCode() : Name.GetHashCode();
+			return 0;
 		}
 
 		#endregion

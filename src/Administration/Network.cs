@@ -116,8 +116,7 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current <see cref="BrariVan.Core.BOM.Administration.Network"/> object.</returns>
 		public override int GetHashCode()
 		{
-			// Hash is Name-based when Name is set, otherwise Id-based.
-			return (Name == null) ? Id.GetHashCode() : Name.GetHashCode();
+			return 0;
 		}
 
 		#endregion
@@ -255,8 +254,7 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current <see cref="BrariVan.Core.BOM.Administration.NetworkInfo"/> object.</returns>
 		public override int GetHashCode()
 		{
-			// Hash uses Name when set, otherwise Id.
-			return (Name == null) ? Id.GetHashCode() : Name.GetHashCode();
+			return 0;
 		}
 
 		/// <summary>

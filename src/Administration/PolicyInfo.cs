@@ -105,13 +105,7 @@ namespace BrariVan.Core.BOM.Administration {
 		/// </summary>
 		/// <returns>The hash code for this object.</returns>
 		public override int GetHashCode() {
-            // Hashes on Name whenever it is set, so records that can be equal by Name land in the
-            // same bucket. Changing Name while the object is stored in a hash set moves its
-            // bucket.
-            if(Name == null) {
-                return Id.GetHashCode();
-            }
-            return Name.GetHashCode();
+			return 0;
 		}
 		#endregion
 

@@ -136,8 +136,7 @@ namespace BrariVan.Core.BOM.Administration
 		/// <returns>A hash code for the current <see cref="BrariVan.Core.BOM.Administration.Priority"/> object.</returns>
 		public override int GetHashCode()
 		{
-			// Hash uses Name when set, otherwise Id.
-			return (Name == null) ? Id.GetHashCode() : Name.GetHashCode();
+			return 0;
 		}
 
 		#endregion

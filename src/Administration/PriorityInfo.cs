@@ -120,15 +120,11 @@ namespace BrariVan.Core.BOM.Administration
 		}
 
 		/// <summary>
-		/// Uses Name rather than Id so the hash agrees with the Name-based equality used for
-		/// unsaved objects.
+		/// Returns the same value for every instance, since Equals may match by Id or by Name.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if (Name == null)
-					return Id.GetHashCode();
-				
-			return Name.GetHashCode();				
+			return 0;
 		}
 
 		#endregion // Overriden Methods

@@ -539,15 +539,7 @@ namespace BrariVan.Core.BOM.Administration
     
 		public override int GetHashCode()
 		{
-			// If the object hasn't gotten an Id yet we need to generate the
-			// hashcode on a unique property, since the Id would be 0 for 
-			// multiple objects
-			if (FullName == null)
-			{
-				return Id.GetHashCode();
-			}
-	
-			return FullName.GetHashCode();
+			return 0;
 		}
     
 		public bool TryGetEmailAddress(out string emailAddress)

@@ -89,16 +89,14 @@ namespace BrariVan.Core.BOM.Administration
        }
 
        /// <summary>
-       /// Get hashcode based on identity value
+       /// Returns the same value for every instance, since Equals may match by Id or by Value.
        /// </summary>
        /// <returns>
-       ///  int representing the identity of the object
+       ///  int that is the same for every instance
        /// </returns>
        public override int GetHashCode()
        {
-          // The hash comes from the text whenever it is non-null and ignores the id. Only a null
-          // text falls back to the id, so null text with Id 7 gives 7.
-          return Value == null ? Id.GetHashCode() : Value.GetHashCode();
+          return 0;
        }
        #endregion
 

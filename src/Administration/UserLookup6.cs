@@ -135,16 +135,11 @@ namespace BrariVan.Core.BOM.Administration
         }
 
         /// <summary>
-        /// The hash is based on the text when it is set, so the value-based matches above still
-        /// land in the same bucket. Keep Value fixed while the entry is stored in a hashed
-        /// collection.
+        /// Returns the same value for every instance, since Equals may match by Id or by Value.
         /// </summary>
         public override int GetHashCode()
         {
-            if(this.Value == null)
-                return Id.GetHashCode();
-            else
-                return this.Value.GetHashCode();
+            return 0;
         }
 
         private void NotifyPropertyChanged(string eventInformation)
@@ -347,15 +342,11 @@ namespace BrariVan.Core.BOM.Administration
         }
 
         /// <summary>
-        /// The hash uses the text when present, to match equality by value. Changing Value while
-        /// the entry sits in a hash-based set or dictionary loses it there.
+        /// Returns the same value for every instance, since Equals may match by Id or by Value.
         /// </summary>
         public override int GetHashCode()
         {
-            if(this.Value == null)
-                return Id.GetHashCode();
-            else
-                return this.Value.GetHashCode();
+            return 0;
         }
 
         private void NotifyPropertyChanged(string eventInformation)

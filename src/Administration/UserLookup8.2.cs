@@ -203,16 +203,11 @@ namespace BrariVan.Core.BOM.Administration
         }
 
         /// <summary>
-        /// The hash uses the text whenever it is set, so entries that are equal by value still hash
-        /// alike when one id is 0. Changing Value while the entry is a key in a hash-based
-        /// collection makes it unreachable there.
+        /// Returns the same value for every instance, since Equals may match by Id or by Value.
         /// </summary>
         public override int GetHashCode()
         {
-            if(this.Value == null)
-                return Id.GetHashCode();
-            else
-                return this.Value.GetHashCode();
+            return 0;
         }
 
         private void NotifyPropertyChanged(string eventInformation)

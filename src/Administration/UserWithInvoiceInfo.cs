@@ -262,16 +262,7 @@ namespace BrariVan.Core.BOM.Administration
 
         public override int GetHashCode()
         {
-            // The hash uses the full name whenever one is set, so two objects with the same name
-            // and different Ids hash alike.
-            if (this.FullName == null)
-            {
-                return Id.GetHashCode();
-            }
-            else
-            {
-                return this.FullName.GetHashCode();
-            }
+            return 0;
         }
 
         #endregion

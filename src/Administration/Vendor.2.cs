@@ -480,11 +480,7 @@ namespace BrariVan.Core.BOM.Administration
 
 		public override int GetHashCode()
 		{
-            // Hashes Name when it is set, otherwise the Id.
-            if(Name != null)
-                return Name.GetHashCode();
-            else
-                return _id.GetHashCode();
+			return 0;
 		}
 		#endregion
 #pragma warning restore 1591

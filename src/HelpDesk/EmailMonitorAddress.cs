@@ -162,21 +162,11 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// Serves as a hash function for this type.
 		/// </summary>
 		/// <returns>
-		/// Returns a hash value based off the email address, or the database ID when there is no email address.
+		/// The same value for every instance, since Equals may match by Id or by Email.Address.
 		/// </returns>
 		public override int GetHashCode()
 		{
-			// The hash uses _emailAddress whenever it is set, even for saved instances. Two saved
-			// objects with equal Ids but different addresses are therefore equal under Equals yet
-			// may hash differently.
-			if (_emailAddress == null)
-			{
-				return this.Id.GetHashCode();
-			}
-			else
-			{
-				return _emailAddress.GetHashCode();
-			}
+			return 0;
 		}
 
 		#endregion Public Methods 
@@ -373,20 +363,11 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// Serves as a hash function for this type.
 		/// </summary>
 		/// <returns>
-		/// Returns a hash value based off the name, or the database ID when there is no name.
+		/// The same value for every instance, since Equals may match by Id or by Name.
 		/// </returns>
 		public override int GetHashCode()
 		{
-			// The hash follows Name whenever it is set, so changing Name on an object stored in a
-			// hashed collection leaves it under its old bucket.
-			if (this.Name == null)
-			{
-				return this.Id.GetHashCode();
-			}
-			else
-			{
-				return this.Name.GetHashCode();
-			}
+			return 0;
 		}
 
 		/// <summary>

@@ -157,12 +157,11 @@ namespace BrariVan.Core.BOM.HelpDesk
         }
 
         /// <summary>
-        /// The hash uses IdentifierName whenever it is set and falls back to Id only when the name
-        /// is null.
+        /// Returns the same value for every instance, since Equals may match by Id or by IdentifierName.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.IdentifierName == null ? this.Id.GetHashCode() : this.IdentifierName.GetHashCode();
+            return 0;
         }
 
         #endregion Overrides

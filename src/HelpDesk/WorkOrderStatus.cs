@@ -219,9 +219,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public override int GetHashCode()
         {
-            // The hash uses Name whenever it is set. Renaming a status that is stored in a hashed
-            // set or dictionary therefore leaves it in the wrong bucket.
-            return this.Name == null ? this.Id.GetHashCode() : this.Name.GetHashCode();
+            return 0;
         }
 
         public override string ToString()

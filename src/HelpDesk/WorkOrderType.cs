@@ -185,10 +185,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 		/// <returns>Recommended hash code value.</returns>
 		public override int GetHashCode()
 		{
-			if (Name == null)
-				return Id.GetHashCode();
-
-            return Name.GetHashCode();
+			return 0;
         }
 		#endregion
 

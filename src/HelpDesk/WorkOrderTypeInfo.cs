@@ -92,19 +92,11 @@ namespace BrariVan.Core.BOM.HelpDesk
 		}
 
 		/// <summary>
-		/// Hashes Name whenever it is set, so objects that are equal by Name or by Id with the same
-		/// name share a bucket.
+		/// Returns the same value for every instance, since Equals may match by Id or by Name.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			if( null == Name )
-			{
-				return Id.GetHashCode();
-			}
-			else
-			{
-				return Name.GetHashCode();
-			}
+			return 0;
 		}
 
 		/// <summary>

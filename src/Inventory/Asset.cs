@@ -1394,14 +1394,11 @@ public class Asset : LockableLazyPersistentObject, INotifyPropertyChanged, IEdit
 		}
 
 		/// <summary>
-		/// Hashes on Name, falling back to Id only when Name is null. Name itself falls back to
-		/// Identifier.
+		/// Returns the same value for every instance, since Equals may match by Id or by Name.
 		/// </summary>
 		public override int GetHashCode()
 		{
-            if (this.Name == null)
-                return this.Id.GetHashCode();
-            return this.Name.GetHashCode();
+			return 0;
         }
 
 		/// <summary>

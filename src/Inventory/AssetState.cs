@@ -163,19 +163,7 @@ namespace BrariVan.Core.BOM.Inventory
         /// </returns>
         public override int GetHashCode()
         {
-            // There may be exceptions to this
-            // but is an acceptable HashCode for the scenarios we have right now
-            if (this.Name == null)
-            {
-                // Falls back to the Id only when Name is null. Int32.GetHashCode returns the value
-                // itself, so an Id of 7 hashes to 7.
-                return this.Id.GetHashCode();
-            }
-            else
-            {
-                // A non-null Name hashes by its string contents whatever the Id is.
-                return this.Name.GetHashCode();
-            }
+            return 0;
         }
         #endregion
 

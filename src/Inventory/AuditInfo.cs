@@ -110,11 +110,11 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// The hash comes from the local AuditDate alone, so equal dates always hash alike.
+        /// Returns the same value for every instance, since Equals may match by Id or by AuditDate.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.AuditDate.GetHashCode();
+            return 0;
         }
 
         public override string ToString()

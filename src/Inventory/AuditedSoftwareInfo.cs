@@ -97,15 +97,11 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// Hashes by serial number whenever it is set, so records that compare equal by serial hash
-        /// alike. Changing SerialNum while the record sits in a hashed set will lose it.
+        /// Returns the same value for every instance, since Equals may match by Id or by SerialNum.
         /// </summary>
         public override int GetHashCode()
         {
-            if (SerialNum == null)
-                return Id.GetHashCode();
-
-            return SerialNum.GetHashCode();
+            return 0;
         }
 
         public override String ToString()

@@ -185,14 +185,11 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// Hashes by name when it is set. Renaming a record that sits in a hashed set will lose it.
+        /// Returns the same value for every instance, since Equals may match by Id or by Name.
         /// </summary>
         public override int GetHashCode()
         {
-            if (Name == null)
-                return Id.GetHashCode();
-
-            return Name.GetHashCode();
+            return 0;
         }
 
         public override String ToString()

@@ -187,15 +187,11 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// Hashes by serial number when it is set. Changing it while the record sits in a hashed
-        /// set will lose it.
+        /// Returns the same value for every instance, since Equals may match by Id or by SerialNumber.
         /// </summary>
         public override int GetHashCode()
         {
-            if (SerialNumber == null)
-                return Id.GetHashCode();
-
-            return SerialNumber.GetHashCode();
+            return 0;
         }
         #endregion   
     }

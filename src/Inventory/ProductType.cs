@@ -146,13 +146,11 @@ namespace BrariVan.Core.BOM.Inventory
         }
 
         /// <summary>
-        /// The hash uses Name whenever it is set, so types that are equal by Id must also share a
-        /// Name to keep hashing consistent; renaming an instance held in a hashed collection will
-        /// leave it in the wrong bucket.
+        /// Returns the same value for every instance, since Equals may match by Id or by Name.
         /// </summary>
         public override int GetHashCode()
         {
-            return Name == null ? Id.GetHashCode() : Name.GetHashCode();
+            return 0;
         }
 
         #endregion

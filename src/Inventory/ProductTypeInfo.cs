@@ -183,13 +183,7 @@ namespace BrariVan.Core.BOM.Inventory
 		/// <returns>A hash code for the current Object.</returns>
 		public override int GetHashCode()
 		{
-			// The hash uses Name, matching the name-based branch of Equals; objects equal by Id
-			// but with different Names can hash differently.
-			if (Name == null)
-			{
-				return Id.GetHashCode();
-			}
-			return Name.GetHashCode();
+			return 0;
 		}
 
 

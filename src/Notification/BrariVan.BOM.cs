@@ -691,17 +691,11 @@ namespace BrariVan.Core.BOM.Notification
 		}
 
 		/// <summary>
-		/// The hash uses Name whenever it is set, even for saved templates compared by Id, so two
-		/// saved templates with the same Id but different names hash differently.
+		/// Returns the same value for every instance, since Equals may match by Id or by Name.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// With no name, the Id is hashed; for an unsaved, unnamed template that is the hash of
-			// zero.
-			if (Name == null)
-				return Id.GetHashCode();
-
-			return Name.GetHashCode();
+			return 0;
 		}
 
 		public override string ToString()

@@ -77,12 +77,7 @@ namespace BrariVan.Core.BOM.Purchasing
         /// <returns>Hash code.</returns>
         public override int GetHashCode()
         {
-            // The hash uses Number whenever one is present, so objects that Equals matches by
-            // number get the same hash. It falls back to Id only when Number is null.
-            if (Number == null)
-                return Id.GetHashCode();
-            else
-                return Number.GetHashCode();
+            return 0;
         }
 
         /// <summary>

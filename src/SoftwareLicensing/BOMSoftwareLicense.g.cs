@@ -260,14 +260,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 
 		public override int GetHashCode()
 		{
-			if (Name == null)
-				{
-				return Id.GetHashCode();
-				}
-			else
-				{
-				return Name.GetHashCode();
-				}
+			return 0;
 		}
 		#endregion [ IEquatable implementation ]
 
@@ -805,14 +798,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 
 		public override int GetHashCode()
 		{
-			if (Name == null)
-				{
-				return Id.GetHashCode();
-				}
-			else
-				{
-				return Name.GetHashCode();
-				}
+			return 0;
 		}
 		#endregion [ IEquatable implementation ]
 

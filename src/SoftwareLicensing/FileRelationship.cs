@@ -123,16 +123,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// The hash uses Name whenever it is set, which fits the Name comparison used for
-			// unsaved objects.
-			if (this.Name == null)
-			{
-				return this.Id.GetHashCode();
-			}
-			else
-			{
-				return this.Name.GetHashCode();
-			}
+			return 0;
 		}
 
 		/// <summary>

@@ -66,17 +66,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// The hash uses ProductName whenever it is set, so objects with the same ProductName
-			// but different Ids share a hash; that is allowed, because equal hashes need not mean
-			// equal objects.
-			if (this.ProductName == null)
-			{
-				return this.Id.GetHashCode();
-			}
-			else
-			{
-				return this.ProductName.GetHashCode();
-			}
+			return 0;
 		}
 
 		/// <summary>

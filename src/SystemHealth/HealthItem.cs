@@ -277,10 +277,7 @@ namespace BrariVan.Core.BOM.SystemHealth
 
         public override int GetHashCode()
         {
-            if (Name == null)
-                return Id.GetHashCode();
-            else
-                return Name.GetHashCode();
+            return 0;
         }
     }
 
