@@ -143,9 +143,9 @@ namespace BrariVan.Core.BOM.Administration
             }
             set
             {
-                // Compares the incoming value with the UTC field rather than with the local getter
-                // value, so the same instant can still count as a change.
-                if (!ValueUtility.AreValuesEqual(value, _createdDate))
+                // Compares the incoming value with the local getter value rather than with the UTC
+                // field, so the same instant does not count as a change.
+                if (!ValueUtility.AreValuesEqual(value, CreatedDate))
                 {
                     _createdDate = value.ToUniversalTime();
                     NotifyPropertyChanged("CreatedDate");
@@ -166,8 +166,8 @@ namespace BrariVan.Core.BOM.Administration
             }
             set
             {
-                // Compares against the UTC field as CreatedDate does; the value is stored in UTC.
-                if (!ValueUtility.AreValuesEqual(value, _expirationDate))
+                // Compares with the local getter value as CreatedDate does; the value is stored in UTC.
+                if (!ValueUtility.AreValuesEqual(value, ExpirationDate))
                 {
                     _expirationDate = value.ToUniversalTime();
                     NotifyPropertyChanged("ExpirationDate");

@@ -108,10 +108,9 @@ namespace BrariVan.Core.BOM.Administration
 			}
 			set 
 			{
-				// The comparison runs against the stored field, not the local time that the getter
-				// returns, so a value read and assigned back may not count as equal and may be
-				// converted again.
-				if (!ValueUtility.AreValuesEqual(value, _logonTime))
+				// The comparison runs against the local time that the getter returns, so a value read
+				// and assigned back counts as equal and is not converted again.
+				if (!ValueUtility.AreValuesEqual(value, LogonTime))
 				{
 					if (value == null || !value.HasValue)
 					{
@@ -160,7 +159,7 @@ namespace BrariVan.Core.BOM.Administration
 			}
 			set 
 			{
-				if (!ValueUtility.AreValuesEqual(value, _lastAccessDateTime))
+				if (!ValueUtility.AreValuesEqual(value, LastAccessDateTime))
 				{
 					if (value == null || !value.HasValue)
 					{

@@ -56,7 +56,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 			}
 			set
 			{
-				if (!ValueUtility.AreValuesEqual(value, _enteredDateHelper.Value))
+				if (!ValueUtility.AreValuesEqual(value, EnteredDate))
 				{
 					if (value == null || (DateTime?)value == null)
 					{

@@ -115,7 +115,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 				}
 			set
 			{
-				if (!ValueUtility.AreValuesEqual(value, _lastUpdatedDate))
+				if (!ValueUtility.AreValuesEqual(value, LastUpdatedDate))
 				{
                     // Opens a data access instance only to convert the value into stored form; it
                     // is disposed right after.

@@ -546,7 +546,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _requestorEnteredDate))
+                if (!ValueUtility.AreValuesEqual(value, RequestorEnteredDate))
                 {
                     if (!value.HasValue)
                     {
@@ -675,7 +675,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _policyDueDate))
+                if (!ValueUtility.AreValuesEqual(value, PolicyDueDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -699,7 +699,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _policyPendingDueAlarmDate))
+                if (!ValueUtility.AreValuesEqual(value, PolicyPendingDueAlarmDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -722,7 +722,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _policyOverdueAlarmDate))
+                if (!ValueUtility.AreValuesEqual(value, PolicyOverdueAlarmDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -745,7 +745,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _expectedCompletionPendingDueAlarmDate))
+                if (!ValueUtility.AreValuesEqual(value, ExpectedCompletionPendingDueAlarmDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -768,7 +768,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _expectedCompletionOverdueAlarmDate))
+                if (!ValueUtility.AreValuesEqual(value, ExpectedCompletionOverdueAlarmDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -934,7 +934,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _createdDate))
+                if (!ValueUtility.AreValuesEqual(value, CreatedDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -988,7 +988,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _lastModifiedDate))
+                if (!ValueUtility.AreValuesEqual(value, LastModifiedDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -1042,7 +1042,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _completedStatusDate))
+                if (!ValueUtility.AreValuesEqual(value, CompletedStatusDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -1123,7 +1123,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _expectedCompletionDate))
+                if (!ValueUtility.AreValuesEqual(value, ExpectedCompletionDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -1177,7 +1177,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _assignedDate))
+                if (!ValueUtility.AreValuesEqual(value, AssignedDate))
                 {
                     if (!(value.HasValue))
                     {
@@ -1207,7 +1207,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _enteredCompletionDate))
+                if (!ValueUtility.AreValuesEqual(value, EnteredCompletionDate))
                 {
                     if (!(value.HasValue))
                     {

@@ -28,9 +28,9 @@ namespace BrariVan.Core.BOM.HelpDesk
 			get { return _dateTime.ToLocalTime(); }
 			set
 			{
-				// The incoming value is compared with the stored form, not the local-time form, so
-				// a value that converts to the same stored time may still be rewritten.
-				if (!ValueUtility.AreValuesEqual(value, _dateTime))
+				// The incoming value is compared with the local-time form the getter returns, so a
+				// value that converts to the same stored time is not rewritten.
+				if (!ValueUtility.AreValuesEqual(value, DateTime))
 				{
 					using (DataAccess.DataAccess da = DataAccessFactory.GetInstance())
 					{

@@ -371,7 +371,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _messageSentDate))
+                if (!ValueUtility.AreValuesEqual(value, MessageSentDate))
                 {
                     // Null is stored as is; only a real date goes through DataAccess.
                     if (value == null || !value.HasValue)

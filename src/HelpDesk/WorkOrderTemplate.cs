@@ -292,7 +292,7 @@ namespace BrariVan.Core.BOM.HelpDesk
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _lastModifiedDate))
+                if (!ValueUtility.AreValuesEqual(value, LastModifiedDate))
                 {
                     if (!value.HasValue || !value.HasValue )
                     {

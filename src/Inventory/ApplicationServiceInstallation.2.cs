@@ -79,9 +79,9 @@ namespace BrariVan.Core.BOM.Inventory
             }
 			set
 			{
-                // Compares the incoming value with the stored UTC field, so a local value equal to
-                // the stored instant can still count as a change and re-raise the event.
-                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _installationDate))
+                // Compares the incoming value with the stored UTC field read back in local time, so a
+                // local value equal to the stored instant does not count as a change.
+                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, InstallationDate))
                 {
                     // A value of unspecified kind is treated as local by ToUniversalTime and
                     // shifted by the local offset.

@@ -265,7 +265,7 @@ public class Asset : LockableLazyPersistentObject, INotifyPropertyChanged, IEdit
 		// return a different Kind or offset.
 		set
 		{
-			if (!ValueUtility.AreValuesEqual(value, _companyAssetUniqueIdScanDate))
+			if (!ValueUtility.AreValuesEqual(value, CompanyAssetUniqueIdScanDate))
 			{
                 if (!value.HasValue || !value.HasValue)
                     _companyAssetUniqueIdScanDate = value;
@@ -681,7 +681,7 @@ public class Asset : LockableLazyPersistentObject, INotifyPropertyChanged, IEdit
 		// local time.
 		set
 		{
-			if (!ValueUtility.AreValuesEqual(value, _stateDate))
+			if (!ValueUtility.AreValuesEqual(value, StateDate))
 			{
                 if (!value.HasValue || !value.HasValue)
                     _stateDate = value;

@@ -77,9 +77,9 @@ namespace BrariVan.Core.BOM.Inventory
          
             set
             {
-                // The incoming local value is compared with the stored form, so the check can see
-                // a change even when the moment is the same.
-                if ( !ValueUtility.AreValuesEqual(value, _auditDate) )
+                // The incoming local value is compared with the stored form read back in local time,
+                // so the check sees a change only when the moment differs.
+                if ( !ValueUtility.AreValuesEqual(value, AuditDate) )
                 {
                     // The data access object decides the stored form of the date and is disposed
                     // straight after the conversion.

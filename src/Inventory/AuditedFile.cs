@@ -115,7 +115,7 @@ namespace BrariVan.Core.BOM.Inventory
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _statusDate))
+                if (!ValueUtility.AreValuesEqual(value, StatusDate))
                 {
                     if (value.HasValue && value != null)
                     {

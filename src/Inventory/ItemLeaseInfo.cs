@@ -53,7 +53,7 @@ namespace BrariVan.Core.BOM.Inventory
 			}
 			set
 			{
-				if (!ValueUtility.AreValuesEqual(value, _expirationDateHelper.Value))
+				if (!ValueUtility.AreValuesEqual(value, ExpirationDate))
 				{
 					// Null is stored as is; a set date is converted to UTC so reads round-trip
 					// through ToLocalTime.

@@ -79,7 +79,7 @@ namespace BrariVan.Core.BOM.Inventory
 			}
 			set
 			{
-				if (!ValueUtility.AreValuesEqual(value, _expirationDateHelper.Value))
+				if (!ValueUtility.AreValuesEqual(value, ExpirationDate))
 				{
 					// Non-null dates are stored in UTC to match the local conversion on read.
 					if (!value.HasValue || !value.HasValue)

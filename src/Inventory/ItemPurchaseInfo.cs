@@ -32,7 +32,7 @@ namespace BrariVan.Core.BOM.Inventory
 			}
 			set
 			{
-				if (!ValueUtility.AreValuesEqual(value, _dateHelper.Value))
+				if (!ValueUtility.AreValuesEqual(value, Date))
 				{
 					// A null date is stored directly; any other value is converted to UTC first.
 					if (!value.HasValue || !value.HasValue)

@@ -117,11 +117,11 @@ namespace BrariVan.Core.BOM.Inventory
                 }
                 return _lastScanDate;
             }
-            // The compare is made against the stored UTC value, so a local time equal to it still
-            // counts as a change and raises the event.
+            // The compare is made against the stored UTC value read back in local time, so setting
+            // the same local time again does not count as a change.
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _lastScanDate))
+                if (!ValueUtility.AreValuesEqual(value, LastScanDate))
                 {
                     if (value.HasValue)
                         _lastScanDate = value.Value.ToUniversalTime();
@@ -151,7 +151,7 @@ namespace BrariVan.Core.BOM.Inventory
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _createDate))
+                if (!ValueUtility.AreValuesEqual(value, CreateDate))
                 {
                     if (value.HasValue)
                         _createDate = value.Value.ToUniversalTime();
@@ -182,7 +182,7 @@ namespace BrariVan.Core.BOM.Inventory
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _modifiedDate))
+                if (!ValueUtility.AreValuesEqual(value, _modifiedDate.HasValue ? _modifiedDate.Value.ToLocalTime() : _modifiedDate))
                 {
                     if (value.HasValue)
                         _modifiedDate = value.Value.ToUniversalTime();

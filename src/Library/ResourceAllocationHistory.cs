@@ -106,9 +106,9 @@ namespace BrariVan.Core.BOM.Library
             }
 			set
 			{
-                // The raw UTC field is compared with the incoming value, so a value equal in local
-                // time can still count as a change.
-                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _checkInDate))
+                // The incoming value is compared with the UTC field read back in local time, so a
+                // value equal in local time does not count as a change.
+                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, CheckInDate))
                 {
 					if (!value.HasValue)
 						_checkInDate = value;
@@ -131,7 +131,7 @@ namespace BrariVan.Core.BOM.Library
             }
 			set
 			{
-                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _checkOutDate))
+                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, CheckOutDate))
                 {
 					if (!value.HasValue)
 						_checkOutDate = value;
@@ -154,7 +154,7 @@ namespace BrariVan.Core.BOM.Library
             }
 			set
 			{
-                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _dueDate))
+                if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, DueDate))
                 {
 					if (!value.HasValue)
 						_dueDate = value;

@@ -80,14 +80,12 @@ namespace BrariVan.Core.BOM.Notification
 		{
 			get
 			{
-				// The stored value is UTC; it is converted to local time on every read, so a value
-				// read and written straight back is compared against the UTC field and may raise a
-				// change.
+				// The stored value is UTC; it is converted to local time on every read.
 				return _statusDate.ToLocalTime();
 			}
 			set
 			{
-				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _statusDate))
+				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, StatusDate))
 				{
 					// A DataAccess instance is created and disposed on each change only to convert
 					// the value into its stored form, so setting this property needs a working
@@ -115,9 +113,9 @@ namespace BrariVan.Core.BOM.Notification
 			}
 			set
 			{
-				// The comparison is between the incoming local value and the stored UTC value, so
-				// they match only when the offset is zero or the value is null.
-				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _scheduledSendDate))
+				// The incoming local value is compared with the stored UTC value read back in local
+				// time, so only a different instant, or a change to or from null, counts as a change.
+				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, ScheduledSendDate))
 				{
 					// A set value is converted to UTC before storing, so callers pass local time
 					// and read local time back.
@@ -329,7 +327,7 @@ namespace BrariVan.Core.BOM.Notification
 			}
 			set
 			{
-				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _statusDateHelper.Value))
+				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, StatusDate))
 				{
 					// A null value is stored as is; any other value is converted to its stored
 					// form through a short-lived DataAccess instance.
@@ -355,7 +353,7 @@ namespace BrariVan.Core.BOM.Notification
 			}
 			set
 			{
-				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, _scheduledSendDateHelper.Value))
+				if (!BrariVan.Utility.Common.ValueUtility.AreValuesEqual(value, ScheduledSendDate))
 				{
 					// A non-null schedule is stored as UTC, mirroring the local-time conversion in
 					// the getter.

@@ -66,7 +66,7 @@ namespace BrariVan.Core.BOM.Notification
 			get { return _errorDate.ToLocalTime(); }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _errorDate))
+                if (!ValueUtility.AreValuesEqual(value, ErrorDate))
                 {                
                     // A data-access instance is opened and disposed on every change of the date,
                     // only to convert it to the stored form.

@@ -81,7 +81,7 @@ namespace BrariVan.Core.BOM.Notification
 			get { return _createDate.ToLocalTime(); }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _createDate))
+                if (!ValueUtility.AreValuesEqual(value, CreateDate))
                 {                
                     using (DataAccess.DataAccess db = DataAccessFactory.GetInstance())
                     {

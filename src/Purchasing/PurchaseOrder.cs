@@ -273,7 +273,7 @@ namespace BrariVan.Core.BOM.Purchasing
             get { return this._createdDate.HasValue ? this._createdDate.Value.ToLocalTime() : this._createdDate; }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _createdDate))
+                if (!ValueUtility.AreValuesEqual(value, CreatedDate))
                 {
                     _createdDate = value.HasValue ? value.Value.ToUniversalTime() : value;
 
@@ -304,9 +304,9 @@ namespace BrariVan.Core.BOM.Purchasing
             get { return this._requiredByDate.HasValue ? this._requiredByDate.Value.ToLocalTime() : this._requiredByDate; }
             set
             {
-                // This compares the local input with the stored UTC value before converting it, so
-                // the same local time can still count as a change.
-                if (!ValueUtility.AreValuesEqual(value, _requiredByDate))
+                // This compares the local input with the stored UTC value read back in local time, so
+                // the same local time does not count as a change.
+                if (!ValueUtility.AreValuesEqual(value, RequiredByDate))
                 {
                     _requiredByDate = value.HasValue ? value.Value.ToUniversalTime() : value;
 
@@ -320,7 +320,7 @@ namespace BrariVan.Core.BOM.Purchasing
             get { return this._receivedDate.HasValue ? this._receivedDate.Value.ToLocalTime() : this._receivedDate; }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _receivedDate))
+                if (!ValueUtility.AreValuesEqual(value, ReceivedDate))
                 {
                     _receivedDate = value.HasValue ? value.Value.ToUniversalTime() : value;
 

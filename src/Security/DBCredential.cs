@@ -102,10 +102,9 @@ namespace BrariVan.Core.BOM.Security
 			get { return _createdTime.ToLocalTime() ; }
 			set
 			{
-				// The new local value is compared with the stored value, which has not been
-				// converted back, so a time equal to the current one can still count as a change
-				// and raise the event.
-				if (!ValueUtility.AreValuesEqual(value, _createdTime))
+				// The new local value is compared with the stored value read back in local time, so
+				// setting the same time again does not count as a change or raise the event.
+				if (!ValueUtility.AreValuesEqual(value, CreatedTime))
 				{
                     // A data access instance is created and disposed on each change just to
                     // convert the time into its stored form.

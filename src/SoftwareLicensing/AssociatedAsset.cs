@@ -104,9 +104,9 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             get { return _createdDate.ToLocalTime(); }
             set
             {
-                // The check compares the incoming value with the stored form, not with the form
-                // already converted to local time.
-                if (!ValueUtility.AreValuesEqual(value, _createdDate))
+                // The check compares the incoming value with the stored form converted to local time,
+                // as the getter returns it.
+                if (!ValueUtility.AreValuesEqual(value, CreatedDate))
                 {
                     // A data access instance is opened only to convert the value to its stored
                     // form, and it is disposed right after that conversion.
@@ -122,7 +122,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             get { return _lastModifiedDate.ToLocalTime(); }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _lastModifiedDate))
+                if (!ValueUtility.AreValuesEqual(value, LastModifiedDate))
                 {
                     using (DataAccess.DataAccess da = DataAccessFactory.GetInstance())
                         _lastModifiedDate = da.ToStoredDateTime(value);

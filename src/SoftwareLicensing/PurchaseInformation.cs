@@ -61,9 +61,9 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 			
 			set
 			{
-				// The new local value is compared with the raw stored UTC value, so outside UTC an
-				// equal instant still counts as a change.
-				if (!ValueUtility.AreValuesEqual(value, _purchaseOrderDateHelper.Value))
+				// The new local value is compared with the stored UTC value read back in local time,
+				// so an equal instant does not count as a change.
+				if (!ValueUtility.AreValuesEqual(value, PurchaseOrderDate))
 				{
 					if (value == null || !value.HasValue)
 					{

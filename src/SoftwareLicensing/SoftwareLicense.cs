@@ -221,7 +221,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _retiredDate))
+                if (!ValueUtility.AreValuesEqual(value, RetiredDate))
                 {
                     // A null clears the date; any other value is turned into universal time before
                     // it is stored.
@@ -255,7 +255,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _expirationDate))
+                if (!ValueUtility.AreValuesEqual(value, ExpirationDate))
                 {
                     // Mirrors RetiredDate, storing universal time so the getter can give it back
                     // in local time.
@@ -461,7 +461,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _createdDate))
+                if (!ValueUtility.AreValuesEqual(value, CreatedDate))
                 {
                     // ToStoredDateTime decides the stored form of the value, so the getter's
                     // ToLocalTime depends on what that method returns.
@@ -485,7 +485,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _lastModifiedDate))
+                if (!ValueUtility.AreValuesEqual(value, LastModifiedDate))
                 {
                     using (BrariVan.Core.DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                     {

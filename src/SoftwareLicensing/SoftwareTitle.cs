@@ -220,7 +220,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 			get { return _createdDate.ToLocalTime(); }
 			set
 			{
-				if (!ValueUtility.AreValuesEqual(value, _createdDate))
+				if (!ValueUtility.AreValuesEqual(value, CreatedDate))
 				{
 					// The incoming value is converted to the storage form before it is kept, which
 					// matches the local-time conversion in the getter.
@@ -238,7 +238,7 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 			get { return _lastModifiedDate.ToLocalTime(); }
 			set
 			{
-				if (!ValueUtility.AreValuesEqual(value, _lastModifiedDate))
+				if (!ValueUtility.AreValuesEqual(value, LastModifiedDate))
 				{
 					using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
 					{

@@ -116,9 +116,9 @@ namespace BrariVan.Core.BOM.SystemLog
 			}
 			set
 			{
-				// Compares the incoming value with the stored UTC field, so a local time equal to
-				// the stored instant can still count as a change and raise the event.
-				if (! ValueUtility.AreValuesEqual(value, _createDate))
+				// Compares the incoming value with the stored UTC field read back in local time, so
+				// setting the same instant again does not count as a change.
+				if (! ValueUtility.AreValuesEqual(value, CreateDate))
 				{
 					_createDate = value.ToUniversalTime();
 					NotifyPropertyChanged("CreateDate");

@@ -266,7 +266,7 @@ namespace BrariVan.Core.BOM.Training
             }
             set
             {
-                if (!ValueUtility.AreValuesEqual(value, _courseStartDate))
+                if (!ValueUtility.AreValuesEqual(value, CourseStartDate))
                 {
                     // A local value of 09:00 in a UTC+2 zone is stored as 07:00 and read back as
                     // 09:00.

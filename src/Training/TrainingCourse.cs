@@ -272,9 +272,9 @@ namespace BrariVan.Core.BOM.Training
 			}
 			set
 			{
-				// Compares a local input with the stored UTC value, so the same instant can still
-				// raise a change event.
-				if (! ValueUtility.AreValuesEqual(value, _courseStartDate))
+				// Compares a local input with the stored UTC value read back in local time, so the
+				// same instant does not raise a change event.
+				if (! ValueUtility.AreValuesEqual(value, CourseStartDate))
 				{
 					if (value.HasValue && value.HasValue)
 					{

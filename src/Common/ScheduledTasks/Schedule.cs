@@ -104,7 +104,7 @@ namespace BrariVan.Core.BOM.Common.ScheduledTasks
 			get { return _lastTaskExecutionDate == null ? null : (DateTime?) _lastTaskExecutionDate.Value.ToLocalTime(); }
 			set
             {
-                if(!ValueUtility.AreValuesEqual(value, _lastTaskExecutionDate))
+                if(!ValueUtility.AreValuesEqual(value, LastTaskExecutionDate))
                 {
                 	// Null is stored as is; any other value is converted to the database's stored
                 	// date-time form first.
