@@ -249,12 +249,15 @@ namespace BrariVan.Core.BOM.Tests
 			locations.Add(Store.Set(new LocationInfo("HQ"), "_id", 3));
 			locations.Add(Store.Set(new LocationInfo("Plant"), "_id", 4));
 			Assert.Equal(1, locations.IndexOf((LocationInfo)locations.GetNullRepresentation("Plant")));
+			Assert.Contains(Store.Set(new LocationInfo("Head office"), "_id", 3), new HashSet<LocationInfo>(locations));
 
 			OperatingSchedule schedule = new OperatingSchedule();
 			schedule.OperatingDays.Add(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Monday, IsOperatingDay = true });
 			schedule.OperatingDays.Add(new OperatingDay { DayOfWeek = OperatingDayOfWeek.Sunday });
 			Assert.True(schedule.OperatingDays[OperatingDayOfWeek.Monday].IsOperatingDay);
 			Assert.False(schedule.OperatingDays[OperatingDayOfWeek.Sunday].IsOperatingDay);
+			schedule.OperatingDays.Remove(schedule.OperatingDays[OperatingDayOfWeek.Sunday]);
+			Assert.Equal(OperatingDayOfWeek.Monday, Assert.Single(schedule.OperatingDays).DayOfWeek);
 
 			LicenseTypeInfoCollection licenses = new LicenseTypeInfoCollection();
 			licenses.Add(Store.Set(new LicenseTypeInfo("Named user"), "_value", LicenseTypeValue.Named));

@@ -202,7 +202,10 @@ namespace BrariVan.Core.BOM.Tests
 				PurchaseOrder order = new PurchaseOrder();
 				Store.Set(order, "_id", 42);
 				BaseAttachment attachment = BaseAttachmentFactory.GetBaseAttachment(BaseAttachmentType.PurchaseOrder);
+				List<string> changed = new List<string>();
+				((PurchaseOrderAttachment)attachment).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
 				attachment.Name = "quote 1.pdf";
+				Assert.Equal(new[] { "Name" }, changed);
 				order.Attachments.Add(attachment);
 				Assert.Same(order, ((PurchaseOrderAttachment)attachment).Parent);
 				Assert.Equal(42, attachment.AttachmentOwnerId);

@@ -501,6 +501,10 @@ namespace BrariVan.Core.BOM.Tests
 			item.UserDefinedFields[UserDefinedFieldType.Date][0].Value = local;
 			Assert.Equal(DateTimeKind.Utc, ((DateTime?)Store.Get(item, "_miscDate1")).Value.Kind);
 			Assert.Equal(local, item.UserDefinedFields[UserDefinedFieldType.Date][0].Value);
+			item.InstalledDate = local;
+			DateTime utcReading = DateTime.SpecifyKind(local.ToUniversalTime(), DateTimeKind.Local);
+			item.InstalledDate = utcReading;
+			Assert.Equal(utcReading, item.InstalledDate);
 		}
 
 		[Fact]

@@ -817,6 +817,8 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("eve", software.DefaultRouting[0].Name);
 			hardware.DefaultRouting = software.DefaultRouting;
 			Assert.Equal("eve", hardware.DefaultRouting[0].Name);
+			hardware.DefaultRouting = hardware.DefaultRouting;
+			Assert.Equal("eve", hardware.DefaultRouting[0].Name);
 			Assert.False(hardware.DefaultRouting.Remove(new TechnicianInfo("zed")));
 			Assert.Equal("eve", Store.Get(hardware, "_specialist"));
 			Assert.True(hardware.DefaultRouting.Remove(hardware.DefaultRouting[0]));
@@ -1014,6 +1016,13 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("Open", cleared.Status.Name);
 			Assert.Equal("desk@example.com", cleared.NotificationCcAddress);
 			Assert.IsType<AssignmentTemplate>(new AssignmentTemplate().Clone());
+
+			IncidentTemplateInfo info = new IncidentTemplateInfo("Jam");
+			List<string> changed = new List<string>();
+			info.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+			info.LockedBy = "bob";
+			Assert.Equal(new[] { "LockedBy" }, changed);
+			Assert.Equal("bob", ((IncidentTemplateInfo)info.Clone(true, false)).LockedBy);
 		}
 	}
 }

@@ -181,6 +181,8 @@ namespace BrariVan.Core.BOM.Tests
 			asset.FileAttachments = donor.FileAttachments;
 			Assert.Equal("new.jpg", Graphic(asset));
 			Assert.Equal("new.jpg", Assert.Single(asset.FileAttachments).Name);
+			asset.FileAttachments = asset.FileAttachments;
+			Assert.Equal("new.jpg", Assert.Single(asset.FileAttachments).Name);
 
 			asset.FileAttachments = null;
 			Assert.Null(Graphic(asset));

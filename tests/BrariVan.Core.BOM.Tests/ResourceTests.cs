@@ -141,6 +141,11 @@ namespace BrariVan.Core.BOM.Tests
 			Assert.Equal("Bonjour", set["Greeting"]);
 			set["Farewell"] = "Salut";
 			Assert.Equal("Salut", set.GetResourceSetValue("Farewell").StringValue);
+			ResourceSetValue edited = set.GetResourceSetValue("Greeting");
+			edited.BeginEdit();
+			edited.StringValue = "Coucou";
+			edited.CancelEdit();
+			Assert.Equal("Bonjour", edited.StringValue);
 			Assert.Equal(2, set.Values.Count);
 			Assert.Equal(french, set.CultureInfo);
 
