@@ -1,64 +1,33 @@
 using System;
-using System.Collections.Generic;
-using BrariVan.Core.BOM.Security;
-using System.Collections;
+using BrariVan.Utility.Common;
+using BrariVan.Core.BOM.Common;
 
 namespace BrariVan.Core.BOM.Inventory
 {
     /// <summary>
-    /// Bindable list of audit types; it adds no Clone or null-representation override.
+    /// This is a TypeCode whose category is fixed to AuditType. It shares the common TypeCode
+    /// mapping file.
     /// </summary>
-    [Serializable]
-    public class AuditTypeCollection : BindingCollection<AuditType>
+    [Serializable()]
+    [GenerateDAO(false, "Common\\TypeCode.hbm.xml")]
+    public class AuditType : BrariVan.Core.BOM.Common.TypeCode
     {
-        public AuditTypeCollection()
-            : base()
-        {
-        }
-
-        public AuditTypeCollection(IList l)
-            : base(new BaseAuditTypeCollection(l))
-        {
-        }
-
-        public AuditTypeCollection(IList l, Int32 maxCapacity)
-            : base(new BaseAuditTypeCollection(l, maxCapacity))
-        {
-        }
-
+        #region Constructor(s)
         /// <summary>
-        /// The source object and target field name pass through to the inner base collection.
+        /// Default constructor.
         /// </summary>
-        public AuditTypeCollection(IList l, Object source, String targetFieldName)
-            : base(new BaseAuditTypeCollection(l, source, targetFieldName))
+        /// <remarks>
+        /// Creates a new <see cref="BrariVan.Core.BOM.Inventory.AuditType"/> instance.
+        /// </remarks>
+        public AuditType()
+            :base()
         {
+            // The category is set after the base constructor, so it overrides any default the base
+            // sets.
+            Category = TypeCodeCategory.AuditType;
+            // A lazy loader helper bound to this instance is attached for data access.
+            Helper = new DataAccess.LazyLoaderHelper(this);
         }
-    }
-
-    /// <summary>
-    /// Internal storage type wrapped by AuditTypeCollection.
-    /// </summary>
-    [Serializable]
-    internal class BaseAuditTypeCollection : BOMCollection<AuditType>
-    {
-        internal BaseAuditTypeCollection()
-            : base()
-        {
-        }
-
-        internal BaseAuditTypeCollection(IList l)
-            : base(l)
-        {
-        }
-
-        internal BaseAuditTypeCollection(IList l, Int32 maxCapacity)
-            : base(l, maxCapacity)
-        {
-        }
-
-        internal BaseAuditTypeCollection(IList l, Object source, String targetFieldName)
-            : base(l, source, targetFieldName)
-        {
-        }
+        #endregion  Constructor(s)
     }
 }

@@ -1,64 +1,24 @@
 using System;
-using System.Collections.Generic;
-using BrariVan.Core.BOM.Security;
-using System.Collections;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.BOM.Common;
 
 namespace BrariVan.Core.BOM.Inventory
 {
-    /// <summary>
-    /// Bindable list of software status types; it adds no Clone or null-representation override.
-    /// </summary>
     [Serializable]
-    public class SoftwareStatusTypeCollection : BindingCollection<SoftwareStatusType>
+    [GenerateDAO(false, @"Common\TypeCode.hbm.xml")]
+    public class SoftwareStatusType : BrariVan.Core.BOM.Common.TypeCode
     {
-        public SoftwareStatusTypeCollection()
-            : base()
-        {
-        }
-
-        public SoftwareStatusTypeCollection(IList l)
-            : base(new BaseSoftwareStatusTypeCollection(l))
-        {
-        }
-
-        public SoftwareStatusTypeCollection(IList l, Int32 maxCapacity)
-            : base(new BaseSoftwareStatusTypeCollection(l, maxCapacity))
-        {
-        }
-
+        #region Constructors
         /// <summary>
-        /// The source object and target field name pass through to the inner base collection.
+        /// The category marks this type code within the shared TypeCode mapping, and the lazy
+        /// loader is bound to this instance.
         /// </summary>
-        public SoftwareStatusTypeCollection(IList l, Object source, String targetFieldName)
-            : base(new BaseSoftwareStatusTypeCollection(l, source, targetFieldName))
+        public SoftwareStatusType()
         {
+            this.Category = TypeCodeCategory.SoftwareStatusType;
+            Helper = new LazyLoaderHelper(this);
         }
-    }
-
-    /// <summary>
-    /// Internal storage type wrapped by SoftwareStatusTypeCollection.
-    /// </summary>
-    [Serializable]
-    internal class BaseSoftwareStatusTypeCollection : BOMCollection<SoftwareStatusType>
-    {
-        internal BaseSoftwareStatusTypeCollection()
-            : base()
-        {
-        }
-
-        internal BaseSoftwareStatusTypeCollection(IList l)
-            : base(l)
-        {
-        }
-
-        internal BaseSoftwareStatusTypeCollection(IList l, Int32 maxCapacity)
-            : base(l, maxCapacity)
-        {
-        }
-
-        internal BaseSoftwareStatusTypeCollection(IList l, Object source, String targetFieldName)
-            : base(l, source, targetFieldName)
-        {
-        }
+        #endregion
     }
 }

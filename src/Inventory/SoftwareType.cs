@@ -1,64 +1,24 @@
 using System;
-using System.Collections.Generic;
-using BrariVan.Core.BOM.Security;
-using System.Collections;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.BOM.Common;
 
 namespace BrariVan.Core.BOM.Inventory
 {
-    /// <summary>
-    /// Bindable list of software types; it adds no Clone or null-representation override.
-    /// </summary>
     [Serializable]
-    public class SoftwareTypeCollection : BindingCollection<SoftwareType>
+    [GenerateDAO(false, @"Common\TypeCode.hbm.xml")]
+    public class SoftwareType : BrariVan.Core.BOM.Common.TypeCode
     {
-        public SoftwareTypeCollection()
-            : base()
-        {
-        }
-
-        public SoftwareTypeCollection(IList l)
-            : base(new BaseSoftwareTypeCollection(l))
-        {
-        }
-
-        public SoftwareTypeCollection(IList l, Int32 maxCapacity)
-            : base(new BaseSoftwareTypeCollection(l, maxCapacity))
-        {
-        }
-
+        #region Constructors
         /// <summary>
-        /// The source object and target field name pass through to the inner base collection.
+        /// Same pattern as SoftwareStatusType, but with the SoftwareType category in the shared
+        /// TypeCode mapping.
         /// </summary>
-        public SoftwareTypeCollection(IList l, Object source, String targetFieldName)
-            : base(new BaseSoftwareTypeCollection(l, source, targetFieldName))
+        public SoftwareType()
         {
+            this.Category = TypeCodeCategory.SoftwareType;
+            Helper = new LazyLoaderHelper(this);
         }
-    }
-
-    /// <summary>
-    /// Internal storage type wrapped by SoftwareTypeCollection.
-    /// </summary>
-    [Serializable]
-    internal class BaseSoftwareTypeCollection : BOMCollection<SoftwareType>
-    {
-        internal BaseSoftwareTypeCollection()
-            : base()
-        {
-        }
-
-        internal BaseSoftwareTypeCollection(IList l)
-            : base(l)
-        {
-        }
-
-        internal BaseSoftwareTypeCollection(IList l, Int32 maxCapacity)
-            : base(l, maxCapacity)
-        {
-        }
-
-        internal BaseSoftwareTypeCollection(IList l, Object source, String targetFieldName)
-            : base(l, source, targetFieldName)
-        {
-        }
+        #endregion
     }
 }
