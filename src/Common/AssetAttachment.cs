@@ -31,8 +31,8 @@ namespace BrariVan.Core.BOM.Common
 				do
 				{
 					changedEventHandler = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)System.Delegate.Combine((System.Delegate)changedEventHandler, (System.Delegate)value);
-					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, value2, changedEventHandler);
+					PropertyChangedEventHandler newEventHandler = (PropertyChangedEventHandler)System.Delegate.Combine(changedEventHandler, value);
+					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, newEventHandler, changedEventHandler);
 				}
 				while (propertyChangedEventHandler != changedEventHandler);
 				base.PropertyChanged += value;
@@ -44,8 +44,8 @@ namespace BrariVan.Core.BOM.Common
 				do
 				{
 					changedEventHandler = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)System.Delegate.Remove((System.Delegate)changedEventHandler, (System.Delegate)value);
-					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, value2, changedEventHandler);
+					PropertyChangedEventHandler newEventHandler = (PropertyChangedEventHandler)System.Delegate.Remove(changedEventHandler, value);
+					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, newEventHandler, changedEventHandler);
 				}
 				while (propertyChangedEventHandler != changedEventHandler);
 				base.PropertyChanged -= value;
