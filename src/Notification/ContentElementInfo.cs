@@ -90,12 +90,19 @@ namespace BrariVan.Core.BOM.Notification
 
 
         /// <summary>
-        /// Protected and read-only, so callers outside the class hierarchy cannot see whether the
-        /// element is usable in a body.
+        /// Gets if compatible with body.
         /// </summary>
-        protected virtual bool IsAvailableForBody
+        public virtual bool IsAvailableForBody
 		{
 			get { return _isAvailableForBody; }
+			set
+			{
+				if (false == ValueUtility.AreValuesEqual(value, _isAvailableForBody))
+				{
+					_isAvailableForBody = value;
+					NotifyPropertyChanged("IsAvailableForBody");
+				}
+			}
 		}
 
         public ContentElementGroup Group

@@ -128,12 +128,13 @@ namespace BrariVan.Core.BOM.Tests
 			ContentElementGroup group = new ContentElementGroup { Id = 2, Name = "Work order" };
 			ContentElementInfoCollection infos = new ContentElementInfoCollection();
 			ContentElementInfo first = new ContentElementInfo { Name = "Priority", Group = group };
-			ContentElementInfo second = new ContentElementInfo { Name = "Requestor", Group = group };
+			ContentElementInfo second = new ContentElementInfo { Name = "Requestor", Group = group, IsAvailableForBody = true };
 			Store.Set(first, "_id", 5);
 			Store.Set(second, "_id", 9);
 			infos.Add(first);
 			infos.Add(second);
 			Assert.Same(second, infos.FindContentElementInfo(9));
+			Assert.True(infos.FindContentElementInfo(9).IsAvailableForBody && !first.IsAvailableForBody);
 			Assert.Same(first, infos.FindContentElementInfoByName("Priority"));
 			Assert.Null(infos.FindContentElementInfoByName("priority"));
 			Assert.Null(infos.FindContentElementInfo(1));
